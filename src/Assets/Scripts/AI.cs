@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// AI ZATIAL SA NEPOUZIVA !!!!
+
+public class AI : MonoBehaviour {
+	
+}
