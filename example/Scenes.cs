@@ -1,8 +1,248 @@
-// The host's part: what the Unity scenes would hold. The scene builders come with issue 3;
-// until then both scenes are empty.
+// The host's part: what the Unity scenes would hold (root objects with the managers, inspector values,
+// prefabs, blank art). Everything else comes from the stand-in's lenient lookups.
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using UnityEngine;
+
 public static class Scenes
 {
-	public static void Space() { }
+	const float CamZ = -150f;
 
-	public static void Slots() { }
+	static GameObject Obj(string name, Transform parent, Vector3 pos, params Type[] comps)
+	{
+		var go = new GameObject(name, comps);
+		go.transform.parent = parent;
+		go.transform.localPosition = pos;
+		return go;
+	}
+
+	// a template outside the scene; a child of another template when parent is given
+	static GameObject Pre(string name, GameObject parent, Vector3 pos, params Type[] comps)
+	{
+		GameObject go = Player.Prefab(name, comps);
+		if (parent != null) go.transform.parent = parent.transform;
+		go.transform.localPosition = pos;
+		return go;
+	}
+
+	static T Add<T>(GameObject go, Action<T> set = null) where T : Component
+	{
+		T c = go.AddComponent<T>();
+		set?.Invoke(c);
+		return c;
+	}
+
+	// a scene button acting on press, tappable through its BoxCollider (or SphereCollider)
+	static Button Btn(GameObject go, string action, float scale = 0.8f, bool sphere = false)
+	{
+		go.transform.localScale = Vector3.one * scale;
+		Button b = Add<Button>(go, x => { x.akciaPoKliknuti = action; x.onOffClick = true; });
+		if (sphere) go.AddComponent<SphereCollider>(); else go.AddComponent<BoxCollider>();
+		return b;
+	}
+
+	// a goTo2 with its states' positions, standing at the first one
+	static goTo2 Go(GameObject go, params Vector3[] pos)
+	{
+		go.transform.localPosition = pos[0];
+		return Add<goTo2>(go, g => g.list_of_pos = pos);
+	}
+
+	static scale_by_state Scale(GameObject go, params Vector3[] scales)
+	{
+		go.transform.localScale = scales[0];
+		return Add<scale_by_state>(go, s => s.list_of_scales = scales);
+	}
+
+	static Vector3 V(float x, float y, float z = 0f) => new Vector3(x, y, z);
+
+	// an event ball prefab: BallClickButton pulled to the middle, tappable
+	static GameObject Ball(string name, string tag, Action<BallClickButton> set, bool nature = false)
+	{
+		GameObject b = Pre(name, null, Vector3.zero, typeof(SpriteRenderer), typeof(BallClickButton), typeof(SphereCollider), typeof(Rigidbody), typeof(middleBallMagnet));
+		b.tag = tag;
+		set(b.GetComponent<BallClickButton>());
+		b.GetComponent<Rigidbody>().drag = 1.5f;
+		b.GetComponent<middleBallMagnet>().nature = nature;
+		return b;
+	}
+
+	public static void Space()
+	{
+		// ALL first: the Awakes after it read its links
+		Obj("ALL", null, Vector3.zero, typeof(ALL));
+
+		// the planet; the placements ring it (1-6 inner, 7-12 outer, 13 middle), in WORLD's space
+		GameObject worldMain = Obj("WORLD_MAIN", null, Vector3.zero, typeof(WORLD_auto_sizer));
+		worldMain.transform.localScale = Vector3.one * 2.5f;
+		Go(worldMain, V(0, 0.5f), V(0, 0.5f), V(0, 0.5f));
+		GameObject world = Obj("WORLD", worldMain.transform, Vector3.zero, typeof(WORLD_MANAGER), typeof(ShieldManager), typeof(Zemetras), typeof(VsetkoStmavovac));
+		WORLD_MANAGER wm = world.GetComponent<WORLD_MANAGER>();
+		wm.grafika_mid_shop_only_scale = Enumerable.Repeat(1f, 64).ToArray();
+		wm.grafika_mid_shop_posuv_Z = new float[64];
+		Player.Blank(wm);
+		Player.Blank(world.GetComponent<ShieldManager>());
+		for (int i = 1; i <= 13; i++)
+		{
+			float r = i <= 6 ? 0.5f : i <= 12 ? 0.7f : 0f, a = (90f - 60f * ((i - 1) % 6)) * Mathf.PI / 180f;
+			Obj("bg_" + i + "_placement", world.transform, V(r * Mathf.Cos(a), r * Mathf.Sin(a)));
+		}
+
+		// the wheel of fortune
+		GameObject koleso = Obj("KOLESO", null, V(0, -1, -20), typeof(KOLESO_ROTATION_SCRIPT));
+		Obj("koleso", koleso.transform, Vector3.zero, typeof(SpriteRenderer));
+
+		// texts the score is shown in
+		TextMesh score = Obj("SCORE_text", null, V(-1, 4.6f, -50), typeof(TextMesh)).GetComponent<TextMesh>();
+		TextMesh diamonds = Obj("SCORE_DIAMONDS_text", null, V(1, 4.6f, -50), typeof(TextMesh)).GetComponent<TextMesh>();
+
+		// the main camera with the managers
+		GameObject cam = Obj("Main Camera", null, Vector3.zero, typeof(Camera), typeof(AudioSource), typeof(GameEngine), typeof(BM_MANAGER),
+			typeof(WPI_MANAGER), typeof(SOUND_MANAGER), typeof(TUTORIAL_MANAGER), typeof(QUEST_MANAGER), typeof(SAVE_MANAGER),
+			typeof(SALE_Manager), typeof(MANAZER_KLUDU), typeof(SystemZaznamenaniKliknutia), typeof(SystemZaznamenaniaKliknutia2));
+		cam.tag = "MainCamera";
+		Go(cam, V(0, 0, CamZ), V(0, 0, CamZ), V(0, 0, CamZ), V(0, 0, CamZ), V(0, 12, CamZ), V(20, 0, CamZ));
+		foreach (Component c in new Component[] { cam.GetComponent<WPI_MANAGER>(), cam.GetComponent<SOUND_MANAGER>(), cam.GetComponent<MANAZER_KLUDU>() }) Player.Blank(c);
+
+		// the shop, seen by its own camera behind the main one
+		GameObject shopCam = Obj("shop_camera", null, V(0, -3, -200), typeof(Camera));
+		GameObject shopAll = Obj("shop_all", null, Vector3.zero);
+		Obj("shop_items", shopAll.transform, Vector3.zero, typeof(Posuvnik));
+
+		GameEngine ge = cam.GetComponent<GameEngine>();
+		ge.KOLESO_obj = koleso;
+		ge.link_SCORE = score;
+		ge.link_SCORE_DIAMONDS = diamonds;
+		ge.WINDOW_BG = "window_bg";
+		ge.pooling_objekty_misii = new List<GameObject>();
+		ge.pooling_objekty_bazzaru = new List<GameObject>();
+		ge.coin_fx_prefab = Pre("coin_fx_prefab", null, Vector3.zero, typeof(SpriteRenderer), typeof(TWEENER));
+		ge.dia_fx_prefab = Pre("dia_fx_prefab", null, Vector3.zero, typeof(SpriteRenderer), typeof(TWEENER));
+		ge.spin_fx_prefab = Pre("spin_fx_prefab", null, Vector3.zero, typeof(SpriteRenderer), typeof(TWEENER));
+		ge.clickFX = Pre("clickFX", null, Vector3.zero, typeof(TextMesh), typeof(UpAndFade));
+		ge.shop_item = Pre("shop_item", null, Vector3.zero, typeof(BoxCollider), typeof(AdventureItemScript), typeof(itemScript));
+		ge.shop_item.transform.localScale = V(5, 2, 1);
+		Player.Blank(ge.shop_item.GetComponent<AdventureItemScript>());
+		ge.bazzar_item = Pre("bazzar_item", null, Vector3.zero, typeof(BazzarItem_TimeCheck));
+		Btn(Pre("button_buy", ge.bazzar_item, V(0.5f, -0.8f, -0.3f)), "buy_bazzar_item").cam = shopCam.GetComponent<Camera>();
+		ge.FX_mission_rewarding_prefab = Pre("FX_mission_rewarding_prefab", null, Vector3.zero);
+		Pre("text_pravdepodobnost", ge.FX_mission_rewarding_prefab, Vector3.zero, typeof(TextMesh), typeof(text_count_to));
+		ge.dia_asteroids_prefab = Pre("dia_asteroids_prefab", null, Vector3.zero);
+		Scale(ge.dia_asteroids_prefab, Vector3.one * 3f, Vector3.one * 3f);
+		ge.miniball_oblak = Ball("miniball_oblak", "event0", b => b.oblak = true);
+		ge.miniball_oblak2 = Ball("miniball_oblak2", "event0", b => b.oblak_big = true);
+		ge.microEvent_rainbow = Ball("microEvent_rainbow", "event0", b => b.rainbow = true);
+		ge.nature_liana = Ball("nature_liana", "event2", b => b.nature = true, true);
+		ge.nature_gula = Ball("nature_gula", "event2", b => b.nature = true, true);
+		ge.nature_gula_ruzi = Ball("nature_gula_ruzi", "event2", b => b.nature_ruza = true, true);
+		ge.microevent_honey_X = Ball("microevent_honey_X", "event1", b => b.honey = true);
+		ge.microevent_honey_Y = Ball("microevent_honey_Y", "event1", b => b.honey = true);
+		ge.microevent_honey_Z = Ball("microevent_honey_Z", "event1", b => b.honey = true);
+		ge.microevent_bee = Ball("microevent_bee", "event1", b => b.timeToLive = 600);
+		ge.microevent_bee_queen = Ball("microevent_bee_queen", "event1", b => b.timeToLive = 600);
+		Player.Blank(ge);
+
+		// a tutorial prefab per tutorial index, each closed by its button (the tutorial shows at the camera's (0.81, -1.75))
+		TUTORIAL_MANAGER tm = cam.GetComponent<TUTORIAL_MANAGER>();
+		tm.tutorial_prefabs = Enumerable.Range(0, 64).Select(i =>
+		{
+			GameObject t = Pre("TUTORIAL_" + i, null, V(0.81f, -1.75f, CamZ + 136.9f));
+			Btn(Pre("button_tutorial_close", t, V(0.29f, -1.65f, -1f)), "tutorial item close");
+			return t;
+		}).ToArray();
+		Player.Blank(cam.GetComponent<QUEST_MANAGER>());
+
+		// SLOTS only lends Button its analytics: a placeholder, never started
+		GameObject gav4 = Obj("GAv4", null, Vector3.zero, typeof(GoogleAnalyticsV4));
+		cam.GetComponent<SLOTS>()._GOOGLE_ANALYTICS = gav4.GetComponent<GoogleAnalyticsV4>();
+
+		// the other root managers
+		Player.Blank(Obj("Soundtrack", null, Vector3.zero, typeof(AudioSource), typeof(Soundtrack)).GetComponent<Soundtrack>());
+		Player.Blank(Obj("WARP_MANAGER", null, Vector3.zero, typeof(WARP_MANAGER)).GetComponent<WARP_MANAGER>());
+		GameObject spaceship = Obj("ALL_SPACESHIP_WINDOW_MAIN", null, Vector3.zero, typeof(SPACESHIP_BUILD_MANAGER));
+		Go(spaceship, V(20, 0));
+		Player.Blank(spaceship.GetComponent<SPACESHIP_BUILD_MANAGER>());
+		Obj("BIG_BANG_INTRO", null, V(0, 0, -100), typeof(BIG_BANG_INTRO));
+		Obj("WELCOME", null, V(0, 0, -100), typeof(SelfDestroyTimer)).GetComponent<SelfDestroyTimer>().enabled = false;
+
+		// the nebula map (away until the warp) with its ways and the travel window
+		GameObject nebula = Obj("MAP_NEBULA_MAIN", null, Vector3.zero, typeof(Nebula_MANAGER));
+		Go(nebula, V(0.03f, 0.65f, -117f), V(0.03f, 0.65f, -117f)).enabled = false;
+		GameObject map = Obj("NEBULA_MAP", nebula.transform, Vector3.zero);
+		string[] ways = { "nebula_circle_0_Deep Space", "nebula_circle_11_Asteroid Field", "nebula_circle_21_Ice Field", "nebula_circle_31_Toxic Giant" };
+		Vector3[] wayPos = { V(0, 0), V(-1.5f, 2.5f), V(0, 3.3f), V(1.5f, 2.5f) };
+		for (int i = 0; i < ways.Length; i++) Obj(ways[i], map.transform, wayPos[i], typeof(SpriteRenderer));
+		GameObject nebulaInfo = Obj("nebula_info", null, Vector3.one * 1000f);
+		Btn(Obj("travel_button", nebulaInfo.transform, Vector3.zero), "nebula travel");
+
+		// windows whose position the code reads
+		Go(Obj("currency_conversion_vnutorne_okno_spodne", null, Vector3.zero), V(0, -8, -30), V(0, -3, -30));
+		Go(Obj("SHOP1_TOP_GUI", null, Vector3.zero), V(0, -10, -30), V(0, 4, -30));
+		Go(Obj("player_worldparts_info", null, Vector3.zero), V(0, -10, -30), V(0, 5.5f, -30));
+		GameObject attack = Obj("Attack_player_choose", null, Vector3.zero);
+		Go(attack, V(0, 1, -30), V(0, 10, -30), V(0, -10, -30));
+		Scale(attack, Vector3.zero, Vector3.one);
+		GameObject speedUp = Obj("tlacitko_elements_speed_up", null, Vector3.zero, typeof(SpriteRenderer));
+		Go(speedUp, V(1.5f, -1, -30));
+		Scale(speedUp, Vector3.zero, Vector3.one);
+		Go(Obj("button_shop", null, Vector3.zero), V(1.1f, -4.4f, -50));
+		GameObject options = Obj("OPTIONS_OPENED_BG", null, V(0, 0, -140), typeof(BoxCollider));
+		options.transform.localScale = V(6, 10, 1);
+		Obj("btn_small_bg", Obj("button_music_mute", null, V(0, 0, -50)).transform, Vector3.zero, typeof(SpriteRenderer));
+
+		// the space game's buttons
+		for (int i = 1; i <= 7; i++)
+		{
+			GameObject choose = Obj("button_world_choose_" + i, null, V(0, 0, -70));
+			Btn(choose, "world choose " + i, 0.8f, true);
+			Scale(choose, Vector3.zero, Vector3.one * 0.8f);
+			Obj("B1", choose.transform, Vector3.zero, typeof(SpriteRenderer));
+			Obj("B2", choose.transform, Vector3.zero, typeof(SpriteRenderer));
+		}
+		Btn(Obj("button_koleso_BFB", null, V(-2.2f, -4.4f, -50)), "roztoc koleso");
+		Btn(Obj("button_NEBULA", null, V(2.2f, -4.4f, -50)), "nebula");
+		Go(Btn(Obj("Button_level_up1", null, Vector3.zero), "level up").gameObject, V(0, -20, -50), V(0, -4.4f, -50));
+		Go(Btn(Obj("Button_level_up2", null, Vector3.zero), "level up continue").gameObject, V(0, -20, -50), V(0, -3.4f, -50));
+		GameObject mission = Obj("mission_window_inside", null, V(2.2f, 3.6f, -40));
+		Btn(Obj("button_start", mission.transform, V(0, 0, -1)), "mission start");
+		GameObject craft = Obj("player_worldparts_info_craft", null, V(0, 4.4f, -40));
+		for (int i = 1; i <= 6; i++)
+		{
+			GameObject volba = Obj("volba_" + i, craft.transform, i <= 5 ? V(-2.2f + (i - 1) * 1.1f, 0) : V(-2.2f, -0.8f));
+			Btn(Obj("button", volba.transform, V(0, 0, -1)), "craft " + i).GetComponent<BoxCollider>().enabled = false;
+		}
+	}
+
+	public static void Slots()
+	{
+		GameObject cam = Obj("Main Camera", null, V(0, 0, -10), typeof(Camera), typeof(AudioSource), typeof(SLOTS), typeof(SOUND_MANAGER));
+		cam.tag = "MainCamera";
+		SLOTS slots = cam.GetComponent<SLOTS>();
+		slots.item_prefab = Pre("item_prefab", null, Vector3.zero, typeof(SpriteRenderer), typeof(Recycle));
+		slots.mark_prefab = Pre("mark_prefab", null, Vector3.zero, typeof(SpriteRenderer));
+		slots.mark_prefab.tag = "mark";
+		slots.reward_boom_prefab = Pre("reward_boom_prefab", null, Vector3.zero, typeof(TextMesh), typeof(SelfDestroyTimer), typeof(UpAndFade));
+		slots.reward_jackpot_prefab = Pre("reward_jackpot_prefab", null, Vector3.zero);
+		slots.item_sprites = Enumerable.Range(0, 50).Select(i => new Sprite("item_sprites_" + i)).ToList();
+		Player.Blank(cam.GetComponent<SOUND_MANAGER>());
+
+		// the five reels, a column each
+		for (int i = 1; i <= 5; i++) Obj("slot_line_" + i, null, V(-3.02f + i, 0, 1));
+
+		// a tappable button per action of Button.Update, on a 6 x 7 grid
+		string[] actions = {
+			"open_world_1", "open_world_2", "open_world_3", "open_world_4", "open_world_5", "start spin",
+			"bet", "max bet", "lines", "max lines", "open options", "close options",
+			"return to menu", "paytable", "close paytable", "exit confirm no", "exit confirm yes", "music",
+			"sounds", "vibration", "purchace 1", "purchace 2", "purchace 3", "purchace 4",
+			"purchace 5", "purchace 6", "open purchace", "close purchace", "levelup", "free spins",
+			"rate game star 1", "rate game star 2", "rate game star 3", "rate game star 4", "rate game star 5", "open google play for rate game",
+			"not rate game now", "daily bonus 1", "daily bonus 2", "daily bonus 3", "daily bonus 4", "daily bonus 5" };
+		for (int i = 0; i < actions.Length; i++)
+			Btn(Obj("button_" + actions[i].Replace(' ', '_'), null, V(-2.25f + i % 6 * 0.9f, 4.2f - i / 6 * 1.2f, -2)), actions[i]);
+
+		Obj("GAv4", null, Vector3.zero, typeof(GoogleAnalyticsV4));
+		Obj("music", null, Vector3.zero, typeof(AudioSource));
+	}
 }

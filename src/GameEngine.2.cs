@@ -277,6 +277,39 @@ public partial class GameEngine : MonoBehaviour {
 		}
 	}
 	
+	public static void player_worldparts_info_show (GameObject obj, string elements, string upgrades)
+	{
+		Transform okno = GameObject.Find ("player_worldparts_info").transform;
+		for (int i = 0; i < 6; i++)
+		{
+			okno.Find ("element_"+i).GetComponent<SpriteRenderer>().enabled = false;
+			okno.Find ("element_"+i).Find ("element_"+i+"_txt").GetComponent<TextMesh>().text = string.Empty;
+		}
+		
+		int k = 0;
+		string druhy = ALL.remove_duplicate_chars_in_string (elements.ToUpper());
+		for (int i = 0; i < druhy.Length; i++, k++)
+		{
+			okno.Find ("element_"+k).GetComponent<SpriteRenderer>().sprite = ALL.GAMEENGINE_LINK.shop_item_elements_list[premen_element_na_index(druhy[i])];
+			okno.Find ("element_"+k).GetComponent<SpriteRenderer>().enabled = true;
+			okno.Find ("element_"+k).Find ("element_"+k+"_txt").GetComponent<TextMesh>().text = string.Empty + (elements.ToUpper().Split(druhy[i]).Length - 1);
+			okno.Find ("element_"+k).Find ("element_"+k+"_txt").GetComponent<TextMesh>().color = ALL.element_text_colors[premen_element_na_index(druhy[i])];
+		}
+		
+		for (int u = 1; u <= 3; u++)
+		{
+			int pocet = upgrades.ToLower().Split("cmh"[u-1]).Length - 1;
+			if (pocet > 0)
+			{
+				okno.Find ("element_"+k).GetComponent<SpriteRenderer>().sprite = ALL.GAMEENGINE_LINK.upgrade_icon_list[u];
+				okno.Find ("element_"+k).GetComponent<SpriteRenderer>().enabled = true;
+				okno.Find ("element_"+k).Find ("element_"+k+"_txt").GetComponent<TextMesh>().text = string.Empty + pocet;
+				okno.Find ("element_"+k).Find ("element_"+k+"_txt").GetComponent<TextMesh>().color = Color.white;
+				k++;
+			}
+		}
+	}
+	
 	
 	
 	
@@ -342,6 +375,14 @@ public partial class GameEngine : MonoBehaviour {
 						if (Mathf.Ceil(_time/3600) == 1) 	return Mathf.Ceil(_time/3600) + " Hr.";
 						
 						else 						return Mathf.Ceil(_time/3600) + " Hrs.";
+	}
+	
+	public Vector3 newVector3 (float x, float y, float z)
+	{
+		newVector3_pom.x = x;
+		newVector3_pom.y = y;
+		newVector3_pom.z = z;
+		return newVector3_pom;
 	}
 	
 	

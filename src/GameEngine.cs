@@ -416,7 +416,7 @@ public partial class GameEngine : MonoBehaviour {
                 obj.GetComponent<TWEENER>().money_increase = money_INCREASE / 10;
             }
         }else
-        if (likeWHAT.Contains("diamods"))
+        if (likeWHAT.Contains("diamonds"))
         {
             ALL.spawn_collect_diamonds(int.Parse(likeWHAT.Split('s')[1]),GameObject.Find("text_mission_reward_icon2").transform.position,0.75f);
         }else
@@ -653,6 +653,30 @@ public partial class GameEngine : MonoBehaviour {
         VYTVOR_POLOVICNY_KLUD_NACHVYLKU();
         refresh_spins_info();
 
+    }
+
+
+    public void set_ads_and_analytics()
+    {
+        SLOTS.Priprav_inter_reklamu();
+        GameObject.Find("GAv4").GetComponent<GoogleAnalyticsV4>().LogEvent(Application.productName + Application.version, "start aplikacie", "start", 1);
+    }
+
+
+    public void set_background_automatically_by_situation()
+    {
+        bg_cislo = 3 + WORLD_MANAGER.CURRENT_WORLD % (PROSTREDIA_sprites.Length - 3);
+        if (!WARP_MANAGER.current_warp_is_player_planet) bg_cislo = 2;
+        if (ALL.WORLD_auto_sizer_LINK.solar_system) bg_cislo = 1;
+        if (attack_phase > 0 && (last_selected_vyhra == "attack" || last_selected_vyhra == "steal")) bg_cislo = 0;
+
+        if (bg_cislo != bg_cislo_old)
+        {
+            bg_cislo_old = bg_cislo;
+            GameObject.Find("BACKGROUND").GetComponent<SpriteRenderer>().sprite = PROSTREDIA_sprites[bg_cislo];
+            GameObject.Find("BACKGROUND").GetComponent<SpriteRenderer>().color = BACKGROUNDG_COLOR_OVERRIDE_ENABLED ? BACKGROUNDG_COLOR_OVERRIDE : Color.white;
+            Instantiate(FX_BACKGROUND_CHANGE, GameObject.Find("BACKGROUND").transform.position, Quaternion.identity);
+        }
     }
 
 }

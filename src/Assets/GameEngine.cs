@@ -284,6 +284,14 @@ public partial class GameEngine : MonoBehaviour {
             child.enableEmission = false;
         }
     }
+    public void Disable_ALL_FX()
+    {
+        Disable_FX_ORANGE();
+        Disable_FX_BLUE();
+        Disable_FX_GREEN();
+        Disable_FX_WHITE_BLUE();
+        Disable_FX_WHITE();
+    }
 
    
     public static void VYTVOR_KLUD_NACHVYLKU()
@@ -378,6 +386,32 @@ public partial class GameEngine : MonoBehaviour {
         
 
     }
+    public void create_microEVENT(string typ)
+    {
+        int pocet = 1;
+        if (typ == "oblaky24_harder") { pocet = 24; }
+        if (typ == "nature_all") { pocet = 12; }
+        if (typ == "ball_rain") { pocet = 30; }
+        if (typ == "food_rain") { pocet = 6; }
+
+        for (var k = 0; k < pocet; k++)
+        {
+            switch (typ)
+            {
+                case "oblaky24_harder": obj = (GameObject)Instantiate(k % 2 == 0 ? miniball_oblak : miniball_oblak2); break;
+                case "nature_all": obj = (GameObject)Instantiate(k % 3 == 0 ? nature_liana : (k % 3 == 1 ? nature_gula : nature_gula_ruzi)); break;
+                case "honey_X": obj = (GameObject)Instantiate(microevent_honey_X); break;
+                case "honey_Y": obj = (GameObject)Instantiate(microevent_honey_Y); break;
+                case "honey_Z": obj = (GameObject)Instantiate(microevent_honey_Z); break;
+                case "ball_rain": obj = (GameObject)Instantiate(FX_ball_small_obj_ref); break;
+                case "food_rain": obj = (GameObject)Instantiate(microbonuses_FOODs); break;
+                case "big_kick": obj = (GameObject)Instantiate(FX_big_kick_enraged); break;
+            }
+
+            uhol = Random.Range(0f, 360f);
+            obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3((Mathf.Sin(uhol) * (Random.Range(200,300) / 20.0f)), Mathf.Cos(uhol) * (Random.Range(200,300)/ 20.0f), -14.4f- Random.Range(0f,2f));
+        }
+    }
     public void gold_asteroid(Vector3 pos)
     {
         for (var a = 0; a < 25; a++)
@@ -399,6 +433,11 @@ public partial class GameEngine : MonoBehaviour {
             
 
         }
+    }
+
+    public void explo_bg_particles_affect(Vector3 pos)
+    {
+        GameObject.Find("WindZone_1").transform.position = pos;
     }
 
     public void hack_player_level_load(int index)

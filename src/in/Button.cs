@@ -2,6 +2,14 @@ using UnityEngine;
 
 public partial class Button : MonoBehaviour {
 
+	public static int CURRENT_VISUALIZED_SOLAR_SYSTEM_WORLD;
+	public static int solar_system_posuv;
+	public static int solar_system_posuv_count;
+	public static int solar_system_max_world_index = 19;
+	public static bool solar_system_bg_blackened;
+	public static GameObject current_visual_world_mid;
+	public static GameObject current_visual_world_mid2;
+
 	public void zisti_cenu_purchase_produktu(string id, TextMesh tm) {
 		Soomla.Store.VirtualCurrencyPack pd = PaymentsScript.Instance.GetVirtualCurrencyPackByProductId(id);
 		
@@ -57,6 +65,30 @@ public partial class Button : MonoBehaviour {
 		else
 		GameObject.Find ("button_music_vibration").transform.Find("B2").GetComponent<SpriteRenderer>().enabled=true;
 	}
+	public static void setAllButtonsInMainHangarActive(GameObject parent, bool active) {
+		foreach (SpriteRenderer sr in parent.GetComponentsInChildren<SpriteRenderer>())
+			sr.enabled = active;
+		foreach (MeshRenderer mr in parent.GetComponentsInChildren<MeshRenderer>())
+			mr.enabled = active;
+		foreach (BoxCollider col in parent.GetComponentsInChildren<BoxCollider>())
+			col.enabled = active;
+		foreach (SphereCollider col2 in parent.GetComponentsInChildren<SphereCollider>())
+			col2.enabled = active;
+	}
+	public static void setAllButtonsInMainHangarActive(string parent, bool active) {
+		setAllButtonsInMainHangarActive(GameObject.Find(parent), active);
+	}
+	public static void setAllCollidersActive(string parent, bool active) {
+		foreach (BoxCollider col in GameObject.Find(parent).GetComponentsInChildren<BoxCollider>())
+			col.enabled = active;
+		foreach (SphereCollider col2 in GameObject.Find(parent).GetComponentsInChildren<SphereCollider>())
+			col2.enabled = active;
+	}
+	public static void setAllButtonScriptsActive(string parent, bool active) {
+		foreach (Button b in GameObject.Find(parent).GetComponentsInChildren<Button>())
+			b.enabled = active;
+	}
+
 	public static void refresh_options() {
 			
 			if (PlayerPrefs.GetInt("sounds")==0)

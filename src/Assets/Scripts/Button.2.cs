@@ -6,6 +6,10 @@ using UnityEngine.UI;
 public partial class Button : MonoBehaviour
 {
 
+public static GameObject last_selected_mission;
+public static string last_selected_mission_realy_used_elements = string.Empty;
+public static bool koleso_je_pouzivane;
+
 public static void open_selected_mission (GameObject obj)
 {
 	last_selected_mission = obj;
@@ -310,6 +314,15 @@ public static void TOTAL_CLOSE_SHOPS () {
 	open_close_SHOP ();
 }
 
+public void tutorial_item_close() {
+	Destroy (ALL.TUTORIAL_MANAGER_LINK.last_tutorial);
+	Time.timeScale = 1;
+}
+
+public static void close_player_identity() {
+	setAllButtonsInMainHangarActive ("PLAYER_IDENTITY", false);
+}
+
 public static  void TOTAL_CLOSE_MAIN_RIGHT_TOP() {
 	GameObject.Find("button_purchace_shop").GetComponent<goTo2>().state = 1;
 }
@@ -409,6 +422,37 @@ public void TOTAL_OPEN_OPTIONS()
 	}
 }
 
+public void delayed_timescale() {
+	Time.timeScale = 0;
+}
+
+public static void close_options() {
+	setAllButtonsInMainHangarActive("button_close_options",false);
+	setAllButtonsInMainHangarActive("button_rate_game_btn",false);
+	setAllButtonsInMainHangarActive("OPTIONS_OPENED_BG",false);
+
+	setAllButtonsInMainHangarActive("button_music_mute",false);
+	setAllButtonsInMainHangarActive("button_sounds_mute",false);
+	setAllButtonsInMainHangarActive("button_music_vibration",false);
+	setAllButtonsInMainHangarActive("button_shop_store",false);
+	setAllButtonsInMainHangarActive("button_player_stats",false);
+	setAllButtonsInMainHangarActive("button_credits",false);
+	setAllButtonsInMainHangarActive("button_facebook",false);
+	setAllButtonsInMainHangarActive("button_restart_Q",false);
+
+	GameEngine.OPTIONS_OPENED = false;
+	Time.timeScale = 1;
+}
+
+public static void setup_sounds_by_PP() {
+	ALL.SOUND_MANAGER_LINK.GetComponent<AudioSource>().enabled = PlayerPrefs.GetInt("OPTIONS_sounds") != 1;
+	ALL.SOUNDTRACK_LINK.GetComponent<AudioSource>().enabled = PlayerPrefs.GetInt("OPTIONS_music") != 1;
+}
+
+public static void setup_vibration_by_PP() {
+	GameEngine.vibration = PlayerPrefs.GetInt("OPTIONS_vibration") != 1;
+}
+
 
 
 
@@ -439,6 +483,53 @@ public void delayed_open_shop_right()
 	BM_MANAGER.NEW_ITEM_IN_RIGHT_SHOP = false;
 
 	GameObject.Find ("button_NEBULA").GetComponent<goTo2> ().state = 0;
+}
+
+// The shop on the left side (missions)
+public void delayed_open_shop_left()
+{
+	if(Camera.main.GetComponent<goTo2>().state != 0)		// otvorenie shopu len, kedze sa nic ine neotvorilo
+		return;
+
+	world_chosen_pokladanie = string.Empty;
+	GameObject.Find("SHOPY_SPODNE").GetComponent<goTo2>().state = 1;
+	GameObject.Find("SHOP1_TOP_GUI").GetComponent<goTo2>().state = 1;
+	GameObject.Find("SHOP1_TOP_GUI").transform.Find ("sr_nadpis").GetComponent<SpriteRenderer> ().sprite = ALL.GAMEENGINE_LINK.sr_nadpis_missions;
+	Camera.main.GetComponent<goTo2>().state = 1;
+	GameEngine.last_opened_shoplist_is_right = false;
+	GameObject.Find("LOCATION_BACKGROUND_FX").GetComponent<particles_size_by_state>().state = 1;
+	itemScript.unable_to_buy_timer = 20;
+	Camera.main.GetComponent<GameEngine>().SpawnShop();
+	GameObject.Find("shop_items").GetComponent<Posuvnik>().resetniPoziciuNadol();
+
+
+	GameObject.Find("button_shop_lavy").transform.Find("B1").GetComponent<SpriteRenderer>().color = Color.white;
+	GameObject.Find ("button_shop_lavy").transform.Find ("B2").GetComponent<SpriteRenderer> ().color = Color.white;
+
+	Shop_HideShow.open = !Shop_HideShow.open;
+	GameObject.Find("shop_items").GetComponent<Posuvnik>().change_to_missions_posun_vysku();
+
+	BM_MANAGER.NEW_ITEM_IN_LEFT_SHOP = false;
+
+	GameObject.Find ("button_NEBULA").GetComponent<goTo2> ().state = 0;
+}
+
+public static void open_close_SHOP() {
+	Shop_HideShow.open = !Shop_HideShow.open;
+	if (Shop_HideShow.open) {
+		GameObject.Find("SHOP1_TOP_GUI").GetComponent<goTo2>().state = 1;
+		Camera.main.GetComponent<goTo2>().state = 1;
+	} else {
+		GameObject.Find("SHOP1_TOP_GUI").GetComponent<goTo2>().state = 0;
+		Camera.main.GetComponent<goTo2>().state = 0;
+	}
+}
+
+public void set_blikanie(bool blikaj) {
+	transform.Find("B3").GetComponent<SpriteRenderer>().enabled = blikaj;
+	transform.Find("B3").GetComponent<Pulzovanie3>().enabled = blikaj;
+	transform.Find("B3").GetComponent<goTo2>().enabled = blikaj;
+	transform.Find("B3").GetComponent<goTo2>().state = blikaj ? 1 : 0;
 }
 
 }

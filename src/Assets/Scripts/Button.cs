@@ -3,6 +3,20 @@ using UnityEngine;
 
 public partial class Button : MonoBehaviour
 {
+	public static int index_of_last_clicked_worldpart = -1;
+
+	public static Transform crafted_elements_button_where_showed_collect;
+
+	public static string world_chosen_pokladanie = string.Empty;
+
+	public static string currently_buying_bazzar_item = string.Empty;
+
+	public static int polozenie_itemu_index;
+
+	public static int zvysna_cena;
+
+	public static int dia_doplatok;
+
 	public static void worldparts_craft_refresh()
 	{
 		GameObject.Find("worldparts_info_txt_odpocet").GetComponent<TextMesh>().text = string.Empty;

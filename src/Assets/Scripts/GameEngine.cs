@@ -228,6 +228,64 @@ public partial class GameEngine : MonoBehaviour
         }
     }
 
+    public static void mission_top_timer_counting()
+    {
+        int sec_time = (int)(ALL.DATETIME_NOW - DateTime.Parse(PlayerPrefs.GetString("last_date_when_mission_was_added"))).TotalSeconds;
+        if (BM_MANAGER.current_missions_list.Count < PlayerPrefs.GetInt("player_missions_max_items"))
+        {
+            GameObject.Find("mission_top").transform.Find("mission_timer_counter_text").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count + " / " + PlayerPrefs.GetInt("player_missions_max_items") + " Missions\nNew in";
+            ALL.pom_int3 = (Camera.main.GetComponent<BM_MANAGER>().one_bazzar_item_every_mins * 60 - sec_time) % (Camera.main.GetComponent<BM_MANAGER>().one_bazzar_item_every_mins * 60);
+            if (ALL.pom_int3 > 0)
+            {
+                GameObject.Find("mission_top").transform.Find("mission_timer_counter").GetComponent<TextMesh>().text = Camera.main.GetComponent<GameEngine>().time_prepocet(ALL.pom_int3);
+            }
+            else
+            {
+                GameObject.Find("mission_top").transform.Find("mission_timer_counter_text").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count + " / " + PlayerPrefs.GetInt("player_missions_max_items") + " Missions\nReopen For 1 More";
+                GameObject.Find("mission_top").transform.Find("mission_timer_counter").GetComponent<TextMesh>().text = string.Empty;
+            }
+        }
+        else
+        {
+            GameObject.Find("mission_top").transform.Find("mission_timer_counter_text").GetComponent<TextMesh>().text = "Max " + BM_MANAGER.current_missions_list.Count + " Missions Reached";
+            GameObject.Find("mission_top").transform.Find("mission_timer_counter").GetComponent<TextMesh>().text = string.Empty;
+        }
+    }
+
+    public int vypocitaj_cas_expiracie_bazzaru_z_ceny_itemu(int cena)
+    {
+        return cena * 6;
+    }
+
+    public static int premen_element_na_index(char element)
+    {
+        return WORLD_MANAGER.get_element_index(string.Empty + element);
+    }
+
+    public static char premen_index_na_element(int index)
+    {
+        return "NDFLTS"[index];
+    }
+
+    public static int premen_element_sprite_na_index(Sprite sprite)
+    {
+        return Array.IndexOf(ALL.GAMEENGINE_LINK.shop_item_elements_list, sprite) % 6;
+    }
+
+    public static Sprite get_full_element_sprite_of_this_half_full(Sprite sprite)
+    {
+        if (Array.IndexOf(ALL.GAMEENGINE_LINK.shop_item_elements_list, sprite) >= 6)
+        {
+            return ALL.GAMEENGINE_LINK.shop_item_elements_list[premen_element_sprite_na_index(sprite)];
+        }
+        return sprite;
+    }
+
+    public static int premen_upgrade_sprite_index(Sprite sprite)
+    {
+        return Array.IndexOf(ALL.GAMEENGINE_LINK.upgrade_icon_list, sprite);
+    }
+
     public void deactivate_mission_pooled_items(int max)
     {
         for (int i = max; i < pooling_objekty_misii.Count; i++)

@@ -2,6 +2,13 @@ using UnityEngine;
 
 public partial class Button : MonoBehaviour
 {
+	public static GameObject last_clicked_nebula;
+	public static string last_clicked_nebula_element_types;
+	public static GameObject last_clicked_spaceship;
+	public static string last_clicked_spaceship_element_types;
+	public static bool znovuotvor;
+	public static int last_clicked_place;
+
 	public void click_on_nebula_circle(GameObject o)
 	{
         last_clicked_nebula = o;

@@ -3,6 +3,39 @@ using UnityEngine.UI;
 
 public partial class Button : MonoBehaviour {
 
+    public static bool ENABLE_ALL_BUTTONS = true;
+    public static string NEXT_BUTTON_TO_BE_PRESSED = string.Empty;
+    public static int min_time_to_press_any_button_again = 0;
+    public static int min_time_to_press_any_button_again_max = 10;
+    public static int cas_uplynuty_od_kliknutia_na_nejake_tlacitko = 0;
+
+    public string akciaPoKliknuti = string.Empty;
+    public bool tlacitkoVypnute;
+    public bool isBall;
+    public bool onOffClick = true;
+    public bool press_animation;
+    public bool require_press_and_fast_release;
+    public bool stlacene_doplna;
+    public Camera cam;
+
+    bool triggered;
+    Ray ray;
+    RaycastHit hit;
+
+    void Start() {
+        if (cam == null) {
+            cam = Camera.main;
+        }
+    }
+
+    public void setTriggered(bool t) {
+        triggered = t;
+    }
+
+    public void press_animation_go() {
+        GetComponent<Pulzovanie>().start_pulz_todo();
+    }
+
     void Update() {
         if (Button.ENABLE_ALL_BUTTONS || (transform.parent != null && transform.parent.name.Contains("TUTORIAL_"))) {
             if (min_time_to_press_any_button_again == 0) {
@@ -476,6 +509,116 @@ public partial class Button : MonoBehaviour {
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
                                             new_flying_text.GetComponent<TextMesh>().text = "+2000";
                                         }
+                                        break;
+
+
+                                    case "tutorial item close":
+                                        tutorial_item_close();
+                                        break;
+
+                                    case "buy_bazzar_item":
+                                        currently_buying_bazzar_item = transform.parent.name;
+                                        world_chosen_pokladanie = "poloz bazzar item";
+                                        open_close_SHOP();
+                                        GameObject.Find("currency_conversion_vnutorne_okno_spodne").GetComponent<goTo2>().state = 1;
+                                        ALL.GAMEENGINE_LINK.zapni_tlacitka_okolo_planety("pokladanie bazzar itemu," + currently_buying_bazzar_item);
+                                        break;
+
+                                    case "world choose 1":
+                                    case "world choose 2":
+                                    case "world choose 3":
+                                    case "world choose 4":
+                                    case "world choose 5":
+                                    case "world choose 6":
+                                    case "world choose 7":
+                                        int world_choose_n = int.Parse(akciaPoKliknuti.Split(' ')[2]);
+                                        if (world_chosen_pokladanie == "poloz bazzar item") {
+                                            polozenie_itemu_index = world_choose_n;
+                                            last_clicked_place = world_choose_n;
+                                            zvysna_cena = int.Parse(currently_buying_bazzar_item.Split(',')[5]);
+                                            dia_doplatok = 0;
+                                            if (GameEngine.SCORE < zvysna_cena) {
+                                                dia_doplatok = kolko_chyba_diamantov(zvysna_cena);
+                                                zvysna_cena = GameEngine.SCORE;
+                                            }
+                                            GameObject.Find("currency_conversion_stmavene_okraje").GetComponent<fade_in_out_by_state>().state = 1;
+                                            GameObject.Find("CURRENCY_CONVERSION_WINDOW").GetComponent<BoxCollider>().enabled = true;
+                                            GameObject.Find("currency_conversion_vnutorne_okno_horne").GetComponent<goTo2>().state = 1;
+                                        } else if (GameEngine.last_selected_vyhra == "defense") {
+                                            PlayerPrefs.SetInt("player_shields_" + world_choose_n, Mathf.Min(3, PlayerPrefs.GetInt("player_shields_" + world_choose_n) + 1));
+                                            GameObject.Find("WORLD").GetComponent<ShieldManager>().turn_on_player_shields_with_effect();
+                                            close_the_defense_menu();
+                                            GameEngine.vypni_tlacitka_okolo_planety();
+                                        } else if (GameEngine.last_selected_vyhra == "attack") {
+                                            GameEngine.attack_destroy_AI_worldpart(world_choose_n + 5);
+                                            ALL.GAMEENGINE_LINK.PLAYER_HAS_ATTACK_MIDDLE4();
+                                            GameEngine.vypni_tlacitka_okolo_planety();
+                                        } else if (GameEngine.last_selected_vyhra == "steal") {
+                                            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (world_choose_n + 5), PlayerPrefs.GetString("player_world_" + SAVE_MANAGER.last_randomized_planet_index + "_index_" + (world_choose_n + 5)));
+                                            ALL.GAMEENGINE_LINK.PLAYER_HAS_ATTACK_MIDDLE4();
+                                            GameEngine.vypni_tlacitka_okolo_planety();
+                                        }
+                                        break;
+
+                                    case "roztoc koleso":
+                                        if (ALL.BM_MANAGER_LINK.current_spins > 0 && !koleso_je_pouzivane) {
+                                            BM_MANAGER.add_spins(-1);
+                                            PlayerPrefs.SetInt("Wheel_Rolled_" + PlayerPrefs.GetInt("PLAYER_LEVEL"), PlayerPrefs.GetInt("Wheel_Rolled_" + PlayerPrefs.GetInt("PLAYER_LEVEL")) + 1);
+                                            koleso_je_pouzivane = true;
+                                            delayed_button_koleso_DOWN();
+                                            Invoke("delayed_roztoc_koleso", 0.2f);
+                                        }
+                                        break;
+
+                                    case "craft 1":
+                                    case "craft 2":
+                                    case "craft 3":
+                                    case "craft 4":
+                                    case "craft 5":
+                                    case "craft 6":
+                                        int craft_n = int.Parse(akciaPoKliknuti.Split(' ')[1]);
+                                        Transform volba = GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + craft_n);
+                                        string craft_key = "player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index_of_last_clicked_worldpart;
+                                        int craft_cost = int.Parse(volba.Find("txt_cost").GetComponent<TextMesh>().text);
+                                        if (PlayerPrefs.GetString(craft_key + "_CRAFT_ENDING_DATETIME") == string.Empty && GameEngine.SCORE >= craft_cost) {
+                                            GameEngine.SCORE -= craft_cost;
+                                            PlayerPrefs.SetString(craft_key + "_CRAFT_START_DATETIME", ALL.DATETIME_NOW.ToString());
+                                            PlayerPrefs.SetString(craft_key + "_CRAFT_ENDING_DATETIME", ALL.DATETIME_NOW.AddSeconds(PlayerPrefs.GetInt("volba_" + craft_n)).ToString());
+                                            PlayerPrefs.SetInt(craft_key + "_CRAFT_INDEX", craft_n - 1);
+                                            PlayerPrefs.SetInt(craft_key + "_CRAFT_ELEMENT_TYPE_INDEX", GameEngine.premen_element_sprite_na_index(volba.Find("element").GetComponent<SpriteRenderer>().sprite));
+                                            worldparts_craft_refresh();
+                                        }
+                                        break;
+
+                                    case "mission start":
+                                        int mission_index = last_selected_mission.GetComponent<AdventureItemScript>().mission_index;
+                                        odpocitaj_elementy_hraca(last_selected_mission_realy_used_elements);
+                                        string[] mission = BM_MANAGER.current_missions_list[mission_index].Split(',');
+                                        mission[8] = ALL.DATETIME_NOW.ToString();
+                                        mission[9] = GameObject.Find("mission_window_inside").transform.Find("text_pravdepodobnost").GetComponent<TextMesh>().text.Replace("%", string.Empty) + ":" + last_selected_mission_realy_used_elements;
+                                        BM_MANAGER.current_missions_list[mission_index] = string.Join(",", mission);
+                                        BM_MANAGER.change_mission_status(mission_index, "2");
+                                        TOTAL_CLOSE_DETAIL_OPENED_MISSION();
+                                        break;
+
+                                    case "nebula":
+                                        ALL.WARP_MANAGER_LINK.warp_to_nebula = true;
+                                        break;
+
+                                    case "nebula travel":
+                                        WORLD_MANAGER.CURRENT_WORLD = 100 + int.Parse(last_clicked_nebula.name.Split('_')[2].Substring(0, 1));
+                                        ALL.WARP_MANAGER_LINK.warp_to_planet = true;
+                                        break;
+
+                                    case "level up":
+                                        PlayerPrefs.SetInt("PLAYER_LEVEL", PlayerPrefs.GetInt("PLAYER_LEVEL") + 1);
+                                        GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state = 1;
+                                        ALL.QUEST_MANAGER_LINK.fx_anim_newly_unlocked_items();
+                                        break;
+
+                                    case "level up continue":
+                                        GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state = 0;
+                                        QUEST_MANAGER.refresh_quests();
                                         break;
                                     }
                                 }

@@ -231,6 +231,10 @@ public partial class GameEngine : MonoBehaviour {
 		}
 	}
 
+	public void RELOAD_SCENE(bool znovu){
+		Application.LoadLevel(0);
+	}
+
 	public void delay_honey_end(){
 		Invoke("delay_honey_end2",2f);
 	}
@@ -349,6 +353,24 @@ public partial class GameEngine : MonoBehaviour {
 		prebiehajuci_event = string.Empty;
 	}
 
+	public void all_event_destroy(){
+		delayed_event_destroy();
+		foreach (BallClickButton ball in FindObjectsOfType(typeof(BallClickButton))) {
+			if(ball.honey){
+				DestroyImmediate (ball.gameObject);
+			}
+		}
+		BallClickButton.honey_count = 0;
+	}
+
+	public void create_microBONUS_RAINBOW(){
+		obj = (GameObject)Instantiate(microEvent_rainbow);
+		uhol = UnityEngine.Random.Range(0f, 360f);
+		obj.transform.position = ALL.WORLD_LINK.position + newVector3(Mathf.Sin(uhol) * (UnityEngine.Random.Range(200,300) / 20.0f), Mathf.Cos(uhol) * (UnityEngine.Random.Range(200,300) / 20.0f), -14.4f);
+		obj.GetComponent<BallClickButton>().rainbow = true;
+		obj.GetComponent<BallClickButton>().should_end_event = true;
+	}
+
 	public void FU_optimalizacie_shop_camery() {
 
 		if (!Shop_HideShow.open) {
@@ -390,6 +412,16 @@ public partial class GameEngine : MonoBehaviour {
 				link_SCORE_DIAMONDS.text = string.Empty+SCORE_DIAMONDS;
 			}
 		}
+	}
+
+	public string pridaj_ciarky(int skore){
+		cislo = string.Empty + skore;
+		pocet_ciariek = (cislo.Length - 1) / 3;
+		vtext = cislo;
+		for (int i = 1; i <= pocet_ciariek; i++) {
+			vtext = vtext.Insert(cislo.Length - 3 * i, ",");
+		}
+		return vtext;
 	}
 
 	public void FixedUpdate() {

@@ -2,6 +2,20 @@ using UnityEngine;
 
 public partial class GameEngine : MonoBehaviour
 {
+    public void PLAYER_HAS_ATTACK()
+    {
+        attack_phase = 1;
+        Button.ENABLE_ALL_BUTTONS = false;
+
+        set_background_automatically_by_situation();
+        GameObject.Find("attack_fx_lightspeed_inside").GetComponent<ParticleSystem>().enableEmission = true;
+        GameObject.Find("attack_fx_lightspeed_inside2").GetComponent<ParticleSystem>().enableEmission = true;
+
+        GameObject.Find("WORLD_MAIN").GetComponent<WORLD_auto_sizer>().attack_zoom = true;
+
+        Invoke("PLAYER_HAS_ATTACK_MIDDLE2", 2.5f);
+    }
+
     public void PLAYER_HAS_ATTACK_MIDDLE2()
     {
         attack_phase = 2;
@@ -206,6 +220,50 @@ public partial class GameEngine : MonoBehaviour
         }
 
         GameObject.Find("WORLD").GetComponent<WORLD_MANAGER>().set_world_look(ALL.pom_obj.transform, index, string.Empty);
+    }
+
+    public void All_AI_players()
+    {
+        AI_players = new System.Collections.Generic.List<string>(ALL.AI_ENEMY_NAMES);
+    }
+
+    public void set_world_visual_by_AI_player()
+    {
+        print("AI player " + AI_players[Random.Range(0, AI_players.Count)]);
+        ALL.WORLD_MANAGER_LINK.set_RANDOM_world_visual(GameObject.Find("WORLD"), Color.white);
+    }
+
+    public void AI_ATTACK(int count)
+    {
+        PlayerPrefs.SetString("LAST_AI_THAT_ATTACKED_PLAYER", ALL.get_random_AI_ENEMY_name());
+        ALL.SOUND_MANAGER_LINK.zvuk_utoku_na_hraca = true;
+
+        for (int i = 0; i < count; i++)
+        {
+            System.Collections.Generic.List<int> postavene = new System.Collections.Generic.List<int>();
+            for (int j = 0; j < 12; j++)
+            {
+                pom_string = PlayerPrefs.GetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + j);
+                if (pom_string != string.Empty && !pom_string.Contains("Asteroid"))
+                {
+                    postavene.Add(j);
+                }
+            }
+            if (postavene.Count == 0)
+            {
+                return;
+            }
+
+            int index = postavene[Random.Range(0, postavene.Count)];
+            if (ShieldManager.get_shield(index % 6) > 0)
+            {
+                ShieldManager.damage_playerov_shield(index % 6);
+            }
+            else
+            {
+                WORLD_MANAGER.attack_playerov_item(index);
+            }
+        }
     }
     public void end_welcome_intro()
     {
