@@ -12,7 +12,7 @@ public static class Scenes
 	static GameObject Obj(string name, Transform parent, Vector3 pos, params Type[] comps)
 	{
 		var go = new GameObject(name, comps);
-		go.transform.parent = parent;
+		go.transform.SetParent(parent, false);
 		go.transform.localPosition = pos;
 		return go;
 	}
@@ -21,7 +21,7 @@ public static class Scenes
 	static GameObject Pre(string name, GameObject parent, Vector3 pos, params Type[] comps)
 	{
 		GameObject go = Player.Prefab(name, comps);
-		if (parent != null) go.transform.parent = parent.transform;
+		if (parent != null) go.transform.SetParent(parent.transform, false);
 		go.transform.localPosition = pos;
 		return go;
 	}
@@ -75,7 +75,7 @@ public static class Scenes
 
 		// the planet; the placements ring it (1-6 inner, 7-12 outer, 13 middle), in WORLD's space
 		GameObject worldMain = Obj("WORLD_MAIN", null, Vector3.zero, typeof(WORLD_auto_sizer));
-		worldMain.transform.localScale = Vector3.one * 2.5f;
+		worldMain.transform.localScale = Vector3.one * 3.5f;
 		Go(worldMain, V(0, 0.5f), V(0, 0.5f), V(0, 0.5f));
 		GameObject world = Obj("WORLD", worldMain.transform, Vector3.zero, typeof(WORLD_MANAGER), typeof(ShieldManager), typeof(Zemetras), typeof(VsetkoStmavovac));
 		WORLD_MANAGER wm = world.GetComponent<WORLD_MANAGER>();
