@@ -119,10 +119,9 @@ public static class Scenes
 		ge.pooling_objekty_bazzaru = new List<GameObject>();
 		ge.coin_fx_prefab = Pre("coin_fx_prefab", null, Vector3.zero, typeof(SpriteRenderer), typeof(TWEENER));
 		ge.dia_fx_prefab = Pre("dia_fx_prefab", null, Vector3.zero, typeof(SpriteRenderer), typeof(TWEENER));
-		ge.spin_fx_prefab = Pre("spin_fx_prefab", null, Vector3.zero, typeof(SpriteRenderer), typeof(TWEENER));
 		ge.clickFX = Pre("clickFX", null, Vector3.zero, typeof(TextMesh), typeof(UpAndFade));
 		ge.shop_item = Pre("shop_item", null, Vector3.zero, typeof(BoxCollider), typeof(AdventureItemScript), typeof(itemScript));
-		ge.shop_item.transform.localScale = V(5, 2, 1);
+		ge.shop_item.GetComponent<BoxCollider>().size = V(5, 2, 1);
 		Player.Blank(ge.shop_item.GetComponent<AdventureItemScript>());
 		ge.bazzar_item = Pre("bazzar_item", null, Vector3.zero, typeof(BazzarItem_TimeCheck));
 		Btn(Pre("button_buy", ge.bazzar_item, V(0.5f, -0.8f, -0.3f)), "buy_bazzar_item").cam = shopCam.GetComponent<Camera>();
@@ -130,6 +129,10 @@ public static class Scenes
 		Pre("text_pravdepodobnost", ge.FX_mission_rewarding_prefab, Vector3.zero, typeof(TextMesh), typeof(text_count_to));
 		ge.dia_asteroids_prefab = Pre("dia_asteroids_prefab", null, Vector3.zero);
 		Scale(ge.dia_asteroids_prefab, Vector3.one * 3f, Vector3.one * 3f);
+		// the money and diamond asteroids fall to the planet
+		ge.gold_asteroids_prefab = Pre("gold_asteroids_prefab", null, Vector3.zero);
+		foreach (var (name, parent, gold) in new[] { ("Gold_1", ge.gold_asteroids_prefab, true), ("Gold_2", ge.gold_asteroids_prefab, true), ("Dia_1", ge.dia_asteroids_prefab, false) })
+			Add<gold_and_dia_fall>(Pre(name, parent, V(gold ? 2f : -2f, name == "Gold_2" ? 2f : 3f), typeof(SphereCollider), typeof(Rigidbody), typeof(middleBallMagnet)), g => { g.gold = gold; g.dia = !gold; });
 		ge.miniball_oblak = Ball("miniball_oblak", "event0", b => b.oblak = true);
 		ge.miniball_oblak2 = Ball("miniball_oblak2", "event0", b => b.oblak_big = true);
 		ge.microEvent_rainbow = Ball("microEvent_rainbow", "event0", b => b.rainbow = true);

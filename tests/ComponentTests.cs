@@ -9,6 +9,7 @@ public class ComponentTests
 {
 	static T Scene<T>(Func<T> build) where T : class
 	{
+		Fresh.Start();
 		Player.Strict = true;
 		Time.timeScale = 1f;
 		PlayerPrefs.DeleteAll();

@@ -7,6 +7,7 @@ public class GameTests
 {
 	static void NewPlayer(Action scene)
 	{
+		Fresh.Start();
 		Player.Strict = true;
 		Player.PrefsFile = null;
 		PlayerPrefs.DeleteAll();

@@ -14,6 +14,8 @@ namespace UnityEngine
 		internal static readonly List<GameObject> Objects = new List<GameObject>();
 		internal static readonly List<Component> Components = new List<Component>();
 		internal static readonly HashSet<string> DestroyedNames = new HashSet<string>();
+		// names held by prefabs: such an object is not in the scene until it is instantiated
+		internal static readonly HashSet<string> PrefabNames = new HashSet<string>();
 		internal static bool Building, ReloadRequested;
 		internal static Action Builder;
 
@@ -59,7 +61,7 @@ namespace UnityEngine
 			GameObject first = Objects.FirstOrDefault(g => !g._destroyed && !g._prefab && g._name == parts[0] && (!rooted || g.transform._parent == null));
 			if (first == null)
 			{
-				if (DestroyedNames.Contains(parts[0])) return null;
+				if (DestroyedNames.Contains(parts[0]) || PrefabNames.Contains(parts[0])) return null;
 				first = new GameObject(parts[0]);
 			}
 			if (parts.Length == 1) return first;
@@ -76,7 +78,7 @@ namespace UnityEngine
 
 		internal static void MakePrefab(GameObject root)
 		{
-			foreach (GameObject g in root.Subtree()) g._prefab = true;
+			foreach (GameObject g in root.Subtree()) { g._prefab = true; PrefabNames.Add(g._name); }
 		}
 
 		// ---- components and lifecycle ----
@@ -391,6 +393,7 @@ namespace UnityEngine
 			invokes.Clear();
 			pendingDestroy.Clear();
 			DestroyedNames.Clear();
+			PrefabNames.Clear();
 			if (Builder == null) return;
 			Building = true;
 			try { Builder(); }

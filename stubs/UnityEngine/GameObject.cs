@@ -24,7 +24,7 @@ namespace UnityEngine
 			_prefab = prefab;
 			_transform = new Transform();
 			Attach(_transform, false);
-			if (!prefab) Engine.Objects.Add(this);
+			if (!prefab) Engine.Objects.Add(this); else Engine.PrefabNames.Add(name);
 		}
 
 		public Transform transform => _transform;

@@ -575,7 +575,7 @@ public class ALL : MonoBehaviour
     int fps_cnt = 0; int fps_cnt2 = 0;
     void Update()
     {
-        ALL.fps_current = (int)(1 / Time.deltaTime);
+        ALL.fps_current = (int)(1 / Time.unscaledDeltaTime);
         fps_cnt++;
         if (fps_cnt % ALL.fps == 0)
         {

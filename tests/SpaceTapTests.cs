@@ -1,0 +1,147 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The space game's tap actions, tapped through the scene as a returning player.
+public class SpaceTapTests
+{
+	static void Returning(params (string key, object value)[] prefs)
+	{
+		Fresh.Start();
+		Player.Strict = true;
+		Player.PrefsFile = null;
+		PlayerPrefs.DeleteAll();
+		UnityEngine.Random.InitState(3);
+		Player.Load(Scenes.Space);
+		Player.Run(1);
+		PlayerPrefs.SetString("PLAYER_NAME", "Tester");
+		PlayerPrefs.SetInt("first welcome", 10);
+		foreach (var (key, value) in prefs)
+			if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
+		Player.Load(Scenes.Space);
+		Player.Run(2);
+		CloseTutorials();
+	}
+
+	// taps the close button of each tutorial that shows
+	static void CloseTutorials()
+	{
+		for (int n = 0; n < 5 && ALL.TUTORIAL_MANAGER_LINK.last_tutorial != null; n++)
+		{
+			Player.Run(1.2f);
+			GameObject tutorial = ALL.TUTORIAL_MANAGER_LINK.last_tutorial;
+			Player.Tap(tutorial.transform.Find("button_tutorial_close").gameObject);
+			Player.Run(0.4f);
+			Assert.False(tutorial);
+			Assert.Equal(1f, Time.timeScale);
+		}
+	}
+
+	static void Tap(string name) => Tap(() => GameObject.Find(name));
+
+	static void Tap(System.Func<GameObject> target)
+	{
+		CloseTutorials();
+		Player.Run(1);
+		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
+		Player.Tap(target());
+		Player.Run(0.2f);
+	}
+
+	[Fact]
+	public void WheelSpinUsesASpin()
+	{
+		Returning(("player_SPINS", 5));
+		Tap("button_koleso_BFB");
+		Assert.Equal(4, PlayerPrefs.GetInt("player_SPINS"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Wheel_Rolled_0"));
+		Assert.True(Button.koleso_je_pouzivane);
+	}
+
+	[Fact]
+	public void DefenseWinPutsAShieldOnTheChosenPart()
+	{
+		Returning(("player_SPINS", 5), ("LEVEL_0wheel_rolling_list", "defense"));
+		Tap("button_koleso_BFB");
+		Player.Run(10); CloseTutorials(); Player.Run(8); CloseTutorials();
+		Assert.Equal("defense", GameEngine.last_selected_vyhra);
+		Tap("button_world_choose_1");
+		Player.Run(2);
+		Assert.Equal(1, PlayerPrefs.GetInt("player_shields_1"));
+	}
+
+	[Fact]
+	public void BuyingABazzarItemAndChoosingItsPlace()
+	{
+		Returning(("player_world_0_index_0", "Nature,N,in,ccN,0,1000,1,@2"));
+		ALL.BUTTON_LINK.delayed_open_shop_right();
+		Player.Run(1);
+		Transform buy = null;
+		Tap(() => (buy = ALL.GAMEENGINE_LINK.pooling_objekty_bazzaru.Select(o => o.transform.Find("button_buy"))
+			.First(t => t.GetComponent<BoxCollider>().enabled && t.GetComponent<Button>().enabled)).gameObject);
+		string item = buy.parent.name;
+		Assert.Equal(item, Button.currently_buying_bazzar_item);
+		Assert.Equal("poloz bazzar item", Button.world_chosen_pokladanie);
+		int place = Enumerable.Range(1, 7).First(k => GameObject.Find("button_world_choose_" + k).GetComponent<SphereCollider>().enabled);
+		Tap("button_world_choose_" + place);
+		Assert.Equal(place, Button.polozenie_itemu_index);
+		int price = int.Parse(item.Split(',')[5]);
+		Assert.Equal(GameEngine.SCORE >= price ? price : GameEngine.SCORE, Button.zvysna_cena);
+	}
+
+	[Fact]
+	public void CraftingStartsOnTheClickedPart()
+	{
+		Returning(("player_world_0_index_0", "Nature,N,in,ccN,0,1000,1,@2"));
+		GameEngine.SCORE = 5000;
+		Button.index_of_last_clicked_worldpart = 0;
+		Button.worldparts_craft_refresh();
+		Player.Run(1);
+		int cost = int.Parse(GameObject.Find("player_worldparts_info_craft/volba_1/txt_cost").GetComponent<TextMesh>().text);
+		Tap("player_worldparts_info_craft/volba_1/button");
+		Assert.NotEqual(string.Empty, PlayerPrefs.GetString("player_world_0_index_0_CRAFT_ENDING_DATETIME"));
+		Assert.Equal(0, PlayerPrefs.GetInt("player_world_0_index_0_CRAFT_INDEX"));
+		Assert.Equal(5000 - cost, GameEngine.SCORE);
+	}
+
+	[Fact]
+	public void MissionStartRunsTheSelectedMission()
+	{
+		Returning(("player_missions_max_items", 1), ("player_world_0_index_0", "Nature,N,in,ccN,0,1000,1,@2"));
+		ALL.BUTTON_LINK.delayed_open_shop_left();
+		Player.Run(1);
+		Player.Tap(ALL.GAMEENGINE_LINK.pooling_objekty_misii[0]);
+		Player.Run(1);
+		Tap("mission_window_inside/button_start");
+		string[] mission = BM_MANAGER.current_missions_list[0].Split(',');
+		Assert.Equal("@2", mission[7]);
+		Assert.NotEqual("0", mission[8]);
+	}
+
+	[Fact]
+	public void NebulaTravelGoesToTheChosenWay()
+	{
+		Returning(("button_nebula_travel_unlocked", 1), ("nebula_way_unlocked_11", ""));
+		Tap("button_NEBULA");
+		Player.Run(6);
+		GameObject.Find("nebula_info/travel_button").SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_11_Asteroid Field"));
+		Player.Run(1);
+		Tap("nebula_info/travel_button");
+		Player.Run(6);
+		Assert.Equal(101, WORLD_MANAGER.CURRENT_WORLD);
+	}
+
+	[Fact]
+	public void LevelUpWhenEveryQuestIsDone()
+	{
+		Returning(("Wheel_Rolled_0", 10), ("player_ELEMENTS0", 5));
+		for (int k = 0; k < 6; k++) PlayerPrefs.SetString("player_world_0_index_" + k, "Nature,N,in,ccN,0,1000,1,@2");
+		QUEST_MANAGER.refresh_quests();
+		Player.Run(2);
+		Tap("Button_level_up1");
+		Player.Run(3);
+		Assert.Equal(1, PlayerPrefs.GetInt("PLAYER_LEVEL"));
+		Tap("Button_level_up2");
+		Assert.Equal(0, GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state);
+	}
+}
