@@ -234,7 +234,7 @@ public partial class GameEngine : MonoBehaviour
         if (BM_MANAGER.current_missions_list.Count < PlayerPrefs.GetInt("player_missions_max_items"))
         {
             GameObject.Find("mission_top").transform.Find("mission_timer_counter_text").GetComponent<TextMesh>().text = BM_MANAGER.current_missions_list.Count + " / " + PlayerPrefs.GetInt("player_missions_max_items") + " Missions\nNew in";
-            ALL.pom_int3 = (Camera.main.GetComponent<BM_MANAGER>().one_bazzar_item_every_mins * 60 - sec_time) % (Camera.main.GetComponent<BM_MANAGER>().one_bazzar_item_every_mins * 60);
+            ALL.pom_int3 = (Camera.main.GetComponent<BM_MANAGER>().one_mission_every_mins * 60 - sec_time) % (Camera.main.GetComponent<BM_MANAGER>().one_mission_every_mins * 60);
             if (ALL.pom_int3 > 0)
             {
                 GameObject.Find("mission_top").transform.Find("mission_timer_counter").GetComponent<TextMesh>().text = Camera.main.GetComponent<GameEngine>().time_prepocet(ALL.pom_int3);
