@@ -144,4 +144,28 @@ public class SpaceTapTests
 		Tap("Button_level_up2");
 		Assert.Equal(0, GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state);
 	}
+
+	[Fact]
+	public void CloudEventBallsCountAndPopWhenTapped()
+	{
+		Returning();
+		ALL.GAMEENGINE_LINK.create_microEVENT("oblaky24_harder");
+		Player.Frame();
+		Assert.Equal(24, BallClickButton.oblak_count);
+		Player.Run(3);
+		Tap(() => Object.FindObjectsOfType<BallClickButton>().OrderBy(b => ((Vector2)b.transform.position).magnitude).First().gameObject);
+		Assert.Equal(23, BallClickButton.oblak_count);
+	}
+
+	[Fact]
+	public void AiAttackTakesAShieldFirstThenThePart()
+	{
+		Returning(("player_world_0_index_1", "Nature,N,in,ccN,0,1000,1,@2"), ("player_shields_2", 1));
+		ALL.GAMEENGINE_LINK.AI_ATTACK(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("player_shields_2"));
+		Assert.NotEqual(string.Empty, PlayerPrefs.GetString("player_world_0_index_1"));
+		Assert.Contains(PlayerPrefs.GetString("LAST_AI_THAT_ATTACKED_PLAYER"), ALL.AI_ENEMY_NAMES);
+		ALL.GAMEENGINE_LINK.AI_ATTACK(1);
+		Assert.Equal(string.Empty, PlayerPrefs.GetString("player_world_0_index_1"));
+	}
 }
