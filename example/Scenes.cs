@@ -245,6 +245,10 @@ public static class Scenes
 		for (int i = 0; i < actions.Length; i++)
 			Btn(Obj("button_" + actions[i].Replace(' ', '_'), null, V(-2.25f + i % 6 * 0.9f, 4.2f - i / 6 * 1.2f, -2)), actions[i]);
 
+		// the windows that come back by date
+		foreach (string window in new[] { "rate_game_window", "daily_bonus_window" })
+			Go(Obj(window, null, Vector3.zero, typeof(DateTime_CHECKER)), V(0, 20, -1), V(0, 0, -1));
+
 		Obj("GAv4", null, Vector3.zero, typeof(GoogleAnalyticsV4));
 		Obj("music", null, Vector3.zero, typeof(AudioSource));
 	}

@@ -56,6 +56,18 @@ public class GameTests
 	}
 
 	[Fact]
+	public void DailyBonusWindowComesBackWhenItsTimeComes()
+	{
+		NewPlayer(Scenes.Slots);
+		goTo2 window = GameObject.Find("daily_bonus_window").GetComponent<goTo2>();
+		Player.Run(1);
+		Assert.Equal(0, window.state);
+		PlayerPrefs.SetString("DateTime_CHECKER daily_bonus_window", DateTime.Now.AddMinutes(-1).ToString());
+		Player.Frame();
+		Assert.Equal(1, window.state);
+	}
+
+	[Fact]
 	public void ElementAndSpriteConversionsAgree()
 	{
 		NewPlayer(Scenes.Space);
