@@ -194,6 +194,12 @@ public static class Scenes
 		options.transform.localScale = V(6, 10, 1);
 		Obj("btn_small_bg", Obj("button_music_mute", null, V(0, 0, -50)).transform, Vector3.zero, typeof(SpriteRenderer));
 
+		// the solar system: swiped over to move the planets
+		GameObject solar = Obj("SOLAR_SYSTEM_BUTTONS", null, Vector3.zero, typeof(BoxCollider), typeof(swipe_worlds_in_solar_system));
+		solar.transform.localScale = V(5, 4, 1);
+		Go(solar, V(0, -20, -60), V(0, 0.5f, -60));
+		solar.GetComponent<BoxCollider>().enabled = solar.GetComponent<swipe_worlds_in_solar_system>().enabled = false;
+
 		// the space game's buttons
 		for (int i = 1; i <= 7; i++)
 		{

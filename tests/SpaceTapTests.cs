@@ -168,4 +168,18 @@ public class SpaceTapTests
 		ALL.GAMEENGINE_LINK.AI_ATTACK(1);
 		Assert.Equal(string.Empty, PlayerPrefs.GetString("player_world_0_index_1"));
 	}
+
+	[Fact]
+	public void SwipingTheSolarSystemShowsTheNextPlanet()
+	{
+		Returning();
+		Button.open_solar_system();
+		Player.Run(2);
+		int shown = Button.CURRENT_VISUALIZED_SOLAR_SYSTEM_WORLD;
+		Player.PointerDown(new Vector3(800, 960));
+		Player.PointerMove(new Vector3(500, 960));
+		Player.PointerUp();
+		Player.Run(0.2f);
+		Assert.Equal(shown + 1, Button.CURRENT_VISUALIZED_SOLAR_SYSTEM_WORLD);
+	}
 }
