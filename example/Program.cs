@@ -36,7 +36,7 @@ public static class Program
 			{
 				case "run": Player.Run(float.Parse(queue.Dequeue(), CultureInfo.InvariantCulture)); break;
 				case "key": Player.Press((KeyCode)Enum.Parse(typeof(KeyCode), queue.Dequeue())); Player.Frame(); break;
-				case "tap": Player.Tap(GameObject.Find(queue.Dequeue())); Player.Run(5f / 60f); break;
+				case "tap": Ready(); Player.Tap(GameObject.Find(queue.Dequeue())); Player.Run(5f / 60f); break;
 				case "send": Send(queue); break;
 				case "prefs": Prefs(queue); break;
 				case "text": Console.WriteLine(GameObject.Find(queue.Dequeue()).GetComponent<TextMesh>().text); break;
@@ -46,6 +46,12 @@ public static class Program
 		}
 		Player.SavePrefs();
 		return 0;
+	}
+
+	// A person taps again once the game takes taps again (Button's lockout after a tap).
+	static void Ready()
+	{
+		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
 	}
 
 	static bool Arg(Queue<string> q) => q.Count > 0 && !Commands.Contains(q.Peek());

@@ -5,7 +5,7 @@ using Xunit;
 // Both games as the example starts them, and the rules of the space game's new code.
 public class GameTests
 {
-	static void NewPlayer(Action scene)
+	internal static void NewPlayer(Action scene)
 	{
 		Fresh.Start();
 		Player.Strict = true;
