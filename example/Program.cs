@@ -101,8 +101,8 @@ public static class Program
 			path = q.Dequeue();
 			owner = go.GetComponent(GameType(path.Split('.')[0]));
 		}
-		Type type = owner != null ? owner.GetType() : GameType(path.Split('.')[0]);
-		string member = path.Substring(path.IndexOf('.') + 1);
+		Type type = owner != null ? owner.GetType() : GameType(path.Substring(0, path.LastIndexOf('.')));
+		string member = path.Substring(path.LastIndexOf('.') + 1);
 		const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 		FieldInfo f = type.GetField(member, all);
 		object v = f != null ? f.GetValue(owner) : type.GetProperty(member, all).GetValue(owner);
@@ -120,6 +120,6 @@ public static class Program
 
 	static Type GameType(string name) =>
 		new[] { typeof(goTo2).Assembly, typeof(GameObject).Assembly, typeof(Program).Assembly }
-			.Select(asm => asm.GetType(name)).FirstOrDefault(t => t != null)
+			.Select(asm => asm.GetType(name) ?? asm.GetType("UnityEngine." + name)).FirstOrDefault(t => t != null)
 		?? AppDomain.CurrentDomain.GetAssemblies().Select(asm => asm.GetType(name)).First(t => t != null);
 }

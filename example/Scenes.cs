@@ -239,21 +239,41 @@ public static class Scenes
 		// the five reels, a column each
 		for (int i = 1; i <= 5; i++) Obj("slot_line_" + i, null, V(-3.02f + i, 0, 1));
 
-		// a tappable button per action of Button.Update, on a 6 x 7 grid
-		string[] actions = {
-			"open_world_1", "open_world_2", "open_world_3", "open_world_4", "open_world_5", "start spin",
-			"bet", "max bet", "lines", "max lines", "open options", "close options",
-			"return to menu", "paytable", "close paytable", "exit confirm no", "exit confirm yes", "music",
-			"sounds", "vibration", "purchace 1", "purchace 2", "purchace 3", "purchace 4",
-			"purchace 5", "purchace 6", "open purchace", "close purchace", "levelup", "free spins",
-			"rate game star 1", "rate game star 2", "rate game star 3", "rate game star 4", "rate game star 5", "open google play for rate game",
-			"not rate game now", "daily bonus 1", "daily bonus 2", "daily bonus 3", "daily bonus 4", "daily bonus 5" };
-		for (int i = 0; i < actions.Length; i++)
-			Btn(Obj("button_" + actions[i].Replace(' ', '_'), null, V(-2.25f + i % 6 * 0.9f, 4.2f - i / 6 * 1.2f, -2)), actions[i]);
+		// the screens and windows that hold the buttons
+		GameObject title = Obj("tittle_screen", null, Vector3.zero, typeof(SpriteRenderer));
+		GameObject game = Obj("game_screen", null, Vector3.zero, typeof(SpriteRenderer));
+		GameObject options = Obj("options_screen", null, V(-10, 0, -3), typeof(SpriteRenderer));
+		GameObject paytable = Obj("paytable_screen", null, Vector3.zero, typeof(SpriteRenderer));
+		GameObject purchace = Obj("purchace_screen", null, Vector3.zero, typeof(SpriteRenderer));
+		GameObject[] windows = new[] { "rate_game_window", "daily_bonus_window" }.Select(window =>
+			Go(Obj(window, null, Vector3.zero, typeof(DateTime_CHECKER)), V(0, 20, -1), V(0, 0, -1)).gameObject).ToArray();
+		GameObject exit = Go(Obj("exit_dolne_okno", null, Vector3.zero), V(0, -20, -3), V(0, 0, -3)).gameObject;
+		GameObject levelup = Go(Obj("level_up", null, Vector3.zero), V(0, 20, -3), V(0, 0, -3)).gameObject;
 
-		// the windows that come back by date
-		foreach (string window in new[] { "rate_game_window", "daily_bonus_window" })
-			Go(Obj(window, null, Vector3.zero, typeof(DateTime_CHECKER)), V(0, 20, -1), V(0, 0, -1));
+		// a tappable button per action of Button.Update, on a 6 x 7 grid, under what holds it, named as the code finds it
+		var buttons = new (string action, GameObject holder, string name)[] {
+			("open_world_1", title, null), ("open_world_2", title, null), ("open_world_3", title, null),
+			("open_world_4", title, null), ("open_world_5", title, null), ("start spin", game, null),
+			("bet", game, null), ("max bet", game, null), ("lines", game, null), ("max lines", game, null),
+			("open options", game, null), ("close options", options, null), ("return to menu", game, null),
+			("paytable", game, null), ("close paytable", paytable, null), ("exit confirm no", exit, null),
+			("exit confirm yes", exit, null), ("music", options, "button_music_mute"), ("sounds", options, "button_sounds_mute"),
+			("vibration", options, "button_music_vibration"), ("purchace 1", purchace, "purchace_1"), ("purchace 2", purchace, "purchace_2"),
+			("purchace 3", purchace, "purchace_3"), ("purchace 4", purchace, "purchace_4"), ("purchace 5", purchace, "purchace_5"),
+			("purchace 6", purchace, "purchace_6"), ("open purchace", game, null), ("close purchace", purchace, null),
+			("levelup", levelup, null), ("free spins", null, null),
+			("rate game star 1", windows[0], "star1"), ("rate game star 2", windows[0], "star2"), ("rate game star 3", windows[0], "star3"),
+			("rate game star 4", windows[0], "star4"), ("rate game star 5", windows[0], "star5"),
+			("open google play for rate game", windows[0], "bg_over4"), ("not rate game now", windows[0], "antibutton"),
+			("daily bonus 1", windows[1], null), ("daily bonus 2", windows[1], null), ("daily bonus 3", windows[1], null),
+			("daily bonus 4", windows[1], null), ("daily bonus 5", windows[1], null) };
+		for (int i = 0; i < buttons.Length; i++)
+			Btn(Obj(buttons[i].name ?? "button_" + buttons[i].action.Replace(' ', '_'), buttons[i].holder?.transform,
+				V(-2.25f + i % 6 * 0.9f, 4.2f - i / 6 * 1.2f, -2), typeof(SpriteRenderer)), buttons[i].action);
+		// the rate window's stars light when rated; its store offer shows from four stars
+		for (int i = 1; i <= 5; i++) GameObject.Find("star" + i).GetComponent<SpriteRenderer>().enabled = false;
+		GameObject.Find("bg_over4").GetComponent<SpriteRenderer>().enabled = false;
+		GameObject.Find("bg_over4").GetComponent<BoxCollider>().enabled = false;
 
 		Obj("GAv4", null, Vector3.zero, typeof(GoogleAnalyticsV4));
 		Obj("music", null, Vector3.zero, typeof(AudioSource));

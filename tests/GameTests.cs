@@ -39,23 +39,6 @@ public class GameTests
 	}
 
 	[Fact]
-	public void SlotsSpinPaysTheMaxBetInTheOpenedWorld()
-	{
-		NewPlayer(Scenes.Slots);
-		Player.Run(1);
-		foreach (string button in new[] { "button_open_world_3", "button_max_bet" })
-		{
-			Player.Tap(GameObject.Find(button));
-			Player.Run(1);
-		}
-		Assert.Equal(2, PlayerPrefs.GetInt("world"));
-		Assert.Equal("10x ~ 400", GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text);
-		Player.Tap(GameObject.Find("button_start_spin"));
-		Player.Run(0.5f);
-		Assert.Equal("3600,00", GameObject.Find("txt_money").GetComponent<TextMesh>().text);
-	}
-
-	[Fact]
 	public void DailyBonusWindowComesBackWhenItsTimeComes()
 	{
 		NewPlayer(Scenes.Slots);

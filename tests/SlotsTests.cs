@@ -119,4 +119,187 @@ public class SlotsTests
 		Assert.Equal(298, PlayerPrefs.GetInt("money"));
 		Assert.True(SLOTS.spinning_in_progress);
 	}
+
+	static bool Shows(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
+	static bool Takes(string name) => GameObject.Find(name).GetComponent<BoxCollider>().enabled;
+
+	[Fact]
+	public void OpeningAWorldSwapsTheScreensAndTheReelsDrawItsSymbols()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_3");
+		Assert.Equal(2, PlayerPrefs.GetInt("world"));
+		Assert.False(Shows("tittle_screen") || Takes("button_open_world_1"));
+		Assert.True(Shows("game_screen") && Takes("button_start_spin"));
+		Tap("button_start_spin");
+		RunSpinOut();
+		foreach (Recycle item in GameObject.Find("slot_line_1").GetComponentsInChildren<Recycle>().Where(r => r.enabled))
+			Assert.InRange(int.Parse(item.GetComponent<SpriteRenderer>().sprite.name.Substring(13)), 20, 29);
+		Tap("button_return_to_menu");
+		Assert.True(Shows("tittle_screen") && Takes("button_open_world_1"));
+		Assert.False(Takes("button_start_spin"));
+	}
+
+	[Fact]
+	public void PaytableShowsTheWorldsSymbolsAndGivesTheGameScreenBack()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_2");
+		Tap("button_paytable");
+		Assert.Equal("item_sprites_10", GameObject.Find("symboly_1").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("item_sprites_19", GameObject.Find("symboly_10").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.False(Takes("button_start_spin"));
+		Tap("button_close_paytable");
+		Assert.True(Takes("button_start_spin"));
+		Assert.False(Takes("button_close_paytable"));
+	}
+
+	[Fact]
+	public void OptionsFlipMusicSoundsAndVibrationAndEachTapClicksAndVibrates()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		AudioSource camera = Camera.main.GetComponent<AudioSource>();
+		Tap("button_open_options");
+		Assert.Equal(0f, GameObject.Find("options_screen").transform.position.x);
+		Tap("button_music_mute");
+		Assert.Equal(1, PlayerPrefs.GetInt("music"));
+		Assert.True(GameObject.Find("music").GetComponent<AudioSource>().enabled);
+		Assert.False(Shows("button_music_mute/B2"));
+		Assert.False(camera.enabled);
+		int vibrations = VibrationManager.Vibrations.Count;
+		Tap("button_sounds_mute");
+		Assert.True(camera.enabled);
+		Assert.Equal(vibrations + 1, VibrationManager.Vibrations.Count);
+		Assert.Equal(25, VibrationManager.Vibrations.Last());
+		Tap("button_music_vibration");
+		Assert.Equal(1, PlayerPrefs.GetInt("vibration"));
+		Assert.True(Shows("button_music_vibration/B2"));
+		Assert.Equal(Camera.main.GetComponent<SOUND_MANAGER>()._zvuk_klik, camera.playedClips.Last());
+		Tap("button_close_options");
+		Assert.Equal(-10f, GameObject.Find("options_screen").transform.position.x);
+		Assert.Equal(vibrations + 1, VibrationManager.Vibrations.Count);
+	}
+
+	static void WindowDown(string window)
+	{
+		PlayerPrefs.SetString("DateTime_CHECKER " + window, System.DateTime.Now.AddMinutes(-1).ToString());
+		Player.Run(2);
+		Assert.True(GameObject.Find(window).transform.position.y < 5.02f);
+	}
+
+	[Fact]
+	public void DailyBonusPaysOnceAndStartsTheNextCountdown()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		WindowDown("daily_bonus_window");
+		Tap("button_daily_bonus_3");
+		Assert.Equal(5500, PlayerPrefs.GetInt("money"));
+		Assert.Equal(1, PlayerPrefs.GetInt("daily bonus 3"));
+		Assert.Equal(2, PlayerPrefs.GetInt("current daily bonus"));
+		Assert.True(Shows("db_3_done"));
+		Assert.True(System.DateTime.Parse(PlayerPrefs.GetString("DateTime_CHECKER daily_bonus_window")) > System.DateTime.Now);
+		Tap("button_daily_bonus_3");
+		Assert.Equal(5500, PlayerPrefs.GetInt("money"));
+	}
+
+	[Fact]
+	public void RatingThreeStarsOrLessSendsTheWindowUpAndResetsIt()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		WindowDown("rate_game_window");
+		Tap("star2");
+		Assert.Equal(2, PlayerPrefs.GetInt("GAME_RATED"));
+		Assert.True(Shows("star1") && Shows("star2"));
+		Assert.False(Shows("star3") || Takes("star3"));
+		Player.Run(3.5f);
+		Assert.True(GameObject.Find("rate_game_window").transform.position.y > 5.02f);
+		Assert.False(Shows("star2"));
+		Assert.True(Takes("star2"));
+	}
+
+	[Fact]
+	public void RatingFourStarsOrMoreOffersTheStore()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		WindowDown("rate_game_window");
+		Tap("star5");
+		Assert.Equal(5, PlayerPrefs.GetInt("GAME_RATED"));
+		Assert.True(Shows("star5") && Takes("bg_over4"));
+		Tap("bg_over4");
+		Assert.Equal("https://play.google.com/store/apps/details?id=com.qualano.onehandslots", Player.OpenedUrls.Last());
+	}
+
+	[Fact]
+	public void NotRatingNowRestartsTheCountdown()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		WindowDown("rate_game_window");
+		Tap("antibutton");
+		Assert.True(System.DateTime.Parse(PlayerPrefs.GetString("DateTime_CHECKER rate_game_window")) > System.DateTime.Now);
+		Player.Run(2);
+		Assert.True(GameObject.Find("rate_game_window").transform.position.y > 5.02f);
+	}
+
+	[Fact]
+	public void FreePurchacePaysOnceAndPaidOnesBringNothingUnpaid()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		Tap("purchace_1");
+		Tap("purchace_1");
+		Assert.Equal(5000, PlayerPrefs.GetInt("money"));
+		Assert.NotEqual(Color.white, GameObject.Find("purchace_1").GetComponent<SpriteRenderer>().color);
+		Tap("purchace_2");
+		Player.Run(1);
+		Assert.Equal("purchace1", PaymentsScript.Instance.Asked.Last());
+		Assert.Equal(5000, PlayerPrefs.GetInt("money"));
+	}
+
+	[Fact]
+	public void FreeSpinsAdComesAfter45SecondsAndGivesASpin()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		int shown = Prime31.AdMob.Shown;
+		Player.Run(40);
+		Assert.False(Shows("button_free_spins"));
+		Player.Run(6);
+		Assert.True(Shows("button_free_spins"));
+		Tap("button_free_spins");
+		Assert.Equal(shown + 1, Prime31.AdMob.Shown);
+		Assert.Equal("1", Text("txt_free_spins"));
+		Assert.True(Prime31.AdMob.isInterstitalReady());
+		Player.Run(120);
+		Assert.Equal(shown + 2, Prime31.AdMob.Shown);
+	}
+
+	[Fact]
+	public void LevelUpComesPastTheSpinsAndPays2000()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		PlayerPrefs.SetInt("spin_counter", 11);
+		Player.Run(2);
+		Assert.StartsWith("Level 1 Reached", Text("level_up/txt1"));
+		Tap("button_levelup");
+		Assert.Equal(1, PlayerPrefs.GetInt("level"));
+		Assert.Equal(6000, PlayerPrefs.GetInt("money"));
+	}
+
+	[Fact]
+	public void EscapeAsksToExitForAWhileAndYesQuits()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		goTo2 exit = GameObject.Find("exit_dolne_okno").GetComponent<goTo2>();
+		Player.Press(KeyCode.Escape);
+		Player.Frame();
+		Assert.Equal(1, exit.state);
+		Player.Run(2.1f);
+		Assert.Equal(0, exit.state);
+		Player.Press(KeyCode.Escape);
+		Player.Run(1);
+		Tap("button_exit_confirm_no");
+		Assert.Equal(0, exit.state);
+		Player.Press(KeyCode.Escape);
+		Player.Run(1);
+		Tap("button_exit_confirm_yes");
+		Assert.True(Player.QuitRequested);
+	}
 }
