@@ -35,7 +35,7 @@ public static class Program
 			switch (c)
 			{
 				case "run": Player.Run(float.Parse(queue.Dequeue(), CultureInfo.InvariantCulture)); break;
-				case "key": Player.Press((KeyCode)Enum.Parse(typeof(KeyCode), queue.Dequeue())); Player.Frame(); break;
+				case "key": Player.Press((KeyCode)Enum.Parse(typeof(KeyCode), queue.Dequeue())); Player.Run(2f / 60f); break;
 				case "tap": Ready(); Player.Tap(GameObject.Find(queue.Dequeue())); Player.Run(5f / 60f); break;
 				case "send": Send(queue); break;
 				case "prefs": Prefs(queue); break;
@@ -99,6 +99,7 @@ public static class Program
 		{
 			GameObject go = GameObject.Find(a);
 			path = q.Dequeue();
+			if (go == null) return "null";
 			owner = go.GetComponent(GameType(path.Split('.')[0]));
 		}
 		Type type = owner != null ? owner.GetType() : GameType(path.Substring(0, path.LastIndexOf('.')));

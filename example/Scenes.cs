@@ -168,6 +168,10 @@ public static class Scenes
 		Player.Blank(spaceship.GetComponent<SPACESHIP_BUILD_MANAGER>());
 		Obj("BIG_BANG_INTRO", null, V(0, 0, -100), typeof(BIG_BANG_INTRO));
 		Obj("WELCOME", null, V(0, 0, -100), typeof(SelfDestroyTimer)).GetComponent<SelfDestroyTimer>().enabled = false;
+		Obj("player_name_input", null, Vector3.zero, typeof(player_name_zadavanie_check));
+		GameObject note = Obj("notification_player_enter", null, Vector3.zero, typeof(goTo2_return_timer));
+		note.GetComponent<goTo2_return_timer>().enabled = false;
+		Go(note, V(0, 7, -100), V(0, 4, -100));
 
 		// the nebula map (away until the warp) with its ways and the travel window
 		GameObject nebula = Obj("MAP_NEBULA_MAIN", null, Vector3.zero, typeof(Nebula_MANAGER));
