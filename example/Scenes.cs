@@ -96,6 +96,13 @@ public static class Scenes
 		// texts the score is shown in
 		TextMesh score = Obj("SCORE_text", null, V(-1, 4.6f, -50), typeof(TextMesh)).GetComponent<TextMesh>();
 		TextMesh diamonds = Obj("SCORE_DIAMONDS_text", null, V(1, 4.6f, -50), typeof(TextMesh)).GetComponent<TextMesh>();
+		// the counters rewards fly to
+		Obj("minca_symbol", null, V(-1.6f, 4.6f, -80));
+		Obj("dia_symbol", null, V(0.4f, 4.6f, -80));
+		Obj("spins_current", null, V(1.6f, -4.4f, -80));
+		Obj("spins_maximum", null, V(2f, -4.4f, -80));
+		Obj("CRAFTED_ELEMENTS", null, V(0, 3.8f, -90));
+		Obj("STORED_UPGRADES", null, V(0, 3.2f, -90));
 
 		// the main camera with the managers
 		GameObject cam = Obj("Main Camera", null, Vector3.zero, typeof(Camera), typeof(AudioSource), typeof(GameEngine), typeof(BM_MANAGER),

@@ -5,7 +5,7 @@ using Xunit;
 // The space game's tap actions, tapped through the scene as a returning player.
 public class SpaceTapTests
 {
-	static void Returning(params (string key, object value)[] prefs)
+	internal static void Returning(params (string key, object value)[] prefs)
 	{
 		Fresh.Start();
 		Player.Strict = true;

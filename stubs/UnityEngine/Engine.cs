@@ -172,7 +172,7 @@ namespace UnityEngine
 				object[] args = null;
 				int bestScore = 0;
 				for (Type t = mb.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-					foreach (MethodInfo m in t.GetMethods(AnyInstance).Where(m => m.Name == name))
+					foreach (MethodInfo m in t.GetMethods(AnyInstance | BindingFlags.Static).Where(m => m.Name == name))
 					{
 						ParameterInfo[] ps = m.GetParameters();
 						object a = null;

@@ -118,7 +118,7 @@ public class TWEENER : MonoBehaviour {
                         else {
                             money_increase = 0;
                             foreach (TWEENER tw in GameObject.FindObjectsOfType<TWEENER>()) {
-                                money_increase += tw.money_increase;
+                                if (tw != this) money_increase += tw.money_increase;
                             }
                             GameEngine.SCORE = GameEngine.SCORE + (100 - (GameEngine.SCORE % 100 + money_increase));
                         }
