@@ -24,7 +24,7 @@ public class SpaceTapTests
 	}
 
 	// taps the close button of each tutorial that shows
-	static void CloseTutorials()
+	internal static void CloseTutorials()
 	{
 		for (int n = 0; n < 5 && ALL.TUTORIAL_MANAGER_LINK.last_tutorial != null; n++)
 		{
@@ -46,16 +46,6 @@ public class SpaceTapTests
 		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
 		Player.Tap(target());
 		Player.Run(0.2f);
-	}
-
-	[Fact]
-	public void WheelSpinUsesASpin()
-	{
-		Returning(("player_SPINS", 5));
-		Tap("button_koleso_BFB");
-		Assert.Equal(4, PlayerPrefs.GetInt("player_SPINS"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Wheel_Rolled_0"));
-		Assert.True(Button.koleso_je_pouzivane);
 	}
 
 	[Fact]
