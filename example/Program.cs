@@ -62,7 +62,7 @@ public static class Program
 		string method = q.Dequeue();
 		if (!Arg(q)) { target.SendMessage(method); Player.Frame(); return; }
 		string a = q.Dequeue();
-		object arg = int.TryParse(a, out int i) ? i : (object)FindExisting(a) ?? a;
+		object arg = int.TryParse(a, out int i) ? i : (object)(a.Contains('/') ? GameObject.Find(a) : FindExisting(a)) ?? a;
 		target.SendMessage(method, arg);
 		Player.Frame();
 	}

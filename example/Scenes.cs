@@ -200,7 +200,10 @@ public static class Scenes
 		GameObject speedUp = Obj("tlacitko_elements_speed_up", null, Vector3.zero, typeof(SpriteRenderer));
 		Go(speedUp, V(1.5f, -1, -30));
 		Scale(speedUp, Vector3.zero, Vector3.one);
-		Go(Obj("button_shop", null, Vector3.zero), V(1.1f, -4.4f, -50));
+		// the shops' buttons and the currency window carry a Button for their scene events
+		Add<Button>(Go(Obj("button_shop", null, Vector3.zero), V(1.1f, -4.4f, -50)).gameObject);
+		Add<Button>(Obj("button_shop_lavy", null, V(-1.1f, -4.4f, -50)));
+		Add<Button>(Obj("CURRENCY_CONVERSION_WINDOW", null, V(0, 0, -30), typeof(BoxCollider))).GetComponent<BoxCollider>().enabled = false;
 		GameObject options = Obj("OPTIONS_OPENED_BG", null, V(0, 0, -140), typeof(BoxCollider));
 		options.transform.localScale = V(6, 10, 1);
 		Obj("btn_small_bg", Obj("button_music_mute", null, V(0, 0, -50)).transform, Vector3.zero, typeof(SpriteRenderer));

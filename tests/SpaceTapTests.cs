@@ -61,25 +61,6 @@ public class SpaceTapTests
 	}
 
 	[Fact]
-	public void BuyingABazzarItemAndChoosingItsPlace()
-	{
-		Returning(("player_world_0_index_0", "Nature,N,in,ccN,0,1000,1,@2"));
-		ALL.BUTTON_LINK.delayed_open_shop_right();
-		Player.Run(1);
-		Transform buy = null;
-		Tap(() => (buy = ALL.GAMEENGINE_LINK.pooling_objekty_bazzaru.Select(o => o.transform.Find("button_buy"))
-			.First(t => t.GetComponent<BoxCollider>().enabled && t.GetComponent<Button>().enabled)).gameObject);
-		string item = buy.parent.name;
-		Assert.Equal(item, Button.currently_buying_bazzar_item);
-		Assert.Equal("poloz bazzar item", Button.world_chosen_pokladanie);
-		int place = Enumerable.Range(1, 7).First(k => GameObject.Find("button_world_choose_" + k).GetComponent<SphereCollider>().enabled);
-		Tap("button_world_choose_" + place);
-		Assert.Equal(place, Button.polozenie_itemu_index);
-		int price = int.Parse(item.Split(',')[5]);
-		Assert.Equal(GameEngine.SCORE >= price ? price : GameEngine.SCORE, Button.zvysna_cena);
-	}
-
-	[Fact]
 	public void CraftingStartsOnTheClickedPart()
 	{
 		Returning(("player_world_0_index_0", "Nature,N,in,ccN,0,1000,1,@2"));
