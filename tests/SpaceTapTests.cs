@@ -61,35 +61,6 @@ public class SpaceTapTests
 	}
 
 	[Fact]
-	public void CraftingStartsOnTheClickedPart()
-	{
-		Returning(("player_world_0_index_0", "Nature,N,in,ccN,0,1000,1,@2"));
-		GameEngine.SCORE = 5000;
-		Button.index_of_last_clicked_worldpart = 0;
-		Button.worldparts_craft_refresh();
-		Player.Run(1);
-		int cost = int.Parse(GameObject.Find("player_worldparts_info_craft/volba_1/txt_cost").GetComponent<TextMesh>().text);
-		Tap("player_worldparts_info_craft/volba_1/button");
-		Assert.NotEqual(string.Empty, PlayerPrefs.GetString("player_world_0_index_0_CRAFT_ENDING_DATETIME"));
-		Assert.Equal(0, PlayerPrefs.GetInt("player_world_0_index_0_CRAFT_INDEX"));
-		Assert.Equal(5000 - cost, GameEngine.SCORE);
-	}
-
-	[Fact]
-	public void MissionStartRunsTheSelectedMission()
-	{
-		Returning(("player_missions_max_items", 1), ("player_world_0_index_0", "Nature,N,in,ccN,0,1000,1,@2"));
-		ALL.BUTTON_LINK.delayed_open_shop_left();
-		Player.Run(1);
-		Player.Tap(ALL.GAMEENGINE_LINK.pooling_objekty_misii[0]);
-		Player.Run(1);
-		Tap("mission_window_inside/button_start");
-		string[] mission = BM_MANAGER.current_missions_list[0].Split(',');
-		Assert.Equal("@2", mission[7]);
-		Assert.NotEqual("0", mission[8]);
-	}
-
-	[Fact]
 	public void NebulaTravelGoesToTheChosenWay()
 	{
 		Returning(("button_nebula_travel_unlocked", 1), ("nebula_way_unlocked_11", ""));

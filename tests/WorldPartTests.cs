@@ -89,7 +89,7 @@ public class WorldPartTests
 	}
 
 	// a returning player with a Nature part on place 1, built from `built` seconds ago to `done` seconds on
-	static void Part(int built, int done)
+	internal static void Part(int built, int done)
 	{
 		SpaceTapTests.Returning(("worldpart_klik_unlocked", 1), ("player_world_0_index_0", "Nature,N,in,ccN,0,1000,7,@1"), ("SCORE", 5000));
 		ALL.save_date("player_world_0_index_0_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW.AddSeconds(-built));
@@ -103,13 +103,13 @@ public class WorldPartTests
 		SpaceTapTests.CloseTutorials();
 	}
 
-	static void TapPart()
+	internal static void TapPart()
 	{
 		SpaceTapTests.CloseTutorials();
 		GameObject.Find("button_koleso_BFB").SendMessage("worldpart_klik", GameObject.Find("WORLD/bg_1"));
 	}
 
-	static void RunClosingTutorials(float seconds)
+	internal static void RunClosingTutorials(float seconds)
 	{
 		for (float t = 0; t < seconds; t += 0.5f) { Player.Run(0.5f); SpaceTapTests.CloseTutorials(); }
 	}
