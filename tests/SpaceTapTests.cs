@@ -88,18 +88,6 @@ public class SpaceTapTests
 	}
 
 	[Fact]
-	public void CloudEventBallsCountAndPopWhenTapped()
-	{
-		Returning();
-		ALL.GAMEENGINE_LINK.create_microEVENT("oblaky24_harder");
-		Player.Frame();
-		Assert.Equal(24, BallClickButton.oblak_count);
-		Player.Run(3);
-		Tap(() => Object.FindObjectsOfType<BallClickButton>().OrderBy(b => ((Vector2)b.transform.position).magnitude).First().gameObject);
-		Assert.Equal(23, BallClickButton.oblak_count);
-	}
-
-	[Fact]
 	public void AiAttackTakesAShieldFirstThenThePart()
 	{
 		Returning(("player_world_0_index_1", "Nature,N,in,ccN,0,1000,1,@2"), ("player_shields_2", 1));

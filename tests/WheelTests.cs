@@ -5,7 +5,7 @@ using Xunit;
 // The wheel of fortune: a spin used, the result picked, the wheel turned to it, the result paid.
 public class WheelTests
 {
-	static void TapWheel()
+	internal static void TapWheel()
 	{
 		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
 		Player.Tap(GameObject.Find("button_koleso_BFB"));
@@ -13,7 +13,7 @@ public class WheelTests
 	}
 
 	// runs until the wheel stops, closing the tutorials its results bring
-	static KOLESO_ROTATION_SCRIPT RunWheelOut()
+	internal static KOLESO_ROTATION_SCRIPT RunWheelOut()
 	{
 		KOLESO_ROTATION_SCRIPT wheel = Object.FindObjectOfType<KOLESO_ROTATION_SCRIPT>();
 		for (int n = 0; n < 40 && wheel.rotating_going; n++) { Player.Run(0.5f); SpaceTapTests.CloseTutorials(); }

@@ -111,7 +111,8 @@ public class WorldPartTests
 
 	internal static void RunClosingTutorials(float seconds)
 	{
-		for (float t = 0; t < seconds; t += 0.5f) { Player.Run(0.5f); SpaceTapTests.CloseTutorials(); }
+		float end = Time.time + seconds;
+		for (int n = 0; n < 200 && Time.time < end; n++) { Player.Run(0.25f); SpaceTapTests.CloseTutorials(); }
 	}
 
 	[Fact]
