@@ -206,7 +206,8 @@ public static class Scenes
 		Add<Button>(Obj("CURRENCY_CONVERSION_WINDOW", null, V(0, 0, -30), typeof(BoxCollider))).GetComponent<BoxCollider>().enabled = false;
 		GameObject options = Obj("OPTIONS_OPENED_BG", null, V(0, 0, -140), typeof(BoxCollider));
 		options.transform.localScale = V(6, 10, 1);
-		Obj("btn_small_bg", Obj("button_music_mute", null, V(0, 0, -50)).transform, Vector3.zero, typeof(SpriteRenderer));
+		// the options start closed
+		Obj("btn_small_bg", Obj("button_music_mute", null, V(0, 0, -50)).transform, Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
 
 		// the solar system: swiped over to move the planets
 		GameObject solar = Obj("SOLAR_SYSTEM_BUTTONS", null, Vector3.zero, typeof(BoxCollider), typeof(swipe_worlds_in_solar_system));

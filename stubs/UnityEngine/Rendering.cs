@@ -70,12 +70,15 @@ namespace UnityEngine
 		public bool loop, mute;
 		public readonly List<AudioClip> playedClips = new List<AudioClip>();
 		bool playing;
+		float startedAt;
 
-		public bool isPlaying => playing && !_destroyed;
+		// a clip plays for its length (in real time), a looping one till stopped
+		public bool isPlaying => playing && !_destroyed && (loop || clip == null || Time.unscaledTime - startedAt < clip.length);
 		public void Play()
 		{
 			if (!_enabled || !_go.activeInHierarchy) return;
 			playing = true;
+			startedAt = Time.unscaledTime;
 			playedClips.Add(clip);
 		}
 		public void Stop() => playing = false;
