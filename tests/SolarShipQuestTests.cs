@@ -31,15 +31,21 @@ public class SolarShipQuestTests
 	}
 
 	[Fact]
-	public void ANebulaWayShowsWhatItStillCostsPerElement()
+	public void ANebulaWayShowsWhatItStillCostsOrThatItCanBeTravelled()
 	{
-		SpaceTapTests.Returning(("button_nebula_travel_unlocked", 1), ("nebula_way_unlocked_21", "Nnd"));
+		SpaceTapTests.Returning(("button_nebula_travel_unlocked", 1), ("nebula_way_unlocked_21", "Nnd"), ("nebula_way_unlocked_11", ""));
 		ALL.WARP_MANAGER_LINK.warp_to_nebula = true;
 		Player.Run(6);
-		GameObject.Find("nebula_info/travel_button").SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_21_Ice Field"));
+		Transform info = GameObject.Find("nebula_info").transform;
+		GameObject button = info.Find("travel_button").gameObject;
+		button.SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_21_Ice Field"));
 		Player.Frame();
 		Assert.Equal("1/2", Text("nebula_info_clear_way/element_0/element_0_txt"));
 		Assert.Equal("0/1", Text("nebula_info_clear_way/element_1/element_1_txt"));
+		button.SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_11_Asteroid Field"));
+		Assert.Equal("Travel", info.Find("travel").GetComponent<TextMesh>().text);
+		button.SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_0_Deep Space"));
+		Assert.Equal("Explored", info.Find("travel").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]
