@@ -49,7 +49,7 @@ public static class Program
 	}
 
 	// A person taps again once the game takes taps again (Button's lockout after a tap).
-	static void Ready()
+	public static void Ready()
 	{
 		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
 	}

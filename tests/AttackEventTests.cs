@@ -1,12 +1,11 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests;
 
 // Attack and steal on an AI planet, the AI's attack remembered, and the three events.
 public class AttackEventTests
 {
-	static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
-
 	static void Key(KeyCode key) { Player.Press(key); Player.Run(2f / 60f); }
 
 	// the attack (R) or steal (T) key: planets offered, the first chosen, then the first lit part
@@ -18,9 +17,7 @@ public class AttackEventTests
 		GameObject.Find("Main Camera").SendMessage("PLAYER_HAS_CLOSED_ATTACKING_CHOOSE_GUI_and_show_WORLD");
 		WorldPartTests.RunClosingTutorials(2);
 		int place = Enumerable.Range(1, 6).First(k => GameObject.Find("button_world_choose_" + k).GetComponent<SphereCollider>().enabled);
-		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
-		Player.Tap(GameObject.Find("button_world_choose_" + place));
-		Player.Run(0.2f);
+		Tap(GameObject.Find("button_world_choose_" + place));
 		return place;
 	}
 

@@ -1,18 +1,11 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests;
 
 // Crafting elements on a world part; missions offered, started, completed and rewarded.
 public class CraftMissionTests
 {
-	static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
-
-	static void Tap(GameObject target)
-	{
-		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
-		Player.Tap(target);
-		Player.Run(0.2f);
-	}
 
 	[Fact]
 	public void CraftingPaysStartsTheCountdownAndTheElementsAreCollected()

@@ -5,6 +5,17 @@ using Xunit;
 // Both games as the example starts them, and the rules of the space game's new code.
 public class GameTests
 {
+	internal static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
+	internal static bool Shows(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
+
+	// taps once the game takes taps again, as the example's tap does
+	internal static void Tap(GameObject target)
+	{
+		Program.Ready();
+		Player.Tap(target);
+		Player.Run(0.2f);
+	}
+
 	internal static void NewPlayer(Action scene)
 	{
 		Fresh.Start();

@@ -1,12 +1,11 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests;
 
 // The space game's options, sounds, music, vibration and the back key.
 public class OptionsSoundTests
 {
-	static bool Shows(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
-
 	static void Options() => GameObject.Find("button_koleso_BFB").SendMessage("TOTAL_OPEN_OPTIONS");
 
 	[Fact]

@@ -2,18 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests;
 
 // The slots game's bet, lines and spins, tapped through the scene as a new player.
 public class SlotsTests
 {
-	static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
-
-	static void Tap(string name)
-	{
-		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
-		Player.Tap(GameObject.Find(name));
-		Player.Run(5f / 60f);
-	}
+	static void Tap(string name) => GameTests.Tap(GameObject.Find(name));
 
 	// runs until the reels stop and every line is paid, gathering the "+N" texts shown
 	static List<string> RunSpinOut()
@@ -82,7 +76,7 @@ public class SlotsTests
 	{
 		GameTests.NewPlayer(Scenes.Slots);
 		Tap("button_lines");
-		Player.Run(0.2f);
+		Program.Ready();
 		Player.Tap(GameObject.Find("button_start_spin"));
 		Player.Frame();
 		Assert.True(SLOTS.spinning_in_progress);
@@ -120,7 +114,6 @@ public class SlotsTests
 		Assert.True(SLOTS.spinning_in_progress);
 	}
 
-	static bool Shows(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().enabled;
 	static bool Takes(string name) => GameObject.Find(name).GetComponent<BoxCollider>().enabled;
 
 	[Fact]

@@ -1,12 +1,11 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests;
 
 // The solar system, the nebula's ways, the spaceship, the quests and the tutorials.
 public class SolarShipQuestTests
 {
-	static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
-
 	[Fact]
 	public void SolarSystemNamesThePlanetsAndTheShownOneBecomesCurrent()
 	{

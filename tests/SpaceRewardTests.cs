@@ -1,12 +1,11 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests;
 
 // Rewards fly to their counters and count when they arrive; the purchase shop and its sale.
 public class SpaceRewardTests
 {
-	static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
-
 	static void RunUntilArrived()
 	{
 		for (int n = 0; n < 1200 && Object.FindObjectsOfType<TWEENER>().Length > 0; n++) Player.Frame();

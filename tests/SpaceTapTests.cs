@@ -43,9 +43,7 @@ public class SpaceTapTests
 	{
 		CloseTutorials();
 		Player.Run(1);
-		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
-		Player.Tap(target());
-		Player.Run(0.2f);
+		GameTests.Tap(target());
 	}
 
 	[Fact]

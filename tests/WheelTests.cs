@@ -7,9 +7,8 @@ public class WheelTests
 {
 	internal static void TapWheel()
 	{
-		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
-		Player.Tap(GameObject.Find("button_koleso_BFB"));
-		Player.Run(0.3f);
+		GameTests.Tap(GameObject.Find("button_koleso_BFB"));
+		Player.Run(0.1f);
 	}
 
 	// runs until the wheel stops, closing the tutorials its results bring

@@ -2,18 +2,11 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static GameTests;
 
 // The bazzar sells world parts; a placed part builds, earns and is collected, and its info opens on a tap.
 public class WorldPartTests
 {
-	static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
-
-	static void Tap(GameObject target)
-	{
-		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
-		Player.Tap(target);
-		Player.Run(0.2f);
-	}
 
 	// a returning player whose bazzar holds these items, added now
 	static void Bazzar(int max, params string[] items)
