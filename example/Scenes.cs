@@ -155,9 +155,14 @@ public static class Scenes
 
 		// a tutorial prefab per tutorial index, each closed by its button (the tutorial shows at the camera's (0.81, -1.75))
 		TUTORIAL_MANAGER tm = cam.GetComponent<TUTORIAL_MANAGER>();
+		// the hints ("klik" tutorials) leave through their help_go_to
+		int[] hints = { 1, 2, 3, 5, 11 };
 		tm.tutorial_prefabs = Enumerable.Range(0, 64).Select(i =>
 		{
-			GameObject t = Pre("TUTORIAL_" + i, null, V(0.81f, -1.75f, CamZ + 136.9f));
+			GameObject t = hints.Contains(i) ? Pre("TUTORIAL_" + i, null, V(0.81f, -1.75f, CamZ + 136.9f), typeof(SpriteRenderer), typeof(SpriteColorGoTo))
+				: Pre("TUTORIAL_" + i, null, V(0.81f, -1.75f, CamZ + 136.9f));
+			t.tag = "tutorial_item";
+			if (hints.Contains(i)) Add<help_go_to>(t, h => { h.pos_target2 = string.Empty; h.link_to_nearest_asteroid = i == 2; h.link_to_nearest_trava_asteroid = i == 3; h.link_to_nearest_money_asteroid = i == 5; h.link_to_nearest_diamond_asteroid = i == 11; });
 			Btn(Pre("button_tutorial_close", t, V(0.29f, -1.65f, -1f)), "tutorial item close");
 			return t;
 		}).ToArray();
@@ -176,6 +181,13 @@ public static class Scenes
 		Obj("BIG_BANG_INTRO", null, V(0, 0, -100), typeof(BIG_BANG_INTRO));
 		Obj("WELCOME", null, V(0, 0, -100), typeof(SelfDestroyTimer)).GetComponent<SelfDestroyTimer>().enabled = false;
 		Obj("player_name_input", null, Vector3.zero, typeof(player_name_zadavanie_check));
+		// the welcome's panel; its enter button stands at (0.28, -15.5) in it, hidden until the name is fine
+		GameObject toBeMoved = Obj("to_be_moved", null, V(0, 0, -100));
+		Scale(toBeMoved, Vector3.one * 0.25f, Vector3.zero);
+		GameObject enter = Obj("button_enter_the_game", toBeMoved.transform, Vector3.zero, typeof(Pulzovanie3));
+		Btn(enter, "enter the game");
+		Scale(enter, Vector3.zero, Vector3.one);
+		enter.GetComponent<Pulzovanie3>().enabled = false;
 		GameObject note = Obj("notification_player_enter", null, Vector3.zero, typeof(goTo2_return_timer));
 		note.GetComponent<goTo2_return_timer>().enabled = false;
 		Go(note, V(0, 7, -100), V(0, 4, -100));

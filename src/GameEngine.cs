@@ -532,6 +532,7 @@ public partial class GameEngine : MonoBehaviour {
                 if (PlayerPrefs.GetString("PLAYER_NAME") != string.Empty)
                 {
                     GameObject.Find("button_enter_the_game").transform.position = newVector3(1000, 0, 0);
+                    PlayerPrefs.SetInt("first welcome", 10);
                     ALL.GAMEENGINE_LINK.end_welcome_intro();
                 }
 

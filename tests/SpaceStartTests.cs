@@ -51,10 +51,31 @@ public class SpaceStartTests
 		Player.Frame();
 		Assert.Equal("Min 3 Characters", GameObject.Find("player_name_condition").GetComponent<TextMesh>().text);
 		Assert.False(GameObject.Find("button_enter_the_game").GetComponent<BoxCollider>().enabled);
+		GameTests.Tap(GameObject.Find("button_enter_the_game"));
+		Assert.Equal("", PlayerPrefs.GetString("PLAYER_NAME"));
 		input.SendMessage("SubmitName", "Zuzana");
 		Player.Frame();
 		Assert.Equal("Enter Your Name", GameObject.Find("player_name_condition").GetComponent<TextMesh>().text);
 		Assert.True(GameObject.Find("button_enter_the_game").GetComponent<BoxCollider>().enabled);
+	}
+
+	[Fact]
+	public void ANewPlayerEntersByNameTheHintLeavesAndTheNextStartWelcomesBack()
+	{
+		GameTests.NewPlayer(Scenes.Space);
+		Player.Run(9);
+		GameObject hint = ALL.TUTORIAL_MANAGER_LINK.last_tutorial;
+		Assert.Equal("enter_the_game_klik", TUTORIAL_MANAGER.name_last_used);
+		GameObject.Find("player_name_input").SendMessage("SubmitName", "Zuzana");
+		GameTests.Tap(GameObject.Find("button_enter_the_game"));
+		Player.Run(8);
+		Assert.Equal("Zuzana", PlayerPrefs.GetString("PLAYER_NAME"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Faza hry"));
+		Assert.False(hint);
+		Assert.Equal("Welcome Zuzana", GameTests.Text("notification_player_enter/text"));
+		Player.Load(Scenes.Space);
+		Player.Run(3);
+		Assert.Equal("Welcome Back Zuzana", GameTests.Text("notification_player_enter/text"));
 	}
 
 	[Fact]

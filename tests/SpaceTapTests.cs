@@ -23,13 +23,14 @@ public class SpaceTapTests
 		CloseTutorials();
 	}
 
-	// taps the close button of each tutorial that shows
+	// taps the close button of each tutorial that shows and stays
 	internal static void CloseTutorials()
 	{
 		for (int n = 0; n < 5 && ALL.TUTORIAL_MANAGER_LINK.last_tutorial != null; n++)
 		{
 			Player.Run(1.2f);
 			GameObject tutorial = ALL.TUTORIAL_MANAGER_LINK.last_tutorial;
+			if (tutorial == null) return; // a hint that left on its own
 			Player.Tap(tutorial.transform.Find("button_tutorial_close").gameObject);
 			Player.Run(0.4f);
 			Assert.False(tutorial);

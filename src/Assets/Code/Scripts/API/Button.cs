@@ -512,6 +512,12 @@ public partial class Button : MonoBehaviour {
                                         break;
 
 
+                                    case "enter the game":
+                                        PlayerPrefs.SetString("PLAYER_NAME", player_name_zadavanie_check.player_name);
+                                        ALL.BM_MANAGER_LINK.refreshni_fazu_hry();
+                                        ALL.GAMEENGINE_LINK.end_welcome_intro();
+                                        break;
+
                                     case "tutorial item close":
                                         tutorial_item_close();
                                         break;
