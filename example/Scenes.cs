@@ -205,7 +205,14 @@ public static class Scenes
 		// windows whose position the code reads
 		Go(Obj("currency_conversion_vnutorne_okno_spodne", null, Vector3.zero), V(0, -8, -30), V(0, -3, -30));
 		Go(Obj("SHOP1_TOP_GUI", null, Vector3.zero), V(0, -10, -30), V(0, 4, -30));
-		Go(Obj("player_worldparts_info", null, Vector3.zero), V(0, -10, -30), V(0, 5.5f, -30));
+		GameObject info = Go(Obj("player_worldparts_info", null, Vector3.zero), V(0, -10, -30), V(0, 5.5f, -30)).gameObject;
+		GameObject move = Btn(Obj("button_move", info.transform, V(0, -2.4f, -1)), "worldpart move").gameObject;
+		Obj("B3", move.transform, Vector3.zero, typeof(SpriteRenderer));
+		Obj("B4", move.transform, Vector3.zero, typeof(SpriteRenderer));
+		// a part's sign (money, building, craft), shown by its scale and hidden when it shrinks away
+		for (int i = 1; i <= 13; i++)
+			Add<scale_by_state>(Obj("bg_" + i + "_money_collect", Obj("bg_" + i + "_money_collect_main", null, Vector3.zero).transform, Vector3.zero, typeof(SpriteRenderer)),
+				s => { s.list_of_scales = new[] { Vector3.zero, Vector3.one, Vector3.one }; s.turn_off_SR_when_too_small = true; }).GetComponent<SpriteRenderer>().enabled = false;
 		GameObject attack = Obj("Attack_player_choose", null, Vector3.zero);
 		Go(attack, V(0, 1, -30), V(0, 10, -30), V(0, -10, -30));
 		Scale(attack, Vector3.zero, Vector3.one);

@@ -12,6 +12,7 @@ public class CraftMissionTests
 	{
 		WorldPartTests.Part(10, 0);
 		WorldPartTests.TapPart();
+		GameObject.Find("button_shop").SendMessage("worldparts_craft_refresh");
 		Player.Frame();
 		Assert.Equal(1, GameObject.Find("player_worldparts_info_craft").GetComponent<goTo2>().state);
 		int count = int.Parse(Text("player_worldparts_info_craft/volba_1/element_txt"));

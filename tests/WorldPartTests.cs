@@ -140,27 +140,50 @@ public class WorldPartTests
 		RunClosingTutorials(10);
 		Assert.Equal(5050, GameEngine.SCORE);
 		Assert.InRange(ALL.compare_dates_and_get_seconds(ALL.DATETIME_NOW, "player_world_0_index_0_MONEY_COLLECTION_DATE"), 0, 30);
+		Assert.Equal(1, GameObject.Find("player_worldparts_info").GetComponent<goTo2>().state);
+		TapPart();
+		Player.Frame();
+		Assert.Equal(0, GameObject.Find("player_worldparts_info").GetComponent<goTo2>().state);
+		Assert.Equal(5050, GameEngine.SCORE);
 	}
 
 	[Fact]
-	public void TappingABuiltPartZoomsOnItWithItsButtonsAndTappingAgainCloses()
+	public void TappingABuiltPartOpensItsInfoZoomedOnItAndTappingAgainCloses()
 	{
 		Part(10, 0);
 		PlayerPrefs.SetInt("worldpart_craft_unlocked", 1);
-		// the crafted elements' bar is up from the start: the first tap shows the craft choices, the second closes them
-		TapPart();
-		TapPart();
-		Assert.Equal(0, GameObject.Find("CRAFTED_ELEMENTS").GetComponent<goTo2>().state);
 		TapPart();
 		Player.Frame();
+		Assert.Equal(1, GameObject.Find("player_worldparts_info").GetComponent<goTo2>().state);
+		Assert.Equal(0, GameObject.Find("player_worldparts_info_craft").GetComponent<goTo2>().state);
 		Assert.Equal("Nature", Text("player_worldparts_info/name"));
 		Assert.True(GameObject.Find("player_worldparts_info/button_craft/B3").GetComponent<SpriteRenderer>().enabled);
 		Assert.True(GameObject.Find("player_worldparts_info/button_move/B4").GetComponent<SpriteRenderer>().enabled);
 		Assert.Equal(0, ALL.WORLD_auto_sizer_LINK._zoom_na_item);
-		Assert.Equal(1, GameObject.Find("player_worldparts_info_craft").GetComponent<goTo2>().state);
 		TapPart();
 		Player.Frame();
-		Assert.Equal(0, GameObject.Find("player_worldparts_info_craft").GetComponent<goTo2>().state);
+		Assert.Equal(0, GameObject.Find("player_worldparts_info").GetComponent<goTo2>().state);
 		Assert.Equal(-1, Button.index_of_last_clicked_worldpart);
+	}
+
+	[Fact]
+	public void MovingAnInnerPartSwapsItWithTheChosenPlaceOnlyOnceUnlocked()
+	{
+		Part(300, 0);
+		PlayerPrefs.SetString("player_world_0_index_3", "Sand Desert,D,in,cccD,1,1100");
+		TapPart();
+		RunClosingTutorials(3);
+		Tap(GameObject.Find("player_worldparts_info/button_move"));
+		Assert.Equal(0f, GameObject.Find("button_world_choose_4").transform.localScale.x);
+		PlayerPrefs.SetInt("worldpart_move_unlocked", 1);
+		Tap(GameObject.Find("player_worldparts_info/button_move"));
+		Assert.False(GameObject.Find("button_world_choose_1").GetComponent<SphereCollider>().enabled);
+		Tap(GameObject.Find("button_world_choose_4"));
+		Assert.Equal("Sand Desert,D,in,cccD,1,1100", PlayerPrefs.GetString("player_world_0_index_0"));
+		Assert.Equal("Nature,N,in,ccN,0,1000,7,@1", PlayerPrefs.GetString("player_world_0_index_3"));
+		Assert.Same(ALL.WORLD_MANAGER_LINK.grafika_in[1], GameObject.Find("WORLD/bg_1").GetComponent<SpriteRenderer>().sprite);
+		Assert.InRange(ALL.compare_dates_and_get_seconds(ALL.DATETIME_NOW, "player_world_0_index_3_MONEY_COLLECTION_DATE"), 300, 330);
+		Assert.Equal(0, GameObject.Find("player_worldparts_info").GetComponent<goTo2>().state);
+		Assert.False(GameObject.Find("button_world_choose_4").GetComponent<SphereCollider>().enabled);
 	}
 }

@@ -550,6 +550,19 @@ public partial class Button : MonoBehaviour {
                                             GameObject.Find("currency_conversion_stmavene_okraje").GetComponent<fade_in_out_by_state>().state = 1;
                                             GameObject.Find("CURRENCY_CONVERSION_WINDOW").GetComponent<BoxCollider>().enabled = true;
                                             GameObject.Find("currency_conversion_vnutorne_okno_horne").GetComponent<goTo2>().state = 1;
+                                        } else if (world_chosen_pokladanie == "move") {
+                                            int move_to = index_of_last_clicked_worldpart < 6 ? world_choose_n - 1 : world_choose_n + 5;
+                                            string move_key = "player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_";
+                                            string moved_part = PlayerPrefs.GetString(move_key + index_of_last_clicked_worldpart);
+                                            PlayerPrefs.SetString(move_key + index_of_last_clicked_worldpart, PlayerPrefs.GetString(move_key + move_to));
+                                            PlayerPrefs.SetString(move_key + move_to, moved_part);
+                                            foreach (string date_key in new string[] { "_MONEY_COLLECTION_DATE", "_BUILDING_START_DATETIME", "_BUILDING_END_DATETIME", "_UPGRADING_DATETIME", "_UPGRADING_START_DATETIME", "_UPGRADING_END_DATETIME" }) {
+                                                ALL.swap_two_dates(move_key + index_of_last_clicked_worldpart + date_key, move_key + move_to + date_key);
+                                            }
+                                            world_chosen_pokladanie = string.Empty;
+                                            GameObject.Find("WORLD").GetComponent<WORLD_MANAGER>().refresh_current_world_visual();
+                                            GameEngine.vypni_tlacitka_okolo_planety();
+                                            off_worlditems_stmavenie();
                                         } else if (GameEngine.last_selected_vyhra == "defense") {
                                             PlayerPrefs.SetInt("player_shields_" + world_choose_n, Mathf.Min(3, PlayerPrefs.GetInt("player_shields_" + world_choose_n) + 1));
                                             GameObject.Find("WORLD").GetComponent<ShieldManager>().turn_on_player_shields_with_effect();
@@ -563,6 +576,13 @@ public partial class Button : MonoBehaviour {
                                             PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (world_choose_n + 5), PlayerPrefs.GetString("player_world_" + SAVE_MANAGER.last_randomized_planet_index + "_index_" + (world_choose_n + 5)));
                                             ALL.GAMEENGINE_LINK.PLAYER_HAS_ATTACK_MIDDLE4();
                                             GameEngine.vypni_tlacitka_okolo_planety();
+                                        }
+                                        break;
+
+                                    case "worldpart move":
+                                        if (PlayerPrefs.GetInt("worldpart_move_unlocked") != 0) {
+                                            world_chosen_pokladanie = "move";
+                                            ALL.GAMEENGINE_LINK.zapni_tlacitka_okolo_planety(index_of_last_clicked_worldpart < 6 ? "in move" : "out move");
                                         }
                                         break;
 
