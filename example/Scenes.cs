@@ -130,6 +130,10 @@ public static class Scenes
 		ge.shop_item = Pre("shop_item", null, Vector3.zero, typeof(BoxCollider), typeof(AdventureItemScript), typeof(itemScript));
 		ge.shop_item.GetComponent<BoxCollider>().size = V(5, 2, 1);
 		Player.Blank(ge.shop_item.GetComponent<AdventureItemScript>());
+		// a running mission's speed-up, seen by the shop camera
+		GameObject missionSpeedUp = Pre("button_speed_up", ge.shop_item, V(1.8f, -0.5f, -0.3f));
+		Btn(missionSpeedUp, "mission speed up").cam = shopCam.GetComponent<Camera>();
+		Scale(missionSpeedUp, Vector3.zero, Vector3.one * 0.8f);
 		ge.bazzar_item = Pre("bazzar_item", null, Vector3.zero, typeof(BazzarItem_TimeCheck));
 		Btn(Pre("button_buy", ge.bazzar_item, V(0.5f, -0.8f, -0.3f)), "buy_bazzar_item").cam = shopCam.GetComponent<Camera>();
 		ge.FX_mission_rewarding_prefab = Pre("FX_mission_rewarding_prefab", null, Vector3.zero);
@@ -217,6 +221,7 @@ public static class Scenes
 		Go(attack, V(0, 1, -30), V(0, 10, -30), V(0, -10, -30));
 		Scale(attack, Vector3.zero, Vector3.one);
 		GameObject speedUp = Obj("tlacitko_elements_speed_up", null, Vector3.zero, typeof(SpriteRenderer));
+		Btn(speedUp, "craft speed up");
 		Go(speedUp, V(1.5f, -1, -30));
 		Scale(speedUp, Vector3.zero, Vector3.one);
 		// the shops' buttons and the currency window carry a Button for their scene events

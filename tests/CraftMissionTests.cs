@@ -97,4 +97,47 @@ public class CraftMissionTests
 		Assert.Equal(5100, GameEngine.SCORE);
 		Assert.Equal(1, Camera.main.GetComponent<goTo2>().state);
 	}
+
+	[Fact]
+	public void SpeedingUpACraftTakesTheShownDiamondsOrOpensThePurchaseShop()
+	{
+		WorldPartTests.Part(10, 0);
+		WorldPartTests.TapPart();
+		GameObject.Find("button_shop").SendMessage("worldparts_craft_refresh");
+		Player.Frame();
+		Tap(GameObject.Find("player_worldparts_info_craft/volba_1/button"));
+		GameEngine.SCORE_DIAMONDS = 0;
+		Tap(GameObject.Find("tlacitko_elements_speed_up"));
+		Assert.Equal(4, Camera.main.GetComponent<goTo2>().state);
+		Assert.NotEqual("Collect", Text("worldparts_info_txt_odpocet"));
+		Player.Press(KeyCode.Escape);
+		Player.Run(0.5f);
+		GameEngine.SCORE_DIAMONDS = 10;
+		int price = int.Parse(Text("tlacitko_elements_speed_up_txt"));
+		Tap(GameObject.Find("tlacitko_elements_speed_up"));
+		Assert.Equal(10 - price, GameEngine.SCORE_DIAMONDS);
+		Assert.Equal("Collect", Text("worldparts_info_txt_odpocet"));
+		WorldPartTests.TapPart();
+		WorldPartTests.RunClosingTutorials(10);
+		Assert.Equal(1, PlayerPrefs.GetInt("player_ELEMENTS0"));
+	}
+
+	[Fact]
+	public void SpeedingUpARunningMissionCompletesItForItsDiamonds()
+	{
+		GameObject item = Missions(1, Mission, 2);
+		Player.Tap(item);
+		Player.Run(1);
+		Tap(GameObject.Find("mission_window_inside/button_start"));
+		WorldPartTests.RunClosingTutorials(1);
+		Player.Tap(item);
+		Player.Run(1);
+		GameEngine.SCORE_DIAMONDS = 10;
+		GameObject speedUp = item.transform.Find("button_speed_up").gameObject;
+		int price = int.Parse(speedUp.transform.Find("dia_cena").GetComponent<TextMesh>().text);
+		Tap(speedUp);
+		Assert.Equal(10 - price, GameEngine.SCORE_DIAMONDS);
+		Assert.Equal("@3", BM_MANAGER.current_missions_list[0].Split(',')[7]);
+		Assert.Equal("COMPLETE", item.transform.Find("item_odpocet_plnenia").GetComponent<TextMesh>().text);
+	}
 }

@@ -98,6 +98,7 @@ public partial class Button : MonoBehaviour
 			GameObject.Find("worldparts_info_txt_odpocet").transform.localPosition = ALL.newVector3(GameObject.Find("volba_" + (1 + PlayerPrefs.GetInt("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index_of_last_clicked_worldpart + "_CRAFT_INDEX"))).transform.localPosition.x + 0.3f, GameObject.Find("volba_" + (1 + PlayerPrefs.GetInt("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index_of_last_clicked_worldpart + "_CRAFT_INDEX"))).transform.localPosition.y - 0.18f, GameObject.Find("worldparts_info_txt_odpocet").transform.localPosition.z);
 			if (ALL.pom_int2 < 0)
 			{
+				GameObject.Find("tlacitko_elements_speed_up").GetComponent<scale_by_state>().state = 1;
 				WPI_MANAGER.zapni_odpocitavanie_aktualneho_craftenia_worlditemu_METODA();
 				WPI_MANAGER.zapni_odpocitavanie_aktualneho_craftenia_worlditemu = true;
 				GameObject.Find("tlacitko_elements_speed_up").GetComponent<SpriteRenderer>().enabled = true;

@@ -36,6 +36,19 @@ public partial class Button : MonoBehaviour {
         GetComponent<Pulzovanie>().start_pulz_todo();
     }
 
+    // pays a speed-up with diamonds; short of them, the purchase shop opens instead
+    static bool zaplat_diamanty(int cena) {
+        if (GameEngine.SCORE_DIAMONDS < cena) {
+            if (Shop_HideShow.open) {
+                TOTAL_CLOSE_SHOPS();
+            }
+            TOTAL_OPEN_PURCHACE_SHOP();
+            return false;
+        }
+        GameEngine.SCORE_DIAMONDS -= cena;
+        return true;
+    }
+
     void Update() {
         if (Button.ENABLE_ALL_BUTTONS || (transform.parent != null && transform.parent.name.Contains("TUTORIAL_"))) {
             if (min_time_to_press_any_button_again == 0) {
@@ -583,6 +596,28 @@ public partial class Button : MonoBehaviour {
                                         if (PlayerPrefs.GetInt("worldpart_move_unlocked") != 0) {
                                             world_chosen_pokladanie = "move";
                                             ALL.GAMEENGINE_LINK.zapni_tlacitka_okolo_planety(index_of_last_clicked_worldpart < 6 ? "in move" : "out move");
+                                        }
+                                        break;
+
+                                    case "craft speed up":
+                                        if (zaplat_diamanty(int.Parse(GameObject.Find("tlacitko_elements_speed_up_txt").GetComponent<TextMesh>().text))) {
+                                            PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index_of_last_clicked_worldpart + "_CRAFT_ENDING_DATETIME", ALL.DATETIME_NOW.ToString());
+                                            WPI_MANAGER.nieco_sa_mohlo_udiat_na_indexe(index_of_last_clicked_worldpart);
+                                            worldparts_craft_refresh();
+                                        }
+                                        break;
+
+                                    case "mission speed up":
+                                        if (zaplat_diamanty(int.Parse(transform.Find("dia_cena").GetComponent<TextMesh>().text))) {
+                                            AdventureItemScript sped_up = transform.parent.GetComponent<AdventureItemScript>();
+                                            string[] sped_up_mission = BM_MANAGER.current_missions_list[sped_up.mission_index].Split(',');
+                                            sped_up_mission[8] = ALL.DATETIME_NOW.AddSeconds(-sped_up.total_time_needed).ToString();
+                                            BM_MANAGER.current_missions_list[sped_up.mission_index] = string.Join(",", sped_up_mission);
+                                            sped_up.odpocet_plnenia_date = sped_up_mission[8];
+                                            sped_up.tick();
+                                            GetComponent<scale_by_state>().state = 0;
+                                            GetComponent<BoxCollider>().enabled = false;
+                                            itemScript.unable_to_buy_timer = 20;
                                         }
                                         break;
 
