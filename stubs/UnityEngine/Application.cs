@@ -12,10 +12,8 @@ namespace UnityEngine
 
 		public static float time => (float)_time;
 		public static float deltaTime => scale / 60f;
-		public static float fixedDeltaTime { get; set; } = 1f / 60f;
 		public static float unscaledDeltaTime => 1f / 60f;
 		public static float unscaledTime => (float)_unscaled;
-		public static float realtimeSinceStartup => (float)_unscaled;
 		public static int frameCount => frames;
 		public static float timeScale { get => scale; set => scale = Math.Max(0f, value); }
 
@@ -47,14 +45,12 @@ namespace UnityEngine
 		public static void OpenURL(string url) => Player.OpenedUrls.Add(url);
 		public static void Quit() => Player.QuitRequested = true;
 		public static void LoadLevel(int index) => Engine.ReloadRequested = true;
-		public static void LoadLevel(string name) => Engine.ReloadRequested = true;
 	}
 
 	public static class Debug
 	{
 		public static bool isDebugBuild => false;
 		public static void Log(object message) => Player.Log.WriteLine(Text(message));
-		public static void LogWarning(object message) => Player.Log.WriteLine("Warning: " + Text(message));
 		public static void LogError(object message) => Player.Log.WriteLine("Error: " + Text(message));
 		public static void LogException(Exception exception) => Player.Log.WriteLine("Exception: " + exception);
 		static string Text(object m) => m == null ? "Null" : m.ToString();
@@ -68,7 +64,6 @@ namespace UnityEngine
 
 	public sealed class LocalUser
 	{
-		public bool authenticated => false;
 		public void Authenticate(Action<bool> callback) => callback?.Invoke(false);
 	}
 }

@@ -39,9 +39,9 @@ namespace UnityEngine
 		internal static IEnumerable<Object> FindAll(Type type)
 		{
 			if (type.IsAssignableFrom(typeof(GameObject)))
-				foreach (GameObject g in Objects.ToArray()) if (!g._destroyed && !g._prefab && g.activeInHierarchy) yield return g;
+				foreach (GameObject g in Objects.ToArray()) if (!g._destroyed && !g._prefab) yield return g;
 			foreach (Component c in Components.ToArray())
-				if (type.IsInstanceOfType(c) && InScene(c) && c._go.activeInHierarchy) yield return c;
+				if (type.IsInstanceOfType(c) && InScene(c)) yield return c;
 		}
 
 		internal static GameObject Find(string path)
@@ -50,14 +50,8 @@ namespace UnityEngine
 			bool rooted = path.StartsWith("/");
 			string[] parts = path.Split('/').Where(p => p.Length > 0).ToArray();
 			if (parts.Length == 0) return null;
-			bool any = false;
 			foreach (GameObject g in Objects)
-			{
-				if (g._destroyed || g._prefab || g._name != parts[parts.Length - 1] || !PathMatches(g.transform, parts, rooted)) continue;
-				if (g.activeInHierarchy) return g;
-				any = true;
-			}
-			if (any) return null;
+				if (!g._destroyed && !g._prefab && g._name == parts[parts.Length - 1] && PathMatches(g.transform, parts, rooted)) return g;
 			GameObject first = Objects.FirstOrDefault(g => !g._destroyed && !g._prefab && g._name == parts[0] && (!rooted || g.transform._parent == null));
 			if (first == null)
 			{
@@ -66,7 +60,7 @@ namespace UnityEngine
 			}
 			if (parts.Length == 1) return first;
 			Transform t = first.transform.Find(string.Join("/", parts.Skip(1)));
-			return t != null && t._go.activeInHierarchy ? t._go : null;
+			return t != null ? t._go : null;
 		}
 
 		static bool PathMatches(Transform t, string[] parts, bool rooted)
@@ -93,7 +87,7 @@ namespace UnityEngine
 		internal static void Added(Component c)
 		{
 			if (c._go._prefab || c._placeholder || Building || c._destroyed) return;
-			if (c._go.activeInHierarchy) Awake(c);
+			Awake(c);
 		}
 
 		internal static void Awake(Component c)
@@ -101,32 +95,25 @@ namespace UnityEngine
 			c._awoken = true;
 			if (!(c is MonoBehaviour mb)) return;
 			Call(mb, "Awake");
-			if (mb._enabled && !mb._destroyed && mb._go.activeInHierarchy) Call(mb, "OnEnable");
-		}
-
-		internal static void ActiveChanged(Component c, bool active)
-		{
-			if (c._placeholder || c._destroyed) return;
-			if (active && !c._awoken) Awake(c);
-			else if (c._awoken && c is MonoBehaviour mb && mb._enabled) Call(mb, active ? "OnEnable" : "OnDisable");
+			if (mb._enabled && !mb._destroyed) Call(mb, "OnEnable");
 		}
 
 		internal static void SetEnabled(Behaviour b, bool value)
 		{
 			if (b._enabled == value) return;
 			b._enabled = value;
-			if (b is MonoBehaviour mb && mb._awoken && !mb._placeholder && InScene(mb) && mb._go.activeInHierarchy)
+			if (b is MonoBehaviour mb && mb._awoken && !mb._placeholder && InScene(mb))
 				Call(mb, value ? "OnEnable" : "OnDisable");
 		}
 
 		static bool Runs(MonoBehaviour mb) =>
-			!mb._placeholder && mb._awoken && mb._enabled && InScene(mb) && mb._go.activeInHierarchy;
+			!mb._placeholder && mb._awoken && mb._enabled && InScene(mb);
 
 		// After a scene was built: Awake (then OnEnable) for every component in the order it was added.
 		internal static void WakeScene()
 		{
 			foreach (Component c in Components.ToArray())
-				if (!c._awoken && !c._placeholder && InScene(c) && c._go.activeInHierarchy) Awake(c);
+				if (!c._awoken && !c._placeholder && InScene(c)) Awake(c);
 		}
 
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -161,10 +148,9 @@ namespace UnityEngine
 			if (Player.Strict) ExceptionDispatchInfo.Capture(e).Throw();
 		}
 
-		// Every MonoBehaviour of an active object whose method of that name takes the value (or nothing) gets the call.
+		// Every MonoBehaviour of the object whose method of that name takes the value (or nothing) gets the call.
 		internal static void Send(GameObject go, string name, object value)
 		{
-			if (!go.activeInHierarchy) return;
 			bool received = false;
 			foreach (MonoBehaviour mb in go._comps.OfType<MonoBehaviour>().ToArray())
 			{
@@ -210,9 +196,6 @@ namespace UnityEngine
 
 		internal static void CancelInvoke(MonoBehaviour mb, string method) =>
 			invokes.RemoveAll(i => ReferenceEquals(i.Target, mb) && (method == null || i.Method == method));
-
-		internal static bool IsInvoking(MonoBehaviour mb, string method) =>
-			invokes.Any(i => ReferenceEquals(i.Target, mb) && (method == null || i.Method == method));
 
 		static void RunInvokes()
 		{
@@ -280,7 +263,7 @@ namespace UnityEngine
 		static void Ending(MonoBehaviour mb)
 		{
 			if (!mb._awoken || mb._placeholder || mb._destroyed) return;
-			if (mb._enabled && mb._go.activeInHierarchy) Call(mb, "OnDisable");
+			if (mb._enabled) Call(mb, "OnDisable");
 			Call(mb, "OnDestroy");
 		}
 
@@ -311,7 +294,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<object, object> map, List<(Component, Component)> pairs)
 		{
-			var dst = new GameObject(src._name, false) { _tag = src._tag, _active = src._active };
+			var dst = new GameObject(src._name, false) { _tag = src._tag };
 			Transform st = src.transform, dt = dst.transform;
 			map[src] = dst;
 			map[st] = dt;
@@ -372,7 +355,7 @@ namespace UnityEngine
 			if (Time.timeScale > 0f)
 			{
 				foreach (MonoBehaviour mb in all) if (mb._started && Runs(mb)) Call(mb, "FixedUpdate");
-				foreach (Rigidbody rb in Live<Rigidbody>().ToArray()) if (rb._go.activeInHierarchy) rb.Step(Time.deltaTime);
+				foreach (Rigidbody rb in Live<Rigidbody>().ToArray()) rb.Step(Time.deltaTime);
 			}
 			foreach (MonoBehaviour mb in all) if (mb._started && Runs(mb)) Call(mb, "Update");
 			RunInvokes();

@@ -8,11 +8,10 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> _comps = new List<Component>();
-		internal bool _active = true, _prefab;
+		internal bool _prefab;
 		internal string _tag = "Untagged";
 		readonly Transform _transform;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
 		public GameObject(string name, params Type[] components) : this(name, false)
 		{
@@ -30,21 +29,6 @@ namespace UnityEngine
 		public Transform transform => _transform;
 		public GameObject gameObject => this;
 		public string tag { get => _tag; set => _tag = value ?? "Untagged"; }
-		public bool CompareTag(string tag) => _tag == tag;
-		public bool activeSelf => _active;
-		public bool activeInHierarchy => _active && ((object)_transform._parent == null || _transform._parent._go.activeInHierarchy);
-
-		public void SetActive(bool value)
-		{
-			if (_active == value) return;
-			List<GameObject> sub = Subtree();
-			bool[] before = sub.Select(g => g.activeInHierarchy).ToArray();
-			_active = value;
-			if (Engine.Building || _prefab) return;
-			for (int i = 0; i < sub.Count; i++)
-				if (before[i] != sub[i].activeInHierarchy)
-					foreach (Component c in sub[i]._comps.ToArray()) Engine.ActiveChanged(c, value);
-		}
 
 		// This object and everything under it, depth first as Unity lists them.
 		internal List<GameObject> Subtree(List<GameObject> into = null)
@@ -86,10 +70,7 @@ namespace UnityEngine
 		}
 
 		public T[] GetComponents<T>() => _comps.OfType<T>().ToArray();
-		public Component[] GetComponents(Type type) => _comps.Where(type.IsInstanceOfType).ToArray();
-		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive) =>
-			Subtree().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g._comps.OfType<T>()).ToArray();
+		public T[] GetComponentsInChildren<T>() => Subtree().SelectMany(g => g._comps.OfType<T>()).ToArray();
 
 		public void SendMessage(string methodName) => Engine.Send(this, methodName, null);
 		public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value);
@@ -97,7 +78,7 @@ namespace UnityEngine
 		public static GameObject Find(string name) => Engine.Find(name);
 		public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 		public static GameObject[] FindGameObjectsWithTag(string tag) =>
-			Engine.Objects.Where(g => !g._destroyed && !g._prefab && g._tag == tag && g.activeInHierarchy).ToArray();
+			Engine.Objects.Where(g => !g._destroyed && !g._prefab && g._tag == tag).ToArray();
 	}
 
 	public class Component : Object
@@ -108,16 +89,10 @@ namespace UnityEngine
 		public GameObject gameObject => _go;
 		public Transform transform => _go?.transform;
 		public string tag { get => _go.tag; set => _go.tag = value; }
-		public bool CompareTag(string tag) => _go.CompareTag(tag);
 
 		public T GetComponent<T>() => _go.GetComponent<T>();
 		public Component GetComponent(Type type) => _go.GetComponent(type);
-		public T[] GetComponents<T>() => _go.GetComponents<T>();
-		public T[] GetComponentsInChildren<T>() => _go.GetComponentsInChildren<T>(false);
-		public T[] GetComponentsInChildren<T>(bool includeInactive) => _go.GetComponentsInChildren<T>(includeInactive);
-
-		public void SendMessage(string methodName) => _go.SendMessage(methodName);
-		public void SendMessage(string methodName, object value) => _go.SendMessage(methodName, value);
+		public T[] GetComponentsInChildren<T>() => _go.GetComponentsInChildren<T>();
 	}
 
 	public class Behaviour : Component
@@ -130,10 +105,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
 		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-		public bool IsInvoking() => Engine.IsInvoking(this, null);
-		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 }

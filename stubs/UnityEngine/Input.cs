@@ -27,8 +27,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 		public static bool GetKey(string name) => held.Contains(Key(name));
-		public static bool GetKeyDown(string name) => down.Contains(Key(name));
-		public static bool GetKeyUp(string name) => up.Contains(Key(name));
 
 		public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
 		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
@@ -36,10 +34,8 @@ namespace UnityEngine
 		public static Vector3 mousePosition => mouse;
 
 		public static Touch[] touches => touchList.ToArray();
-		public static int touchCount => touchList.Count;
-		public static Touch GetTouch(int index) => touchList[index];
 
-		// Unity's key names: "a", "1", "[1]", "space", "left shift", "up", "f1", ...
+		// Unity's key names: "a", "1", "[1]", "up", "enter", "f1", ...
 		static KeyCode Key(string name)
 		{
 			string n = name.Trim().ToLowerInvariant();
@@ -102,16 +98,12 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
+		Return = 13, Escape = 27,
 		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Delete = 127,
+		A = 97, B, E = 101, F, G, I = 105, J, K, N = 110, O, Q = 113, R, T = 116, W = 119,
 		Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
-		KeypadPeriod, KeypadDivide, KeypadMultiply, KeypadMinus, KeypadPlus, KeypadEnter, KeypadEquals,
-		UpArrow = 273, DownArrow, RightArrow, LeftArrow, Insert, Home, End, PageUp, PageDown,
-		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12, F13, F14, F15,
-		RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
+		UpArrow = 273, DownArrow, RightArrow, LeftArrow,
+		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
 		Menu = 319,
-		Mouse0 = 323, Mouse1, Mouse2,
 	}
 }

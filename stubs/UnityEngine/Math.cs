@@ -11,26 +11,16 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero => new Vector2(0, 0);
-		public static Vector2 one => new Vector2(1, 1);
-		public static Vector2 up => new Vector2(0, 1);
-		public static Vector2 down => new Vector2(0, -1);
-		public static Vector2 left => new Vector2(-1, 0);
-		public static Vector2 right => new Vector2(1, 0);
 
 		public float sqrMagnitude => x * x + y * y;
 		public float magnitude => (float)Math.Sqrt(sqrMagnitude);
 		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public void Normalize() => this = normalized;
 
 		public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-		public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-		public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
 		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-		public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
 		public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
 		public static bool operator ==(Vector2 a, Vector2 b) => (a - b).sqrMagnitude < 9.99999944E-11f;
 		public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
@@ -59,32 +49,20 @@ namespace UnityEngine
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 down => new Vector3(0, -1, 0);
-		public static Vector3 left => new Vector3(-1, 0, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
-		public static Vector3 back => new Vector3(0, 0, -1);
 
 		public float sqrMagnitude => x * x + y * y + z * z;
 		public float magnitude => (float)Math.Sqrt(sqrMagnitude);
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public void Normalize() => this = normalized;
 
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static float Angle(Vector3 from, Vector3 to)
 		{
 			float d = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
 			return d < 1e-15f ? 0f : (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
-		}
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 d = target - current;
-			float m = d.magnitude;
-			return m <= maxDistanceDelta || m == 0f ? target : current + d / m * maxDistanceDelta;
 		}
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -159,8 +137,6 @@ namespace UnityEngine
 			return n < 1e-12f ? identity : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
 		}
 
-		public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 			a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
@@ -178,8 +154,6 @@ namespace UnityEngine
 				(xz - wy) * v.x + (yz + wx) * v.y + (1 - (xx + yy)) * v.z);
 		}
 
-		public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 		public bool Equals(Quaternion o) => x == o.x && y == o.y && z == o.z && w == o.w;
 		public override bool Equals(object o) => o is Quaternion q && Equals(q);
 		public override int GetHashCode() => HashCode.Combine(x, y, z, w);
@@ -200,25 +174,11 @@ namespace UnityEngine
 		public static Color blue => new Color(0, 0, 1);
 		public static Color yellow => new Color(1, 0.921568632f, 0.0156862754f);
 		public static Color cyan => new Color(0, 1, 1);
-		public static Color magenta => new Color(1, 0, 1);
 		public static Color grey => new Color(0.5f, 0.5f, 0.5f);
-		public static Color gray => grey;
-		public static Color clear => new Color(0, 0, 0, 0);
-
-		public static Color Lerp(Color x, Color y, float t) { t = Mathf.Clamp01(t); return x + (y - x) * t; }
 
 		public static Color operator +(Color x, Color y) => new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a);
-		public static Color operator -(Color x, Color y) => new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
-		public static Color operator *(Color x, Color y) => new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
 		public static Color operator *(Color x, float d) => new Color(x.r * d, x.g * d, x.b * d, x.a * d);
-		public static Color operator *(float d, Color x) => x * d;
 		public static Color operator /(Color x, float d) => new Color(x.r / d, x.g / d, x.b / d, x.a / d);
-		public static bool operator ==(Color x, Color y)
-		{
-			Color d = x - y;
-			return d.r * d.r + d.g * d.g + d.b * d.b + d.a * d.a < 9.99999944E-11f;
-		}
-		public static bool operator !=(Color x, Color y) => !(x == y);
 
 		public bool Equals(Color o) => r == o.r && g == o.g && b == o.b && a == o.a;
 		public override bool Equals(object o) => o is Color c && Equals(c);
@@ -234,9 +194,6 @@ namespace UnityEngine
 
 		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
-		public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-		public static implicit operator Color32(Color c) => new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
-		static byte B(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
 		public override string ToString() => "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
 	}
 
@@ -259,33 +216,18 @@ namespace UnityEngine
 		public const float Rad2Deg = 180f / PI;
 
 		public static float Abs(float f) => Math.Abs(f);
-		public static int Abs(int i) => Math.Abs(i);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-		public static float Sqrt(float f) => (float)Math.Sqrt(f);
-		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 		public static float Ceil(float f) => (float)Math.Ceiling(f);
-		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 		public static float Floor(float f) => (float)Math.Floor(f);
-		public static int FloorToInt(float f) => (int)Math.Floor(f);
-		public static float Round(float f) => (float)Math.Round(f);
-		public static int RoundToInt(float f) => (int)Math.Round(f);
-		public static float Sign(float f) => f >= 0f ? 1f : -1f;
 
 		public static float Max(float a, float b) => a > b ? a : b;
-		public static float Max(params float[] v) { float m = v.Length > 0 ? v[0] : 0f; foreach (float f in v) if (f > m) m = f; return m; }
 		public static int Max(int a, int b) => a > b ? a : b;
-		public static int Max(params int[] v) { int m = v.Length > 0 ? v[0] : 0; foreach (int i in v) if (i > m) m = i; return m; }
 		public static float Min(float a, float b) => a < b ? a : b;
-		public static float Min(params float[] v) { float m = v.Length > 0 ? v[0] : 0f; foreach (float f in v) if (f < m) m = f; return m; }
 		public static int Min(int a, int b) => a < b ? a : b;
-		public static int Min(params int[] v) { int m = v.Length > 0 ? v[0] : 0; foreach (int i in v) if (i < m) m = i; return m; }
 
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
-		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
-		public static float Clamp01(float v) => Clamp(v, 0f, 1f);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0f, length);
 		public static float DeltaAngle(float current, float target)
 		{
@@ -299,7 +241,6 @@ namespace UnityEngine
 		static System.Random rng = new System.Random();
 
 		public static void InitState(int seed) => rng = new System.Random(seed);
-		public static float value => Unit();
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + Unit() * (max - min);
 		static float Unit() => (float)(rng.Next() / (double)(int.MaxValue - 1));

@@ -38,8 +38,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
 			(T)Engine.Clone(original, position, rotation);
-		public static Object Instantiate(Object original) => Engine.Clone(original, null, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
 
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 		public static Object FindObjectOfType(Type type) => Engine.FindAll(type).FirstOrDefault();
@@ -49,21 +47,18 @@ namespace UnityEngine
 
 	public sealed class Sprite : Object
 	{
-		public Sprite() { }
 		public Sprite(string name) { _name = name; }
 	}
 
 	public sealed class AudioClip : Object
 	{
 		public float length = 1f;
-		public AudioClip() { }
 		public AudioClip(string name) { _name = name; }
 	}
 
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Material() { }
 		public Material(string name) { _name = name; }
 	}
 }

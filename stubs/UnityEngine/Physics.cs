@@ -20,14 +20,13 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
-		public Transform transform => collider?.transform;
 	}
 
 	public static class Physics
 	{
 		public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
 
-		// The nearest enabled collider on an active scene object; placeholders made by GetComponent stand in
+		// The nearest enabled collider on a scene object; placeholders made by GetComponent stand in
 		// for nothing in the scene and are not hit.
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
@@ -35,7 +34,7 @@ namespace UnityEngine
 			bool found = false;
 			foreach (Collider c in Engine.Live<Collider>())
 			{
-				if (!c.enabled || c._placeholder || !c._go.activeInHierarchy || !c.Intersect(ray, out float d)) continue;
+				if (!c.enabled || c._placeholder || !c.Intersect(ray, out float d)) continue;
 				if (found ? d >= hit.distance : d > maxDistance) continue;
 				hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
 				found = true;

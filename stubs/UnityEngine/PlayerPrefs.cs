@@ -22,12 +22,9 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) => prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 
 		public static void SetInt(string key, int value) => prefs[key] = value;
-		public static void SetFloat(string key, float value) => prefs[key] = value;
 		public static void SetString(string key, string value) => prefs[key] = value ?? "";
 		public static bool HasKey(string key) => prefs.ContainsKey(key);
-		public static void DeleteKey(string key) => prefs.Remove(key);
 		public static void DeleteAll() => prefs.Clear();
-		public static void Save() => Write();
 
 		internal static void Write()
 		{

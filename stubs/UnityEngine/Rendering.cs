@@ -37,19 +37,15 @@ namespace UnityEngine
 		public int fontSize;
 	}
 
-	// Emitted particles live startLifetime seconds; the system is alive while it has particles or emits while playing.
+	// Emitted particles live startLifetime seconds; the system is alive while it has particles or emits.
 	public class ParticleSystem : Component
 	{
 		public bool enableEmission = true;
 		public float startLifetime = 5f;
-		bool playing = true;
 		int count;
 		double aliveUntil;
 
-		public bool isPlaying => playing;
 		public int particleCount => Time._time < aliveUntil ? count : 0;
-		public void Play() => playing = true;
-		public void Stop() => playing = false;
 		public void Clear() => count = 0;
 		public void Emit(int n)
 		{
@@ -58,7 +54,7 @@ namespace UnityEngine
 		}
 		public bool IsAlive() => IsAlive(true);
 		public bool IsAlive(bool withChildren) =>
-			particleCount > 0 || (playing && enableEmission)
+			particleCount > 0 || enableEmission
 			|| (withChildren && transform._children.Any(t => t._go.GetComponents<ParticleSystem>().Any(p => p.IsAlive(true))));
 	}
 
@@ -67,7 +63,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
-		public bool loop, mute;
+		public bool loop;
 		public readonly List<AudioClip> playedClips = new List<AudioClip>();
 		bool playing;
 		float startedAt;
@@ -76,16 +72,14 @@ namespace UnityEngine
 		public bool isPlaying => playing && !_destroyed && (loop || clip == null || Time.unscaledTime - startedAt < clip.length);
 		public void Play()
 		{
-			if (!_enabled || !_go.activeInHierarchy) return;
+			if (!_enabled) return;
 			playing = true;
 			startedAt = Time.unscaledTime;
 			playedClips.Add(clip);
 		}
-		public void Stop() => playing = false;
-		public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			if (_enabled && _go.activeInHierarchy) playedClips.Add(clip);
+			if (_enabled) playedClips.Add(clip);
 		}
 	}
 
@@ -98,14 +92,12 @@ namespace UnityEngine
 	// Orthographic: screen (0,0)-(width,height) spans 2*orthographicSize*aspect by 2*orthographicSize around the camera.
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float nearClipPlane = 0.3f, farClipPlane = 1000f;
 
 		public float aspect => (float)Screen.width / Screen.height;
 
-		public static Camera main => Engine.Live<Camera>().FirstOrDefault(c => c._enabled && c._go.activeInHierarchy && c._go._tag == "MainCamera");
-		internal static Camera[] allCameras => Engine.Live<Camera>().Where(c => c._enabled && c._go.activeInHierarchy).ToArray();
+		public static Camera main => Engine.Live<Camera>().FirstOrDefault(c => c._enabled && c._go._tag == "MainCamera");
+		internal static Camera[] allCameras => Engine.Live<Camera>().Where(c => c._enabled).ToArray();
 
 		public Ray ScreenPointToRay(Vector3 p)
 		{

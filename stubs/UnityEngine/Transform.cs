@@ -1,5 +1,4 @@
 // Part of the stand-in for the Unity engine (not Unity's code): Transform, the parent/child tree and its TRS math.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,7 +6,7 @@ namespace UnityEngine
 {
 	public enum Space { World, Self }
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform _parent;
 		internal readonly List<Transform> _children = new List<Transform>();
@@ -45,18 +44,12 @@ namespace UnityEngine
 			if (_parent != null) p = _parent.InverseTransformPoint(p);
 			return Div(Quaternion.Inverse(_lr) * (p - _lp), _ls);
 		}
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
 
 		static float Div(float a, float b) => b == 0f ? 0f : a / b;
 		static Vector3 Div(Vector3 a, Vector3 b) => new Vector3(Div(a.x, b.x), Div(a.y, b.y), Div(a.z, b.z));
 
 		public Transform parent { get => _parent; set => SetParent(value, true); }
-		public Transform root => _parent == null ? this : _parent.root;
-		public int childCount => _children.Count;
-		public Transform GetChild(int index) => _children[index];
-		public IEnumerator GetEnumerator() => _children.ToList().GetEnumerator();
 
-		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == null) p = null;
@@ -97,7 +90,6 @@ namespace UnityEngine
 
 		public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
 		public void Rotate(Vector3 eulers, Space relativeTo) => Turn(Quaternion.Euler(eulers), relativeTo);
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
 		public void Rotate(Vector3 axis, float angle) => Rotate(axis, angle, Space.Self);
 		public void Rotate(Vector3 axis, float angle, Space relativeTo) => Turn(Quaternion.AngleAxis(angle, axis), relativeTo);
 		void Turn(Quaternion q, Space s)
@@ -109,6 +101,5 @@ namespace UnityEngine
 		public void Translate(Vector3 t) => Translate(t, Space.Self);
 		public void Translate(Vector3 t, Space relativeTo) => position += relativeTo == Space.Self ? rotation * t : t;
 		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
-		public void Translate(float x, float y, float z, Space relativeTo) => Translate(new Vector3(x, y, z), relativeTo);
 	}
 }
