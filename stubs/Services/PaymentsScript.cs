@@ -1,4 +1,4 @@
-// Stand-in for PaymentsScript, the in-app billing script on Soomla Store, not the vendor's code: no store here, so a purchase is paid only when a test marked it so.
+// Stand-in for PaymentsScript, the in-app billing script on Soomla Store, not the vendor's code: no store is reached, so every purchase answers unpaid; it records the products asked for.
 using System.Collections.Generic;
 using Soomla.Store;
 
@@ -6,25 +6,16 @@ public class PaymentsScript
 {
     public static readonly PaymentsScript Instance = new PaymentsScript();
 
-    HashSet<string> paid = new HashSet<string>();
-    Dictionary<string, VirtualCurrencyPack> packs = new Dictionary<string, VirtualCurrencyPack>();
-    public List<string> Asked = new List<string>(), Bought = new List<string>();
-
-    public void MarkPaid(string productId)
-    {
-        paid.Add(productId);
-    }
+    public List<string> Asked = new List<string>();
 
     public void BuyItem(string productId)
     {
         Asked.Add(productId);
-        if (paid.Remove(productId)) Bought.Add(productId);
     }
 
-    // the market is never reached: a product has no market price, only the Price a test sets
+    // the market is never reached: each call returns a new pack with no market price
     public VirtualCurrencyPack GetVirtualCurrencyPackByProductId(string productId)
     {
-        if (!packs.ContainsKey(productId)) packs[productId] = new VirtualCurrencyPack();
-        return packs[productId];
+        return new VirtualCurrencyPack();
     }
 }
