@@ -56,10 +56,19 @@ public static class Program
 
 	static bool Arg(Queue<string> q) => q.Count > 0 && !Commands.Contains(q.Peek());
 
+	// What only a paid purchase calls; the store stand-in answers unpaid, so the start does not call it.
+	static readonly string[] PaidOnly = { "buy_purchace", "purchace_get_resources" };
+
 	static void Send(Queue<string> q)
 	{
-		GameObject target = GameObject.Find(q.Dequeue());
-		string method = q.Dequeue();
+		string name = q.Dequeue(), method = q.Dequeue();
+		if (PaidOnly.Contains(method))
+		{
+			if (Arg(q)) q.Dequeue();
+			Console.Error.WriteLine("send: " + method + " is what a paid purchase calls; the store stand-in answers unpaid, so the start does not call it");
+			return;
+		}
+		GameObject target = GameObject.Find(name);
 		if (!Arg(q)) { target.SendMessage(method); Player.Frame(); return; }
 		string a = q.Dequeue();
 		object arg = int.TryParse(a, out int i) ? i : (object)(a.Contains('/') ? GameObject.Find(a) : FindExisting(a)) ?? a;
