@@ -105,6 +105,8 @@ public class GameTests
 		PlayerPrefs.SetString("last_date_when_bazzar_item_was_added", ALL.DATETIME_NOW.AddMinutes(-10 * period).ToString());
 		bm.CHECK_BAZZAR_SHOP();
 		Assert.Equal(5, BM_MANAGER.current_bazzar_itemlist.Count);
+		// a level-0 player is offered only the level-0 parts that can be built
+		Assert.All(BM_MANAGER.current_bazzar_itemlist, i => Assert.Contains(i.Split(',')[0], new[] { "Nature", "Grander", "Planet Clouds" }));
 
 		BM_MANAGER.change_bazzar_status(0, "2");
 		string[] expiring = BM_MANAGER.current_bazzar_itemlist[1].Split(',');

@@ -52,43 +52,17 @@ public class BM_MANAGER : MonoBehaviour
         all_shop_items_level = new List<int>();
         pridaj_item(0, "Asteroid,,in,,32,0");
         pridaj_item(0, "Nature,N,in,ccN,0,1000");
-        pridaj_item(0, "Green Hills,N,out,,0,1000");
         pridaj_item(0, "Grander,ND,out,,1,1500");
         pridaj_item(0, "Planet Clouds,FTS,mid,,8,1200");
         pridaj_item(0, "Nebula Asteroid Field,,out,,1,1500");
         pridaj_item(0, "Nebula Ice Field,,out,,1,1500");
         pridaj_item(0, "Nebula Toxic Giant,,out,,1,1500");
+        // diely svetov, ktore hrac ziska levelom (SAVE_MANAGER.vytvor_levelup_svety)
         pridaj_item(1, "Sand Desert,D,in,cccD,1,1100");
-        pridaj_item(1, "Dune Ridge,D,out,,2,1200");
-        pridaj_item(1, "Oasis,ND,out,,3,1400");
-        pridaj_item(1, "Dust Ring,D,mid,,0,1300");
         pridaj_item(2, "Frost Spikes,F,in,ccF,2,1300");
-        pridaj_item(2, "Ice Shelf,F,out,,4,1400");
-        pridaj_item(2, "Glacier,NF,out,,5,1600");
-        pridaj_item(2, "Frozen Moon,F,mid,,1,1500");
         pridaj_item(3, "Molted Core,L,in,cccL,3,1500");
-        pridaj_item(3, "Lava Fields,L,out,,6,1700");
-        pridaj_item(3, "Volcano,DL,out,,7,1900");
-        pridaj_item(3, "Magma Ring,L,mid,,2,1800");
         pridaj_item(4, "Primal wood,T,in,ccmT,4,2000");
-        pridaj_item(4, "Jungle,T,out,,8,2100");
-        pridaj_item(4, "Swamp,NT,out,,9,2200");
-        pridaj_item(4, "Spore Cloud,T,mid,,3,2000");
         pridaj_item(5, "Primal wood,T,in,ccmT,4,1000");
-        pridaj_item(5, "Crystal Spires,S,in,cmS,5,2300");
-        pridaj_item(5, "Crystal Field,S,out,,10,2400");
-        pridaj_item(5, "Storm Ring,S,mid,,4,2500");
-        pridaj_item(6, "Deep Ocean,NF,in,cmN,6,2400");
-        pridaj_item(6, "Coral Reef,NF,out,,11,2500");
-        pridaj_item(6, "Aurora,FS,mid,,5,2600");
-        pridaj_item(7, "Ash Plains,DL,in,cmL,7,2600");
-        pridaj_item(7, "Obsidian Cliffs,LS,out,,12,2700");
-        pridaj_item(7, "Ember Ring,DL,mid,,6,2800");
-        pridaj_item(8, "Bio Dome,NT,in,cmhT,8,3000");
-        pridaj_item(8, "Canopy,NT,out,,13,3100");
-        pridaj_item(8, "Star Veil,TS,mid,,7,3200");
-        pridaj_item(9, "Star Forge,LS,in,cmhS,9,3500");
-        pridaj_item(9, "Citadel,DFLTS,out,,14,3800");
     }
 
     static void pridaj_item(int level, string item)
