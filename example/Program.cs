@@ -36,7 +36,7 @@ public static class Program
 			{
 				case "run": Player.Run(float.Parse(queue.Dequeue(), CultureInfo.InvariantCulture)); break;
 				case "key": Player.Press((KeyCode)Enum.Parse(typeof(KeyCode), queue.Dequeue())); Player.Run(2f / 60f); break;
-				case "tap": Ready(); Player.Tap(GameObject.Find(queue.Dequeue())); Player.Run(5f / 60f); break;
+				case "tap": Ready(); TapShown(queue.Dequeue()); Player.Run(5f / 60f); break;
 				case "send": Send(queue); break;
 				case "prefs": Prefs(queue); break;
 				case "text": Console.WriteLine(GameObject.Find(queue.Dequeue()).GetComponent<TextMesh>().text); break;
@@ -52,6 +52,13 @@ public static class Program
 	public static void Ready()
 	{
 		for (int n = 0; n < 300 && Button.min_time_to_press_any_button_again > 0; n++) Player.Frame();
+	}
+
+	// what is off screen can't be tapped: say so and go on
+	static void TapShown(string name)
+	{
+		try { Player.Tap(GameObject.Find(name)); }
+		catch (InvalidOperationException e) { Console.Error.WriteLine(e.Message); }
 	}
 
 	static bool Arg(Queue<string> q) => q.Count > 0 && !Commands.Contains(q.Peek());

@@ -230,8 +230,15 @@ public static class Scenes
 		Add<Button>(Obj("CURRENCY_CONVERSION_WINDOW", null, V(0, 0, -30), typeof(BoxCollider))).GetComponent<BoxCollider>().enabled = false;
 		GameObject options = Obj("OPTIONS_OPENED_BG", null, V(0, 0, -140), typeof(BoxCollider));
 		options.transform.localScale = V(6, 10, 1);
-		// the options start closed
-		Obj("btn_small_bg", Obj("button_music_mute", null, V(0, 0, -50)).transform, Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+		// the options' switches, in front of their background; each marks "off" with its B2 (the options start closed)
+		string[] switches = { "button_music_mute", "button_sounds_mute", "button_music_vibration" };
+		for (int i = 0; i < switches.Length; i++)
+			Obj("B2", Btn(Obj(switches[i], null, V(-1.1f + i * 1.1f, 1, -145)), "options " + new[] { "music", "sounds", "vibration" }[i]).transform, Vector3.zero, typeof(SpriteRenderer));
+		Obj("btn_small_bg", GameObject.Find("button_music_mute").transform, Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+		// the exit question STEP_BACK shows
+		GameObject exitQuestion = Obj("exit_confirmation", null, V(0, -2, -145));
+		Btn(Obj("button_exit_confirm_yes", exitQuestion.transform, V(-0.8f, 0)), "exit confirm yes");
+		Btn(Obj("button_exit_confirm_no", exitQuestion.transform, V(0.8f, 0)), "exit confirm no");
 
 		// the solar system: swiped over to move the planets
 		GameObject solar = Obj("SOLAR_SYSTEM_BUTTONS", null, Vector3.zero, typeof(BoxCollider), typeof(swipe_worlds_in_solar_system));

@@ -107,6 +107,10 @@ public class AttackEventTests
 		Assert.Equal(3, BallClickButton.honey_count);
 		Player.Run(3);
 		Assert.Contains(Object.FindObjectsOfType<Transform>(), t => t.name.StartsWith("microevent_bee"));
+		// no event runs, so the last pot popped ends none
+		PopAll(b => b.honey);
+		Player.Run(3);
+		Assert.False(GameEngine.end_event);
 	}
 
 	[Fact]

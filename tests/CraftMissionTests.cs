@@ -19,9 +19,12 @@ public class CraftMissionTests
 		Assert.Equal(ALL.GAMEENGINE_LINK.time_prepocet(ALL.element_time_cost[0] * count), Text("player_worldparts_info_craft/volba_1/txt_time"));
 		int cost = int.Parse(Text("player_worldparts_info_craft/volba_1/txt_cost"));
 		Assert.Equal(ALL.element_build_cost[0] * count, cost);
+		WorldPartTests.RunClosingTutorials(1.1f);
 		Tap(GameObject.Find("player_worldparts_info_craft/volba_1/button"));
 		Assert.Equal(5000 - cost, GameEngine.SCORE);
 		Assert.NotEqual("", Text("worldparts_info_txt_odpocet"));
+		WorldPartTests.RunClosingTutorials(1.1f);
+		Assert.True(Shows("bg_1_cd"));
 		Player.Press(KeyCode.F12);
 		WorldPartTests.RunClosingTutorials(2);
 		Assert.Equal("Collect", Text("worldparts_info_txt_odpocet"));

@@ -22,6 +22,30 @@ public class OptionsSoundTests
 		Options();
 		Assert.False(GameEngine.OPTIONS_OPENED);
 		Assert.Equal(1f, Time.timeScale);
+		// closed again before the pause comes: the game goes on
+		Options();
+		Options();
+		Player.Run(0.3f);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void OptionSwitchesFlipTheirSettingApplyItAndRedrawTheirMark()
+	{
+		SpaceTapTests.Returning();
+		Player.Press(KeyCode.A);
+		Player.Run(0.5f);
+		AudioSource music = Object.FindObjectOfType<Soundtrack>().GetComponent<AudioSource>();
+		Tap(GameObject.Find("button_music_mute"));
+		Assert.Equal(1, PlayerPrefs.GetInt("OPTIONS_music"));
+		Assert.False(music.enabled);
+		Assert.True(Shows("button_music_mute/B2"));
+		Tap(GameObject.Find("button_music_mute"));
+		Assert.Equal(0, PlayerPrefs.GetInt("OPTIONS_music"));
+		Assert.True(music.enabled);
+		Assert.False(Shows("button_music_mute/B2"));
+		Tap(GameObject.Find("button_music_vibration"));
+		Assert.False(GameEngine.vibration);
 	}
 
 	[Fact]
@@ -77,11 +101,13 @@ public class OptionsSoundTests
 		GameEngine.tick_vibration = GameEngine.tick_strong_vibration = true;
 		Player.Frame();
 		Assert.Equal(new long[] { 25, 100 }, Vibration.Vibrations.Skip(count));
+		Tap(GameObject.Find("button_koleso_BFB"));
+		Assert.Equal(25, Vibration.Vibrations.Last());
 		PlayerPrefs.SetInt("OPTIONS_vibration", 1);
 		Button.setup_vibration_by_PP();
 		GameEngine.tick_vibration = true;
 		Player.Frame();
-		Assert.Equal(count + 2, Vibration.Vibrations.Count);
+		Assert.Equal(count + 3, Vibration.Vibrations.Count);
 	}
 
 	[Fact]
@@ -99,5 +125,20 @@ public class OptionsSoundTests
 		Assert.Equal(1, GameObject.Find("exit_dolne_okno").GetComponent<goTo2>().state);
 		Player.Run(3);
 		Assert.Equal(0, GameObject.Find("exit_dolne_okno").GetComponent<goTo2>().state);
+	}
+
+	[Fact]
+	public void TheExitQuestionClosesOnNoAndQuitsOnYes()
+	{
+		SpaceTapTests.Returning();
+		Player.Press(KeyCode.Escape);
+		Player.Run(0.1f);
+		Tap(GameObject.Find("button_exit_confirm_no"));
+		Assert.Equal(0, GameObject.Find("exit_dolne_okno").GetComponent<goTo2>().state);
+		Assert.False(GameObject.Find("button_exit_confirm_no").GetComponent<BoxCollider>().enabled);
+		Player.Press(KeyCode.Escape);
+		Player.Run(0.1f);
+		Tap(GameObject.Find("button_exit_confirm_yes"));
+		Assert.True(Player.QuitRequested);
 	}
 }

@@ -70,6 +70,15 @@ public class SpaceTapTests
 		Tap("nebula_info/travel_button");
 		Player.Run(6);
 		Assert.Equal(101, WORLD_MANAGER.CURRENT_WORLD);
+		// Deep Space brings the player home
+		Tap("button_NEBULA");
+		Player.Run(6);
+		GameObject.Find("nebula_info/travel_button").SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_0_Deep Space"));
+		Player.Run(1);
+		Tap("nebula_info/travel_button");
+		Player.Run(6);
+		Assert.Equal(0, WORLD_MANAGER.CURRENT_WORLD);
+		Assert.Equal(0, GameObject.Find("button_solar_system").GetComponent<goTo2>().state);
 	}
 
 	[Fact]
@@ -79,8 +88,14 @@ public class SpaceTapTests
 		for (int k = 0; k < 6; k++) PlayerPrefs.SetString("player_world_0_index_" + k, "Nature,N,in,ccN,0,1000,1,@2");
 		QUEST_MANAGER.refresh_quests();
 		Player.Run(2);
+		CloseTutorials();
+		Player.Run(1);
+		Vector3 levelUp = Player.ScreenPoint(GameObject.Find("Button_level_up1"));
 		Tap("Button_level_up1");
 		Player.Run(3);
+		Assert.Equal(1, PlayerPrefs.GetInt("PLAYER_LEVEL"));
+		Player.Tap(levelUp);
+		Player.Run(0.2f);
 		Assert.Equal(1, PlayerPrefs.GetInt("PLAYER_LEVEL"));
 		Tap("Button_level_up2");
 		Assert.Equal(0, GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state);

@@ -423,7 +423,9 @@ public void TOTAL_OPEN_OPTIONS()
 }
 
 public void delayed_timescale() {
-	Time.timeScale = 0;
+	if (GameEngine.OPTIONS_OPENED) {
+		Time.timeScale = 0;
+	}
 }
 
 public static void close_options() {

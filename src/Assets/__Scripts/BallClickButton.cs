@@ -50,7 +50,7 @@ public class BallClickButton : MonoBehaviour {
 			GameEngine.end_event = true;
 		}
 		gone();
-		if (honey && honey_count == 0){
+		if (honey && honey_count == 0 && GameEngine.prebiehajuci_event == "event1"){
 			ALL.GAMEENGINE_LINK.delay_honey_end();
 		}
 		Destroy(gameObject);

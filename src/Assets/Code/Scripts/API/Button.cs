@@ -86,6 +86,7 @@ public partial class Button : MonoBehaviour {
                                         Camera.main.GetComponent<SOUND_MANAGER>().zvuk_klik = true;
                                     }
 					                SLOTS.tick_vibration = true;
+					                GameEngine.tick_vibration = true;
 					                Camera.main.GetComponent<SLOTS>()._GOOGLE_ANALYTICS.LogEvent(Application.productName + Application.version, "BUTTON_KLIK " + akciaPoKliknuti, "BUTTON_KLIK " + akciaPoKliknuti, 1);
 
                                     if (akciaPoKliknuti.Contains(NEXT_BUTTON_TO_BE_PRESSED)) {
@@ -227,6 +228,7 @@ public partial class Button : MonoBehaviour {
 
                                     case "exit confirm no":
                                         Camera.main.GetComponent<SLOTS>().exit_countdown = 1;
+                                        Camera.main.GetComponent<GameEngine>().exit_countdown = 1;
                                         break;
 
                                     case "exit confirm yes":
@@ -525,6 +527,16 @@ public partial class Button : MonoBehaviour {
                                         break;
 
 
+                                    case "options music":
+                                    case "options sounds":
+                                    case "options vibration":
+                                        string option_key = "OPTIONS_" + akciaPoKliknuti.Split(' ')[1];
+                                        PlayerPrefs.SetInt(option_key, 1 - PlayerPrefs.GetInt(option_key));
+                                        setup_sounds_by_PP();
+                                        setup_vibration_by_PP();
+                                        transform.Find("B2").GetComponent<SpriteRenderer>().enabled = PlayerPrefs.GetInt(option_key) == 1;
+                                        break;
+
                                     case "enter the game":
                                         PlayerPrefs.SetString("PLAYER_NAME", player_name_zadavanie_check.player_name);
                                         ALL.BM_MANAGER_LINK.refreshni_fazu_hry();
@@ -647,6 +659,7 @@ public partial class Button : MonoBehaviour {
                                             PlayerPrefs.SetString(craft_key + "_CRAFT_ENDING_DATETIME", ALL.DATETIME_NOW.AddSeconds(PlayerPrefs.GetInt("volba_" + craft_n)).ToString());
                                             PlayerPrefs.SetInt(craft_key + "_CRAFT_INDEX", craft_n - 1);
                                             PlayerPrefs.SetInt(craft_key + "_CRAFT_ELEMENT_TYPE_INDEX", GameEngine.premen_element_sprite_na_index(volba.Find("element").GetComponent<SpriteRenderer>().sprite));
+                                            WPI_MANAGER.nieco_sa_mohlo_udiat_na_indexe(index_of_last_clicked_worldpart);
                                             worldparts_craft_refresh();
                                         }
                                         break;
@@ -667,12 +680,15 @@ public partial class Button : MonoBehaviour {
                                         break;
 
                                     case "nebula travel":
-                                        WORLD_MANAGER.CURRENT_WORLD = 100 + int.Parse(last_clicked_nebula.name.Split('_')[2].Substring(0, 1));
+                                        int nebula_way = int.Parse(last_clicked_nebula.name.Split('_')[2].Substring(0, 1));
+                                        WORLD_MANAGER.CURRENT_WORLD = nebula_way == 0 ? PlayerPrefs.GetInt("player_CURRENT_WORLD") : 100 + nebula_way;
                                         ALL.WARP_MANAGER_LINK.warp_to_planet = true;
                                         break;
 
                                     case "level up":
                                         PlayerPrefs.SetInt("PLAYER_LEVEL", PlayerPrefs.GetInt("PLAYER_LEVEL") + 1);
+                                        GetComponent<goTo2>().state = 0;
+                                        transform.localPosition = GetComponent<goTo2>().list_of_pos[0];
                                         GameObject.Find("LEVELUP_WINDOW").GetComponent<goTo2>().state = 1;
                                         ALL.QUEST_MANAGER_LINK.fx_anim_newly_unlocked_items();
                                         break;
