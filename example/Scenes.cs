@@ -313,6 +313,10 @@ public static class Scenes
 		for (int i = 1; i <= 5; i++) GameObject.Find("star" + i).GetComponent<SpriteRenderer>().enabled = false;
 		GameObject.Find("bg_over4").GetComponent<SpriteRenderer>().enabled = false;
 		GameObject.Find("bg_over4").GetComponent<BoxCollider>().enabled = false;
+		// the daily bonus window's marks, lit as each bonus is taken
+		for (int i = 1; i <= 5; i++) Obj("db_" + i + "_done", windows[1].transform, V(0, 0, -2), typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+		// the game starts on the title: the other screens hidden as their own actions leave them
+		foreach (GameObject screen in new[] { game, paytable, purchace }) Button.setAllButtonsInMainHangarActive(screen, false);
 
 		Obj("GAv4", null, Vector3.zero, typeof(GoogleAnalyticsV4));
 		Obj("music", null, Vector3.zero, typeof(AudioSource));

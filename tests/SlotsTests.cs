@@ -26,6 +26,7 @@ public class SlotsTests
 	public void BetAndLinesGoRoundAndTheTotalBetFollows()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
 		Tap("button_bet");
 		Assert.Equal("2x ~ 80", Text("txt_total_bet"));
 		Tap("button_max_bet");
@@ -47,6 +48,7 @@ public class SlotsTests
 	public void SpinTakesTheBetStopsOnTheChosenMatrixAndPaysEachLine()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
 		Tap("button_start_spin");
 		Assert.Equal(3960, PlayerPrefs.GetInt("money"));
 		Assert.Equal(1, PlayerPrefs.GetInt("spin_counter"));
@@ -72,28 +74,38 @@ public class SlotsTests
 	}
 
 	[Fact]
-	public void FiveOfTheLastSymbolPayTheJackpot()
+	public void FiveOfTheLastSymbolPayTheJackpotShownAndPutItBack()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
-		Tap("button_lines");
-		Program.Ready();
-		Player.Tap(GameObject.Find("button_start_spin"));
-		Player.Frame();
-		Assert.True(SLOTS.spinning_in_progress);
-		Assert.Equal(10001, PlayerPrefs.GetInt("jackpot"));
-		SLOTS.sem = Enumerable.Range(0, 5).Select(_ => new List<int> { 9, 0, 1, 2, 3 }).ToList();
-		SLOTS.check_whole_matrix_wins();
-		SLOTS.dopln_postupnosti_nahodnych_itemov();
+		Tap("button_open_world_1");
+		Random.InitState(2059); // this spin stops with five of the last symbol on a line
+		Tap("button_start_spin");
+		Assert.Equal("10004,00", Text("txt_jackpot"));
 		List<string> shown = RunSpinOut();
-		Assert.Contains("!!! JACKPOT !!!\n10001", shown);
+		Assert.Contains(10004, SLOTS.next_winnings_money);
+		Assert.Contains("!!! JACKPOT !!!\n10004", shown);
 		Assert.Equal(10000, PlayerPrefs.GetInt("jackpot"));
-		Assert.Equal(3998 + 10001, PlayerPrefs.GetInt("money"));
+		Assert.Equal(3960 + int.Parse(Text("txt_total_win")), PlayerPrefs.GetInt("money"));
+	}
+
+	[Fact]
+	public void EachLinePaysItsWinInFull()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
+		Tap("button_bet");
+		Tap("button_start_spin");
+		RunSpinOut();
+		Assert.Equal(new[] { 10, 10, 10 }, SLOTS.next_winnings_money); // three symbols a line each, 10 not dividing by 3
+		Assert.Equal("30", Text("txt_total_win"));
+		Assert.Equal(4000 - 80 + 30, PlayerPrefs.GetInt("money"));
 	}
 
 	[Fact]
 	public void FreeSpinCostsNoMoney()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
 		PlayerPrefs.SetInt("free_spins", 2);
 		Tap("button_start_spin");
 		Assert.True(SLOTS.spinning_in_progress);
@@ -105,6 +117,7 @@ public class SlotsTests
 	public void ShortOfMoneyTheSpinDropsToOneLineAndBetOne()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
 		Tap("button_max_bet");
 		PlayerPrefs.SetInt("money", 300);
 		Tap("button_start_spin");
@@ -115,6 +128,18 @@ public class SlotsTests
 	}
 
 	static bool Takes(string name) => GameObject.Find(name).GetComponent<BoxCollider>().enabled;
+
+	[Fact]
+	public void ANewPlayerStartsOnTheTitleWhereASpinTapDoesNothing()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		Assert.True(Shows("tittle_screen") && Takes("button_open_world_1"));
+		Assert.False(Shows("game_screen") || Takes("button_start_spin") || Shows("paytable_screen") || Shows("purchace_screen"));
+		Tap("button_start_spin");
+		Assert.False(SLOTS.spinning_in_progress);
+		Assert.Equal(4000, PlayerPrefs.GetInt("money"));
+		Assert.Equal(0, PlayerPrefs.GetInt("spin_counter"));
+	}
 
 	[Fact]
 	public void OpeningAWorldSwapsTheScreensAndTheReelsDrawItsSymbols()
@@ -151,6 +176,7 @@ public class SlotsTests
 	public void OptionsFlipMusicSoundsAndVibrationAndEachTapClicksAndVibrates()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
 		AudioSource camera = Camera.main.GetComponent<AudioSource>();
 		Tap("button_open_options");
 		Assert.Equal(0f, GameObject.Find("options_screen").transform.position.x);
@@ -185,8 +211,10 @@ public class SlotsTests
 	{
 		GameTests.NewPlayer(Scenes.Slots);
 		WindowDown("daily_bonus_window");
+		Assert.False(Shows("db_3_done"));
 		Tap("button_daily_bonus_3");
 		Assert.Equal(5500, PlayerPrefs.GetInt("money"));
+		Assert.Equal("5500,00", Text("txt_money"));
 		Assert.Equal(1, PlayerPrefs.GetInt("daily bonus 3"));
 		Assert.Equal(2, PlayerPrefs.GetInt("current daily bonus"));
 		Assert.True(Shows("db_3_done"));
@@ -237,6 +265,8 @@ public class SlotsTests
 	public void FreePurchacePaysOnceAndPaidOnesBringNothingUnpaid()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
+		Tap("button_open_purchace");
 		Tap("purchace_1");
 		Tap("purchace_1");
 		Assert.Equal(5000, PlayerPrefs.GetInt("money"));
@@ -251,6 +281,7 @@ public class SlotsTests
 	public void FreeSpinsAdComesAfter45SecondsAndGivesASpin()
 	{
 		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
 		int shown = Prime31.AdMob.Shown;
 		Player.Run(40);
 		Assert.False(Shows("button_free_spins"));

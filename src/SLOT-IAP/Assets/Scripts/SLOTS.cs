@@ -307,6 +307,7 @@ public class SLOTS : MonoBehaviour {
 		
 				
 		best_result_so_far = -1;
+		int jackpot_pred = PlayerPrefs.GetInt("jackpot"); bool recently_jackpot_pred = recently_jackpot;
 		
 		
 		for (int i=0;i<1+extra_luck;i++)
@@ -314,6 +315,7 @@ public class SLOTS : MonoBehaviour {
 			generate_end_matrix();
 			
 			check_whole_matrix_wins();
+			PlayerPrefs.SetInt("jackpot",jackpot_pred); recently_jackpot = recently_jackpot_pred;
 			
 			int spin_total=0;
 			for (int i2=0;i2<next_winnings_money.Count;i2++)
@@ -1002,7 +1004,7 @@ public class SLOTS : MonoBehaviour {
 		
 		int hodnota_odmena = next_winnings_money[win_index] / next_winnings_items_list[win_index].Count;
 		
-		if ((next_winnings_money[win_index] * (win_index+1) * PlayerPrefs.GetInt("bet")) % next_winnings_items_list[win_index].Count !=0  && win_fx_microdelay_index==0)
+		if (next_winnings_money[win_index] % next_winnings_items_list[win_index].Count !=0  && win_fx_microdelay_index==0)
 		{
 			hodnota_odmena += (next_winnings_money[win_index]  %  next_winnings_items_list[win_index].Count); 
 		}

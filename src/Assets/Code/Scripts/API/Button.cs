@@ -457,6 +457,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_1_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1000);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -472,6 +473,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_2_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1250);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -487,6 +489,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_3_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1500);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -502,6 +505,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_4_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1750);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -517,6 +521,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_5_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 2000);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
