@@ -459,6 +459,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_1_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1000);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -474,6 +475,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_2_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1250);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -489,6 +491,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_3_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1500);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -504,6 +507,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_4_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 1750);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
@@ -519,6 +523,7 @@ public partial class Button : MonoBehaviour {
 
                                             GameObject.Find("db_5_done").GetComponent<SpriteRenderer>().enabled = true;
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 2000);
+                                            SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
                                             GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
