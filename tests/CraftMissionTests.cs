@@ -7,13 +7,19 @@ using static GameTests;
 public class CraftMissionTests
 {
 
-	[Fact]
-	public void CraftingPaysStartsTheCountdownAndTheElementsAreCollected()
+	// a returning player's Nature part, its craft choices open
+	static void CraftChoices()
 	{
 		WorldPartTests.Part(10, 0);
 		WorldPartTests.TapPart();
 		GameObject.Find("button_shop").SendMessage("worldparts_craft_refresh");
 		Player.Frame();
+	}
+
+	[Fact]
+	public void CraftingPaysStartsTheCountdownAndTheElementsAreCollected()
+	{
+		CraftChoices();
 		Assert.Equal(1, GameObject.Find("player_worldparts_info_craft").GetComponent<goTo2>().state);
 		int count = int.Parse(Text("player_worldparts_info_craft/volba_1/element_txt"));
 		Assert.Equal(ALL.GAMEENGINE_LINK.time_prepocet(ALL.element_time_cost[0] * count), Text("player_worldparts_info_craft/volba_1/txt_time"));
@@ -79,13 +85,20 @@ public class CraftMissionTests
 		Assert.Equal(chance, Text("mission_window_inside/text_pravdepodobnost"));
 	}
 
-	[Fact]
-	public void AStartedMissionTakesItsElementsRunsAndPaysItsRewardWhenComplete()
+	// the offered mission, opened and started with the two Nature elements it needs
+	static GameObject StartedMission()
 	{
 		GameObject item = Missions(1, Mission, 2);
 		Player.Tap(item);
 		Player.Run(1);
 		Tap(GameObject.Find("mission_window_inside/button_start"));
+		return item;
+	}
+
+	[Fact]
+	public void AStartedMissionTakesItsElementsRunsAndPaysItsRewardWhenComplete()
+	{
+		GameObject item = StartedMission();
 		string[] mission = BM_MANAGER.current_missions_list[0].Split(',');
 		Assert.Equal("@2", mission[7]);
 		Assert.Equal("100:NN", mission[9]);
@@ -104,10 +117,7 @@ public class CraftMissionTests
 	[Fact]
 	public void SpeedingUpACraftTakesTheShownDiamondsOrOpensThePurchaseShop()
 	{
-		WorldPartTests.Part(10, 0);
-		WorldPartTests.TapPart();
-		GameObject.Find("button_shop").SendMessage("worldparts_craft_refresh");
-		Player.Frame();
+		CraftChoices();
 		Tap(GameObject.Find("player_worldparts_info_craft/volba_1/button"));
 		GameEngine.SCORE_DIAMONDS = 0;
 		Tap(GameObject.Find("tlacitko_elements_speed_up"));
@@ -128,10 +138,7 @@ public class CraftMissionTests
 	[Fact]
 	public void SpeedingUpARunningMissionCompletesItForItsDiamonds()
 	{
-		GameObject item = Missions(1, Mission, 2);
-		Player.Tap(item);
-		Player.Run(1);
-		Tap(GameObject.Find("mission_window_inside/button_start"));
+		GameObject item = StartedMission();
 		WorldPartTests.RunClosingTutorials(1);
 		Player.Tap(item);
 		Player.Run(1);

@@ -59,24 +59,24 @@ public class SpaceTapTests
 		Assert.Equal(1, PlayerPrefs.GetInt("player_shields_1"));
 	}
 
+	// warps to the nebula and travels the way named
+	static void Travel(string way)
+	{
+		Tap("button_NEBULA");
+		Player.Run(6);
+		GameObject.Find("nebula_info/travel_button").SendMessage("click_on_nebula_circle", GameObject.Find(way));
+		Player.Run(1);
+		Tap("nebula_info/travel_button");
+		Player.Run(6);
+	}
+
 	[Fact]
-	public void NebulaTravelGoesToTheChosenWay()
+	public void NebulaTravelGoesToTheChosenWayAndDeepSpaceLeadsHome()
 	{
 		Returning(("button_nebula_travel_unlocked", 1), ("nebula_way_unlocked_11", ""));
-		Tap("button_NEBULA");
-		Player.Run(6);
-		GameObject.Find("nebula_info/travel_button").SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_11_Asteroid Field"));
-		Player.Run(1);
-		Tap("nebula_info/travel_button");
-		Player.Run(6);
+		Travel("nebula_circle_11_Asteroid Field");
 		Assert.Equal(101, WORLD_MANAGER.CURRENT_WORLD);
-		// Deep Space brings the player home
-		Tap("button_NEBULA");
-		Player.Run(6);
-		GameObject.Find("nebula_info/travel_button").SendMessage("click_on_nebula_circle", GameObject.Find("nebula_circle_0_Deep Space"));
-		Player.Run(1);
-		Tap("nebula_info/travel_button");
-		Player.Run(6);
+		Travel("nebula_circle_0_Deep Space");
 		Assert.Equal(0, WORLD_MANAGER.CURRENT_WORLD);
 		Assert.Equal(0, GameObject.Find("button_solar_system").GetComponent<goTo2>().state);
 	}

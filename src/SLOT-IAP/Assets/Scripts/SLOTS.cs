@@ -307,7 +307,8 @@ public class SLOTS : MonoBehaviour {
 		
 				
 		best_result_so_far = -1;
-		int jackpot_pred = PlayerPrefs.GetInt("jackpot"); bool recently_jackpot_pred = recently_jackpot;
+		int jackpot_pred = PlayerPrefs.GetInt("jackpot");
+		bool recently_jackpot_pred = recently_jackpot;
 		
 		
 		for (int i=0;i<1+extra_luck;i++)
@@ -315,7 +316,8 @@ public class SLOTS : MonoBehaviour {
 			generate_end_matrix();
 			
 			check_whole_matrix_wins();
-			PlayerPrefs.SetInt("jackpot",jackpot_pred); recently_jackpot = recently_jackpot_pred;
+			PlayerPrefs.SetInt("jackpot",jackpot_pred);
+			recently_jackpot = recently_jackpot_pred;
 			
 			int spin_total=0;
 			for (int i2=0;i2<next_winnings_money.Count;i2++)
