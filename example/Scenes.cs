@@ -163,10 +163,14 @@ public static class Scenes
 		int[] hints = { 1, 2, 3, 5, 11 };
 		tm.tutorial_prefabs = Enumerable.Range(0, 64).Select(i =>
 		{
-			GameObject t = hints.Contains(i) ? Pre("TUTORIAL_" + i, null, V(0.81f, -1.75f, CamZ + 136.9f), typeof(SpriteRenderer), typeof(SpriteColorGoTo))
-				: Pre("TUTORIAL_" + i, null, V(0.81f, -1.75f, CamZ + 136.9f));
+			GameObject t = Pre("TUTORIAL_" + i, null, V(0.81f, -1.75f, CamZ + 136.9f));
 			t.tag = "tutorial_item";
-			if (hints.Contains(i)) Add<help_go_to>(t, h => { h.pos_target2 = string.Empty; h.link_to_nearest_asteroid = i == 2; h.link_to_nearest_trava_asteroid = i == 3; h.link_to_nearest_money_asteroid = i == 5; h.link_to_nearest_diamond_asteroid = i == 11; });
+			if (hints.Contains(i))
+			{
+				t.AddComponent<SpriteRenderer>();
+				t.AddComponent<SpriteColorGoTo>();
+				Add<help_go_to>(t, h => { h.pos_target2 = string.Empty; h.link_to_nearest_asteroid = i == 2; h.link_to_nearest_trava_asteroid = i == 3; h.link_to_nearest_money_asteroid = i == 5; h.link_to_nearest_diamond_asteroid = i == 11; });
+			}
 			Btn(Pre("button_tutorial_close", t, V(0.29f, -1.65f, -1f)), "tutorial item close");
 			return t;
 		}).ToArray();

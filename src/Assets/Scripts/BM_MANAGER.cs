@@ -130,12 +130,18 @@ public class BM_MANAGER : MonoBehaviour
         uloz_zoznam("current_bazzar_itemlist", current_bazzar_itemlist);
     }
 
+    // nove ID itemu (kluc "Generated_..._ID"), datum jeho vzniku je teraz
+    static int nove_id(string kluc)
+    {
+        int id = PlayerPrefs.GetInt(kluc) + 1;
+        PlayerPrefs.SetInt(kluc, id);
+        ALL.save_date(kluc + "_" + id + "_DATE", ALL.DATETIME_NOW);
+        return id;
+    }
+
     string novy_bazzar_item()
     {
-        int id = PlayerPrefs.GetInt("Generated_bazzar_item_ID") + 1;
-        PlayerPrefs.SetInt("Generated_bazzar_item_ID", id);
-        ALL.save_date("Generated_bazzar_item_ID_" + id + "_DATE", ALL.DATETIME_NOW);
-        return all_shop_items[nahodny_index(null, PlayerPrefs.GetInt("PLAYER_LEVEL"))] + "," + id + ",@0";
+        return all_shop_items[nahodny_index(null, PlayerPrefs.GetInt("PLAYER_LEVEL"))] + "," + nove_id("Generated_bazzar_item_ID") + ",@0";
     }
 
     public static void change_bazzar_status(int index, string status)
@@ -168,9 +174,7 @@ public class BM_MANAGER : MonoBehaviour
 
     string nova_misia()
     {
-        int id = PlayerPrefs.GetInt("Generated_mission_item_ID") + 1;
-        PlayerPrefs.SetInt("Generated_mission_item_ID", id);
-        ALL.save_date("Generated_mission_item_ID_" + id + "_DATE", ALL.DATETIME_NOW);
+        int id = nove_id("Generated_mission_item_ID");
         string poziadavky = string.Empty;
         while (poziadavky == string.Empty)
             for (int i = 0; i < Mathf.Min(4, elementy_pre_misie.Length); i++)
