@@ -68,6 +68,13 @@ public static class Scenes
 		return b;
 	}
 
+	// an asteroid that waits for its tap: its fall component and magnet off until then
+	static void Asteroid(MonoBehaviour fall, float scale)
+	{
+		Btn(fall.gameObject, "asteroid klik", scale, true);
+		fall.enabled = fall.GetComponent<middleBallMagnet>().enabled = false;
+	}
+
 	public static void Space()
 	{
 		// ALL first: the Awakes after it read its links
@@ -87,6 +94,20 @@ public static class Scenes
 		{
 			float r = i <= 6 ? 0.5f : i <= 12 ? 0.7f : 0f, a = (90f - 60f * ((i - 1) % 6)) * Mathf.PI / 180f;
 			Obj("bg_" + i + "_placement", world.transform, V(r * Mathf.Cos(a), r * Mathf.Sin(a)));
+		}
+
+		// a new player's asteroids above the planet and grass asteroids below it
+		if (PlayerPrefs.GetInt("Faza hry") < 2)
+		{
+			GameObject asteroids = Obj("asteroids", null, V(0, 0, -60));
+			asteroids.transform.localScale = Vector3.one * 0.5f;
+			Vector3[] trava = { V(-3.6f, -5.8f), V(-1.2f, -6.2f), V(4.2f, -5.8f) };
+			for (int i = 1; i <= 9; i++)
+			{
+				Type fall = i <= 6 ? typeof(AsteroidFallCollision) : typeof(TravaFallCollision);
+				GameObject a = Obj(i <= 6 ? "Asteroid_" + i : "Trava_" + (i - 6), asteroids.transform, i <= 6 ? V(-4.2f + i * 1.2f, 7.1f) : trava[i - 7], typeof(Rigidbody), typeof(middleBallMagnet), fall);
+				Asteroid((MonoBehaviour)a.GetComponent(fall), 0.8f);
+			}
 		}
 
 		// the wheel of fortune
@@ -140,10 +161,10 @@ public static class Scenes
 		Pre("text_pravdepodobnost", ge.FX_mission_rewarding_prefab, Vector3.zero, typeof(TextMesh), typeof(text_count_to));
 		ge.dia_asteroids_prefab = Pre("dia_asteroids_prefab", null, Vector3.zero);
 		Scale(ge.dia_asteroids_prefab, Vector3.one * 3f, Vector3.one * 3f);
-		// the money and diamond asteroids fall to the planet
+		// the money and diamond asteroids, on screen once placed under WORLD_MAIN, fall to the planet when tapped
 		ge.gold_asteroids_prefab = Pre("gold_asteroids_prefab", null, Vector3.zero);
 		foreach (var (name, parent, gold) in new[] { ("Gold_1", ge.gold_asteroids_prefab, true), ("Gold_2", ge.gold_asteroids_prefab, true), ("Dia_1", ge.dia_asteroids_prefab, false) })
-			Add<gold_and_dia_fall>(Pre(name, parent, V(gold ? 2f : -2f, name == "Gold_2" ? 2f : 3f), typeof(SphereCollider), typeof(Rigidbody), typeof(middleBallMagnet)), g => { g.gold = gold; g.dia = !gold; });
+			Asteroid(Add<gold_and_dia_fall>(Pre(name, parent, name == "Gold_1" ? V(0.12f, 0.38f, 12f) : gold ? V(-0.12f, 0.38f, 12f) : V(-0.12f, 0.42f, -8.3f), typeof(Rigidbody), typeof(middleBallMagnet)), g => { g.gold = gold; g.dia = !gold; }), 0.08f);
 		ge.miniball_oblak = Ball("miniball_oblak", "event0", b => b.oblak = true);
 		ge.miniball_oblak2 = Ball("miniball_oblak2", "event0", b => b.oblak_big = true);
 		ge.microEvent_rainbow = Ball("microEvent_rainbow", "event0", b => b.rainbow = true);
@@ -265,7 +286,8 @@ public static class Scenes
 		Go(Btn(Obj("Button_level_up2", null, Vector3.zero), "level up continue").gameObject, V(0, -20, -50), V(0, -3.4f, -50));
 		GameObject mission = Obj("mission_window_inside", null, V(2.2f, 3.6f, -40));
 		Btn(Obj("button_start", mission.transform, V(0, 0, -1)), "mission start");
-		GameObject craft = Obj("player_worldparts_info_craft", null, V(0, 4.4f, -40));
+		// the craft window: off screen while closed, open high enough for the craft tutorials, its parent keeping it on screen
+		GameObject craft = Go(Obj("player_worldparts_info_craft", Obj("player_worldparts_info_craft_main", null, V(0, -6)).transform, Vector3.zero), V(0, -4, -40), V(0, 10.4f, -40)).gameObject;
 		for (int i = 1; i <= 6; i++)
 		{
 			GameObject volba = Obj("volba_" + i, craft.transform, i <= 5 ? V(-2.2f + (i - 1) * 1.1f, 0) : V(-2.2f, -0.8f));

@@ -7,13 +7,13 @@ using static GameTests;
 public class CraftMissionTests
 {
 
-	// a returning player's Nature part, its craft choices open
+	// a returning player's Nature part, its craft choices open (and the grass asteroid hint, come meanwhile, closed)
 	static void CraftChoices()
 	{
 		WorldPartTests.Part(10, 0);
 		WorldPartTests.TapPart();
 		GameObject.Find("button_shop").SendMessage("worldparts_craft_refresh");
-		Player.Frame();
+		WorldPartTests.RunClosingTutorials(2.5f);
 	}
 
 	[Fact]

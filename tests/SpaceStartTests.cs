@@ -79,6 +79,40 @@ public class SpaceStartTests
 	}
 
 	[Fact]
+	public void ANewPlayersTappedAsteroidsBecomePartsAndThreeGrassAsteroidsEndPhaseOne()
+	{
+		GameTests.NewPlayer(Scenes.Space);
+		Player.Run(9);
+		GameObject.Find("player_name_input").SendMessage("SubmitName", "Zuzana");
+		GameTests.Tap(GameObject.Find("button_enter_the_game"));
+		Player.Run(8);
+		Assert.Equal("", PlayerPrefs.GetString("player_world_0_index_0"));
+		for (int i = 1; i <= 6; i++) GameTests.Tap(GameObject.Find("Asteroid_" + i));
+		Player.Run(2);
+		Assert.All(Enumerable.Range(0, 6), k => Assert.Equal("Asteroid,,in,,32,0", PlayerPrefs.GetString("player_world_0_index_" + k)));
+		Assert.Equal(1, PlayerPrefs.GetInt("Faza hry"));
+		for (int i = 1; i <= 3; i++) { GameTests.Tap(GameObject.Find("Trava_" + i)); WorldPartTests.RunClosingTutorials(2); }
+		Assert.Equal(3, Enumerable.Range(0, 6).Count(k => PlayerPrefs.GetString("player_world_0_index_" + k).StartsWith("Nature")));
+		Assert.Equal("Planet Clouds,FTS,mid,,8,1200", PlayerPrefs.GetString("player_world_0_index_12"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Faza hry"));
+	}
+
+	[Fact]
+	public void APhaseTwoPlayerHasNoAsteroidsAndTheMoneyAsteroidWaitsForItsTap()
+	{
+		SpaceTapTests.Returning(("Faza hry", 2));
+		Assert.Empty(Object.FindObjectsOfType<AsteroidFallCollision>());
+		Assert.Empty(Object.FindObjectsOfType<TravaFallCollision>());
+		Player.Run(10);
+		GameObject gold = Object.FindObjectsOfType<gold_and_dia_fall>().First().gameObject;
+		Assert.Equal(0, PlayerPrefs.GetInt("gold_asteroid_falled_count"));
+		GameTests.Tap(gold);
+		Player.Run(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("gold_asteroid_falled_count"));
+		Assert.False(gold);
+	}
+
+	[Fact]
 	public void PhaseKeyRebuildsThePlayerForThatPhaseAndWelcomesPorthosBack()
 	{
 		GameTests.NewPlayer(Scenes.Space);

@@ -167,6 +167,31 @@ public class WorldPartTests
 	}
 
 	[Fact]
+	public void InPhaseFiveThePartTutorialsRunThroughTheOpenedCraftWindowToABazzarSlot()
+	{
+		Part(10, 0);
+		PlayerPrefs.SetInt("Faza hry", 5);
+		RunClosingTutorials(2.5f);
+		int slots = PlayerPrefs.GetInt("player_bazzar_max_items");
+		Assert.Throws<InvalidOperationException>(() => Player.ScreenPoint(GameObject.Find("player_worldparts_info_craft/volba_1/button")));
+		TapPart();
+		foreach (string name in new[] { "worldpart_money_production", "worldpart_move", "worldpart_craft", "worldpart_craft_otvorenie", "worldpart_craft_otvorenie2",
+			"worldpart_craft_speed_up", "worldpart_craft_speed_up2", "worldpart_craft_speed_up3", "worldpart_odznacenie" })
+		{
+			if (name == "worldpart_craft_otvorenie2")
+			{
+				Assert.False(Button.ENABLE_ALL_BUTTONS);
+				GameObject.Find("button_shop").SendMessage("worldparts_craft_refresh");
+			}
+			for (int n = 0; n < 10 && TUTORIAL_MANAGER.name_last_used != name; n++) Player.Run(0.5f);
+			Assert.Equal(name, TUTORIAL_MANAGER.name_last_used);
+			Tap(ALL.TUTORIAL_MANAGER_LINK.last_tutorial.transform.Find("button_tutorial_close").gameObject);
+		}
+		Assert.True(Button.ENABLE_ALL_BUTTONS);
+		Assert.Equal(slots + 1, PlayerPrefs.GetInt("player_bazzar_max_items"));
+	}
+
+	[Fact]
 	public void MovingAnInnerPartSwapsItWithTheChosenPlaceOnlyOnceUnlocked()
 	{
 		Part(300, 0);

@@ -548,6 +548,13 @@ public partial class Button : MonoBehaviour {
                                         ALL.GAMEENGINE_LINK.end_welcome_intro();
                                         break;
 
+                                    case "asteroid klik":
+                                        // the tapped asteroid's fall component and magnet: it falls to the planet
+                                        foreach (MonoBehaviour fall in gameObject.GetComponents<MonoBehaviour>()) {
+                                            fall.enabled = true;
+                                        }
+                                        break;
+
                                     case "tutorial item close":
                                         tutorial_item_close();
                                         break;
