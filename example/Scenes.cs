@@ -102,12 +102,10 @@ public static class Scenes
 			GameObject asteroids = Obj("asteroids", null, V(0, 0, -60));
 			asteroids.transform.localScale = Vector3.one * 0.5f;
 			Vector3[] trava = { V(-3.6f, -5.8f), V(-1.2f, -6.2f), V(4.2f, -5.8f) };
-			for (int i = 1; i <= 9; i++)
-			{
-				Type fall = i <= 6 ? typeof(AsteroidFallCollision) : typeof(TravaFallCollision);
-				GameObject a = Obj(i <= 6 ? "Asteroid_" + i : "Trava_" + (i - 6), asteroids.transform, i <= 6 ? V(-4.2f + i * 1.2f, 7.1f) : trava[i - 7], typeof(Rigidbody), typeof(middleBallMagnet), fall);
-				Asteroid((MonoBehaviour)a.GetComponent(fall), 0.8f);
-			}
+			for (int i = 1; i <= 6; i++)
+				Asteroid(Add<AsteroidFallCollision>(Obj("Asteroid_" + i, asteroids.transform, V(-4.2f + i * 1.2f, 7.1f), typeof(Rigidbody), typeof(middleBallMagnet))), 0.8f);
+			for (int i = 1; i <= 3; i++)
+				Asteroid(Add<TravaFallCollision>(Obj("Trava_" + i, asteroids.transform, trava[i - 1], typeof(Rigidbody), typeof(middleBallMagnet))), 0.8f);
 		}
 
 		// the wheel of fortune
