@@ -188,7 +188,7 @@ public static class Scenes
 			{
 				t.AddComponent<SpriteRenderer>();
 				t.AddComponent<SpriteColorGoTo>();
-				Add<help_go_to>(t, h => { h.pos_target2 = string.Empty; h.link_to_nearest_asteroid = i == 2; h.link_to_nearest_trava_asteroid = i == 3; h.link_to_nearest_money_asteroid = i == 5; h.link_to_nearest_diamond_asteroid = i == 11; });
+				Add<help_go_to>(t, h => { h.state = 1; h.pos_target2 = string.Empty; h.link_to_nearest_asteroid = i == 2; h.link_to_nearest_trava_asteroid = i == 3; h.link_to_nearest_money_asteroid = i == 5; h.link_to_nearest_diamond_asteroid = i == 11; });
 			}
 			Btn(Pre("button_tutorial_close", t, V(0.29f, -1.65f, -1f)), "tutorial item close");
 			return t;

@@ -70,12 +70,14 @@ public class SpaceStartTests
 		GameTests.Tap(GameObject.Find("button_enter_the_game"));
 		Player.Run(8);
 		Assert.Equal("Zuzana", PlayerPrefs.GetString("PLAYER_NAME"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Faza hry"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Faza hry"));
 		Assert.False(hint);
+		Assert.Equal("asteroidy_klik", TUTORIAL_MANAGER.name_last_used);
 		Assert.Equal("Welcome Zuzana", GameTests.Text("notification_player_enter/text"));
 		Player.Load(Scenes.Space);
 		Player.Run(3);
 		Assert.Equal("Welcome Back Zuzana", GameTests.Text("notification_player_enter/text"));
+		Assert.Equal("asteroidy_klik", TUTORIAL_MANAGER.name_last_used);
 	}
 
 	[Fact]
@@ -91,6 +93,8 @@ public class SpaceStartTests
 		Player.Run(2);
 		Assert.All(Enumerable.Range(0, 6), k => Assert.Equal("Asteroid,,in,,32,0", PlayerPrefs.GetString("player_world_0_index_" + k)));
 		Assert.Equal(1, PlayerPrefs.GetInt("Faza hry"));
+		Player.Run(2);
+		Assert.Equal("travy_asteroid_klik", TUTORIAL_MANAGER.name_last_used);
 		for (int i = 1; i <= 3; i++) { GameTests.Tap(GameObject.Find("Trava_" + i)); WorldPartTests.RunClosingTutorials(2); }
 		Assert.Equal(3, Enumerable.Range(0, 6).Count(k => PlayerPrefs.GetString("player_world_0_index_" + k).StartsWith("Nature")));
 		Assert.Equal("Planet Clouds,FTS,mid,,8,1200", PlayerPrefs.GetString("player_world_0_index_12"));

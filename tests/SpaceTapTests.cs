@@ -16,6 +16,7 @@ public class SpaceTapTests
 		Player.Run(1);
 		PlayerPrefs.SetString("PLAYER_NAME", "Tester");
 		PlayerPrefs.SetInt("first welcome", 10);
+		PlayerPrefs.SetInt("Faza hry", 1); // past the asteroids' hint, which holds back the back key
 		foreach (var (key, value) in prefs)
 			if (value is int i) PlayerPrefs.SetInt(key, i); else PlayerPrefs.SetString(key, (string)value);
 		Player.Load(Scenes.Space);
@@ -31,7 +32,8 @@ public class SpaceTapTests
 			Player.Run(1.2f);
 			GameObject tutorial = ALL.TUTORIAL_MANAGER_LINK.last_tutorial;
 			if (tutorial == null) return; // a hint that left on its own
-			Player.Tap(tutorial.transform.Find("button_tutorial_close").gameObject);
+			if (Time.timeScale != 0) continue; // a hint doesn't pause the game and leaves on its own
+			GameTests.Tap(tutorial.transform.Find("button_tutorial_close").gameObject);
 			Player.Run(0.4f);
 			Assert.False(tutorial);
 			Assert.Equal(1f, Time.timeScale);

@@ -33,6 +33,9 @@ public class AsteroidFallCollision : MonoBehaviour
                 BM_MANAGER.set_asteroid_on_index(index);
             }
             GameObject.Find("WORLD").GetComponent<WORLD_MANAGER>().refresh_current_world_visual();
+            Camera.main.GetComponent<BM_MANAGER>().refreshni_fazu_hry();
+            TUTORIAL_MANAGER.wait_till_next_tutorial = 0;
+            FindObjectOfType<TUTORIAL_MANAGER>().check_for_tutorial();
             Destroy(gameObject);
         }
     }

@@ -304,12 +304,17 @@ public class BM_MANAGER : MonoBehaviour
     // FAZA HRY
     public void refreshni_fazu_hry()
     {
-        if (PlayerPrefs.GetInt("Faza hry") == 0 && PlayerPrefs.GetString("PLAYER_NAME") != string.Empty)
-            PlayerPrefs.SetInt("Faza hry", 1);
-        int nature = 0;
+        int nature = 0, filled = 0;
         for (int i = 0; i < 6; i++)
-            if (PlayerPrefs.GetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i).Contains("Nature"))
+        {
+            string part = PlayerPrefs.GetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i);
+            if (part != string.Empty)
+                filled++;
+            if (part.Contains("Nature"))
                 nature++;
+        }
+        if (PlayerPrefs.GetInt("Faza hry") == 0 && PlayerPrefs.GetString("PLAYER_NAME") != string.Empty && filled == 6)
+            PlayerPrefs.SetInt("Faza hry", 1);
         if (PlayerPrefs.GetInt("Faza hry") == 1 && nature >= 3)
             PlayerPrefs.SetInt("Faza hry", 2);
         refreshni_fazu_hry_VISUAL();
