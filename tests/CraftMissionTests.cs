@@ -7,7 +7,7 @@ using static GameTests;
 public class CraftMissionTests
 {
 
-	// a returning player's Nature part, its craft choices open (and the grass asteroid hint, come meanwhile, closed)
+	// a returning player's Nature part, its craft choices open once the craft window has arrived (a tutorial come meanwhile closed)
 	static void CraftChoices()
 	{
 		WorldPartTests.Part(10, 0);
