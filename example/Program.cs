@@ -22,11 +22,12 @@ public static class Program
 			if (a == "--prefs") Player.PrefsFile = queue.Dequeue();
 			else if (a == "--seed") UnityEngine.Random.InitState(int.Parse(queue.Dequeue()));
 			else if (a == "--offline") Player.InternetReachability = NetworkReachability.NotReachable;
+			else if (a == "--debug") Player.DebugBuild = true;
 			else if (a == "space") scene = Scenes.Space;
 			else if (a == "slots") scene = Scenes.Slots;
-			else { Console.Error.WriteLine("usage: [--prefs FILE] [--seed N] [--offline] space|slots [COMMAND ...]"); return 2; }
+			else { Console.Error.WriteLine("usage: [--prefs FILE] [--seed N] [--offline] [--debug] space|slots [COMMAND ...]"); return 2; }
 		}
-		if (scene == null) { Console.Error.WriteLine("usage: [--prefs FILE] [--seed N] [--offline] space|slots [COMMAND ...]"); return 2; }
+		if (scene == null) { Console.Error.WriteLine("usage: [--prefs FILE] [--seed N] [--offline] [--debug] space|slots [COMMAND ...]"); return 2; }
 		Player.Load(scene);
 		Player.Frame();
 		while (queue.Count > 0 && !Player.QuitRequested)

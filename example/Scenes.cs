@@ -154,7 +154,11 @@ public static class Scenes
 		Btn(missionSpeedUp, "mission speed up").cam = shopCam.GetComponent<Camera>();
 		Scale(missionSpeedUp, Vector3.zero, Vector3.one * 0.8f);
 		ge.bazzar_item = Pre("bazzar_item", null, Vector3.zero, typeof(BazzarItem_TimeCheck));
-		Btn(Pre("button_buy", ge.bazzar_item, V(0.5f, -0.8f, -0.3f)), "buy_bazzar_item").cam = shopCam.GetComponent<Camera>();
+		GameObject buy = Pre("button_buy", ge.bazzar_item, V(0.5f, -0.8f, -0.3f));
+		Btn(buy, "buy_bazzar_item").cam = shopCam.GetComponent<Camera>();
+		// its coin and buy button art
+		foreach (var (name, parent) in new[] { ("coin", ge.bazzar_item), ("B1", buy), ("B2", buy) })
+			Pre(name, parent, Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = new Sprite(name);
 		ge.FX_mission_rewarding_prefab = Pre("FX_mission_rewarding_prefab", null, Vector3.zero);
 		Pre("text_pravdepodobnost", ge.FX_mission_rewarding_prefab, Vector3.zero, typeof(TextMesh), typeof(text_count_to));
 		ge.dia_asteroids_prefab = Pre("dia_asteroids_prefab", null, Vector3.zero);

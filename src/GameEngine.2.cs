@@ -366,7 +366,7 @@ public partial class GameEngine : MonoBehaviour {
 	
 	public string time_prepocet (float _time)
 	{
-		if (_time < 60)			return _time+" Sec.";
+		if (_time < 60)			return Mathf.Ceil(_time)+" Sec.";
 		
 		else if (_time < 60*60) return Mathf.Ceil(_time/60) + " Min.";
 		

@@ -613,7 +613,7 @@ public partial class GameEngine : MonoBehaviour {
         BM_MANAGER.create_all_shop_items();
 
 
-        POMER_STRAN_ZARIADENI_KOEFICIENT = Screen.width / 500 * 0.55f;
+        POMER_STRAN_ZARIADENI_KOEFICIENT = Screen.width / 500f * 0.55f;
 
         SAVE_MANAGER.new_game_setup();
 

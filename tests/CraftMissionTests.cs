@@ -31,6 +31,7 @@ public class CraftMissionTests
 		Assert.NotEqual("", Text("worldparts_info_txt_odpocet"));
 		WorldPartTests.RunClosingTutorials(1.1f);
 		Assert.True(Shows("bg_1_cd"));
+		Player.DebugBuild = true; // a development build, whose debug keys work
 		Player.Press(KeyCode.F12);
 		WorldPartTests.RunClosingTutorials(2);
 		Assert.Equal("Collect", Text("worldparts_info_txt_odpocet"));
@@ -66,6 +67,7 @@ public class CraftMissionTests
 		Assert.Equal("1 / 2 Missions\nNew in", Text("mission_top/mission_timer_counter_text"));
 		WorldPartTests.RunClosingTutorials(1);
 		Player.Press(KeyCode.Escape);
+		Player.DebugBuild = true; // a development build, whose debug keys work
 		Player.Press(KeyCode.F12);
 		WorldPartTests.RunClosingTutorials(1);
 		GameObject.Find("button_shop_lavy").SendMessage("delayed_open_shop_left");
@@ -74,15 +76,16 @@ public class CraftMissionTests
 	}
 
 	[Theory]
-	[InlineData(2, "100%")]
-	[InlineData(0, "0%")]
-	public void MissionDetailShowsTheChanceFromTheElementsAtHand(int elements, string chance)
+	[InlineData(2, "100%", "NN")]
+	[InlineData(0, "0%", "")]
+	public void MissionDetailShowsTheChanceFromTheElementsAtHand(int elements, string chance, string used)
 	{
 		GameObject item = Missions(1, Mission, elements);
 		Player.Tap(item);
 		Player.Run(1);
 		Assert.Equal(1, GameObject.Find("mission_window_inside").GetComponent<goTo2>().state);
 		Assert.Equal(chance, Text("mission_window_inside/text_pravdepodobnost"));
+		Assert.Equal(used, Button.last_selected_mission_realy_used_elements);
 	}
 
 	// the offered mission, opened and started with the two Nature elements it needs
@@ -104,6 +107,7 @@ public class CraftMissionTests
 		Assert.Equal("100:NN", mission[9]);
 		Assert.Equal(0, PlayerPrefs.GetInt("player_ELEMENTS0"));
 		Assert.Equal(0, GameObject.Find("mission_window_inside").GetComponent<goTo2>().state);
+		Player.DebugBuild = true; // a development build, whose debug keys work
 		Player.Press(KeyCode.F12);
 		WorldPartTests.RunClosingTutorials(2);
 		Assert.Equal("COMPLETE", item.transform.Find("item_odpocet_plnenia").GetComponent<TextMesh>().text);

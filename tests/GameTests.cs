@@ -20,6 +20,7 @@ public class GameTests
 	{
 		Fresh.Start();
 		Player.Strict = true;
+		Player.DebugBuild = false;
 		Player.PrefsFile = null;
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.InitState(7);
@@ -36,6 +37,7 @@ public class GameTests
 		Assert.Equal(10, PlayerPrefs.GetInt("player_SPINS_MAX"));
 		Assert.Equal("Planet Alpha", PlayerPrefs.GetString("planet_names_0"));
 		Assert.Equal("Sand Desert,D,in,cccD,1,1100", PlayerPrefs.GetString("player_world_1_index_0"));
+		Assert.Equal(1080 / 500f * 0.55f, GameEngine.POMER_STRAN_ZARIADENI_KOEFICIENT);
 	}
 
 	[Fact]

@@ -77,6 +77,25 @@ public class SolarShipQuestTests
 		Assert.Equal("Build Planet Core", Text("QUEST_WINDOW/quest_item_2/description_1"));
 		Assert.Equal("Craft Life Elements", Text("QUEST_WINDOW/quest_item_3/description_1"));
 		Assert.Equal("0/5", Text("QUEST_WINDOW/quest_item_3/progress_text_1"));
+		// each later quest counts its own progress, not the elements crafted
+		PlayerPrefs.SetInt("PLAYER_LEVEL", 1);
+		PlayerPrefs.SetInt("player_ELEMENTS1", 5);
+		QUEST_MANAGER.refresh_quests();
+		Assert.Equal("0/5", Text("QUEST_WINDOW/quest_item_3/progress_text_1"));
+		PlayerPrefs.SetInt("PLAYER_LEVEL", 2);
+		PlayerPrefs.SetInt("player_ELEMENTS2", 5);
+		QUEST_MANAGER.refresh_quests();
+		Assert.Equal("0/5", Text("QUEST_WINDOW/quest_item_2/progress_text_1"));
+	}
+
+	[Fact]
+	public void InPhaseTwoTheSecondQuestDoneShowsTheThirdQuestsTutorial()
+	{
+		SpaceTapTests.Returning(("Faza hry", 2), ("SCORE", 100), ("Wheel_Rolled_0", 1), ("button_quests_unlocked", 1),
+			("TUTORIAL_money_info_lista", 10), ("TUTORIAL_quests_info", 10), ("TUTORIAL_quests2_unlocked", 10), ("tutorial_2_quest_completed", 1));
+		for (int n = 0; n < 20 && TUTORIAL_MANAGER.name_last_used != "quests3_unlocked"; n++) Player.Run(0.5f);
+		Assert.Equal("quests3_unlocked", TUTORIAL_MANAGER.name_last_used);
+		Assert.Equal(10, PlayerPrefs.GetInt("TUTORIAL_quests3_unlocked"));
 	}
 
 	[Fact]

@@ -121,6 +121,7 @@ public class SpaceStartTests
 	{
 		GameTests.NewPlayer(Scenes.Space);
 		Player.Run(1);
+		Player.DebugBuild = true; // a development build, whose debug keys work
 		Keys(KeyCode.F3);
 		Assert.Equal(3, PlayerPrefs.GetInt("Faza hry"));
 		Assert.Equal(500000, PlayerPrefs.GetInt("SCORE"));
@@ -156,6 +157,10 @@ public class SpaceStartTests
 	{
 		GameTests.NewPlayer(Scenes.Space);
 		Player.Run(3);
+		Keys(KeyCode.F10, KeyCode.F11, KeyCode.F12, KeyCode.F3); // a release build
+		Assert.Equal(0, PlayerPrefs.GetInt("DATETIME_PLUS"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Faza hry"));
+		Player.DebugBuild = true;
 		Keys(KeyCode.F10, KeyCode.F11, KeyCode.F12, KeyCode.Keypad2, KeyCode.K);
 		Assert.Equal(3661, PlayerPrefs.GetInt("DATETIME_PLUS"));
 		Assert.Equal(1, PlayerPrefs.GetInt("player_UPGRADES_1"));

@@ -9,6 +9,7 @@ public class SpaceTapTests
 	{
 		Fresh.Start();
 		Player.Strict = true;
+		Player.DebugBuild = false;
 		Player.PrefsFile = null;
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.InitState(3);
@@ -75,9 +76,11 @@ public class SpaceTapTests
 	[Fact]
 	public void NebulaTravelGoesToTheChosenWayAndDeepSpaceLeadsHome()
 	{
-		Returning(("button_nebula_travel_unlocked", 1), ("nebula_way_unlocked_11", ""));
+		Returning(("button_nebula_travel_unlocked", 1), ("nebula_way_unlocked_11", ""), ("player_world_0_index_12", "Planet Clouds,FTS,mid,,8,1200"));
 		Travel("nebula_circle_11_Asteroid Field");
 		Assert.Equal(101, WORLD_MANAGER.CURRENT_WORLD);
+		ALL.WORLD_MANAGER_LINK.refresh_current_world_visual();
+		Assert.Null(GameObject.Find("WORLD").transform.Find("bg_13_special")); // home's middle part stays home
 		Travel("nebula_circle_0_Deep Space");
 		Assert.Equal(0, WORLD_MANAGER.CURRENT_WORLD);
 		Assert.Equal(0, GameObject.Find("button_solar_system").GetComponent<goTo2>().state);

@@ -38,6 +38,7 @@ public class WorldPartTests
 		Assert.NotEqual("", Text("bazzar_top/bazzar_timer_counter"));
 
 		Player.Press(KeyCode.Escape);
+		Player.DebugBuild = true; // a development build, whose debug keys work
 		Player.Press(KeyCode.F12);
 		Player.Run(1);
 		GameObject.Find("button_shop").SendMessage("delayed_open_shop_right");
@@ -46,6 +47,26 @@ public class WorldPartTests
 		Assert.Equal("Max 3 Items Reached", Text("bazzar_top/bazzar_timer_counter_text"));
 		Assert.False(Shows(Offered("Nature"), "bg_gold"));
 		Assert.True(Shows(ALL.GAMEENGINE_LINK.pooling_objekty_bazzaru.First(g => g.name.EndsWith(",@0")), "bg_gold"));
+	}
+
+	static Sprite Art(GameObject item, string part) => item.transform.Find(part).GetComponent<SpriteRenderer>().sprite;
+
+	[Fact]
+	public void ABazzarItemShowsItsPriceTierAndAReusedOneItsOwnCoinAndBuyButton()
+	{
+		Bazzar(2, "Grander,ND,out,,1,1500,8,@0", "Nature,N,in,ccN,0,2500,7,@0");
+		GameObject first = ALL.GAMEENGINE_LINK.pooling_objekty_bazzaru[0], bazzarItem = ALL.GAMEENGINE_LINK.bazzar_item;
+		Assert.Same(ALL.GAMEENGINE_LINK.WORLD_bazzar_pozadia[12], Art(ALL.GAMEENGINE_LINK.pooling_objekty_bazzaru[1], "bg"));
+		Assert.Same(ALL.GAMEENGINE_LINK.shop_item_elements_list[6], Art(first, "coin"));
+		GameEngine.SCORE = 100;
+		ALL.GAMEENGINE_LINK.SpawnBazzar();
+		Assert.Same(ALL.GAMEENGINE_LINK.purchace_bazzar_item_with_dia1, Art(first, "button_buy/B1"));
+		PlayerPrefs.SetString("current_bazzar_itemlist", "Nature,N,in,ccN,0,2500,7,@1|Grander,ND,out,,1,1500,8,@1");
+		GameEngine.SCORE = 5000;
+		ALL.GAMEENGINE_LINK.SpawnBazzar();
+		Assert.Same(Art(bazzarItem, "coin"), Art(first, "coin"));
+		Assert.Same(Art(bazzarItem, "button_buy/B1"), Art(first, "button_buy/B1"));
+		Assert.Same(Art(bazzarItem, "button_buy/B2"), Art(first, "button_buy/B2"));
 	}
 
 	[Fact]
@@ -118,6 +139,7 @@ public class WorldPartTests
 		Assert.True(bar.GetComponent<SpriteRenderer>().enabled);
 		float half = bar.localScale.x;
 		Assert.InRange(half, 90f, 110f);
+		Player.DebugBuild = true; // a development build, whose debug keys work
 		Player.Press(KeyCode.F11);
 		RunClosingTutorials(3);
 		Assert.True(bar.localScale.x > half);
@@ -136,6 +158,11 @@ public class WorldPartTests
 		Part(700, 0);
 		Assert.Equal(50, WPI_MANAGER.postupne_zarabanie2(700, 50));
 		Assert.Same(ALL.WPI_MANAGER_LINK.money_collect_sprite, GameObject.Find("bg_1_money_collect").GetComponent<SpriteRenderer>().sprite);
+		// the periodic check shows each part's earnings, not only the first part's
+		PlayerPrefs.SetString("player_world_0_index_1", "Nature,N,in,ccN,0,1000,7,@1");
+		ALL.save_date("player_world_0_index_1_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW.AddSeconds(-700));
+		RunClosingTutorials(6);
+		Assert.Same(ALL.WPI_MANAGER_LINK.money_collect_sprite, GameObject.Find("bg_2_money_collect").GetComponent<SpriteRenderer>().sprite);
 		TapPart();
 		RunClosingTutorials(10);
 		Assert.Equal(5050, GameEngine.SCORE);

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 public partial class GameEngine : MonoBehaviour {
 
 	void Update () {
+        FU_keyboard_keys();
         if (Input.GetKeyDown(KeyCode.W)) { //hack win PLAYER_MECHANIKA 
             All_AI_players();
             set_world_visual_by_AI_player();

@@ -42,8 +42,8 @@ public class SPACESHIP_BUILD_MANAGER : MonoBehaviour
                 if (SystemZaznamenaniaKliknutia2.myPosition != pos_old)
                 {
                     ALL.pom_ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-                    Physics.Raycast(ALL.pom_ray, out ALL.pom_hit);
-                    click_at(ALL.pom_hit.point.x, ALL.pom_hit.point.y);
+                    if (Physics.Raycast(ALL.pom_ray, out ALL.pom_hit))
+                        click_at3(ALL.pom_hit.point.x, ALL.pom_hit.point.y);
                 }
 
                 pos_old = SystemZaznamenaniaKliknutia2.myPosition;

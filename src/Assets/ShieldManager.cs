@@ -117,7 +117,7 @@ public class ShieldManager : MonoBehaviour
     public static void damage_AI_shield(int index)
     {
         index++;
-        Instantiate(FindObjectOfType<GameEngine>().reward_FX2_blue, GameObject.Find("shield_" + index + "_" + (Random.Range(1, 3))).transform.position + ALL.newVector3(0, 0, -10), new Quaternion());
+        Instantiate(FindObjectOfType<GameEngine>().reward_FX2_blue, GameObject.Find("shield_" + index + "_" + (Random.Range(1, 4))).transform.position + ALL.newVector3(0, 0, -10), new Quaternion());
 
 
         FindObjectOfType<ShieldManager>().turn_off_all_shields();

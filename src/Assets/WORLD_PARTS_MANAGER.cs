@@ -180,8 +180,8 @@ public class WPI_MANAGER : MonoBehaviour {
 			cas_v_sekundach -= 120;
 			cas0 +=  Mathf.Min(cas_v_sekundach,600)*(rychlost_zarabania__od_dvoch_do_pat_minut*100/600);
 			
-			if (cas_v_sekundach>480){
-				cas_v_sekundach -= 480;
+			if (cas_v_sekundach>600){
+				cas_v_sekundach -= 600;
 				cas0 +=  cas_v_sekundach *(rychlost_zarabania__zvysny_cas*100/3600);
 			}
 		}
@@ -222,13 +222,14 @@ public class WPI_MANAGER : MonoBehaviour {
 			
 			if (activated){
 				
+				bool peniaze_kontroluj = peniaze_kontroluj_max_raz_za_kolko_tickov_counter == 0 || money_override;
 				for (int i=0;i<=12;i++){
 					
 					//		ZISTOVANIE  NAZARABANIE FINANCII
 					
 					if (PlayerPrefs.GetString("player_world_"+WORLD_MANAGER.CURRENT_WORLD+"_index_"+i) == "" || PlayerPrefs.GetString("player_world_"+WORLD_MANAGER.CURRENT_WORLD+"_index_"+i).Contains("Asteroid")){
 						
-					} else 	if (peniaze_kontroluj_max_raz_za_kolko_tickov_counter == 0 || money_override) {
+					} else 	if (peniaze_kontroluj) {
 						
 						peniaze_kontroluj_max_raz_za_kolko_tickov_counter = peniaze_kontroluj_max_raz_za_kolko_tickov_max;
 						

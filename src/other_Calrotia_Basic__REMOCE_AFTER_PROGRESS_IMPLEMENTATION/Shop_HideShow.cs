@@ -30,7 +30,7 @@ public class Shop_HideShow: MonoBehaviour
 			setAllButtonsInMainHangarActive("shop_all", false);
 		}
 		
-        if (Vector3.Distance(transform.position, transform.position+selected) > 0.5f)
+        if (Mathf.Abs(transform.position.z - selected.z) > 0.5f)
         {
             transform.position = ALL.newVector3(transform.position.x, transform.position.y, (transform.position.z * 10 + selected.z) / 11);
         }

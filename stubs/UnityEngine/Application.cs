@@ -49,7 +49,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild => false;
+		public static bool isDebugBuild => Player.DebugBuild;
 		public static void Log(object message) => Player.Log.WriteLine(Text(message));
 		public static void LogError(object message) => Player.Log.WriteLine("Error: " + Text(message));
 		public static void LogException(Exception exception) => Player.Log.WriteLine("Exception: " + exception);

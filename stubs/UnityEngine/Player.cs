@@ -12,6 +12,8 @@ namespace UnityEngine
 	{
 		public static TextWriter Log { get; set; } = Console.Error;
 		public static bool Strict { get; set; }
+		// A development build (Debug.isDebugBuild), where the game's debug keys work; players run a release build.
+		public static bool DebugBuild { get; set; }
 		public static bool QuitRequested { get; internal set; }
 		public static readonly List<string> OpenedUrls = new List<string>();
 

@@ -577,24 +577,23 @@ public class ALL : MonoBehaviour
     {
         ALL.fps_current = (int)(1 / Time.unscaledDeltaTime);
         fps_cnt++;
+        fps_cnt2 += fps_current;
         if (fps_cnt % ALL.fps == 0)
         {
             fps_current_1sec = fps_cnt2 / ALL.fps;
             fps_cnt2 = 0;
         }
-        else
-            fps_cnt2 += fps_current;
-        if (Input.GetKeyDown(KeyCode.F10))
+        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.F10))
         {
             DATETIME_PLUS += 1;
             PlayerPrefs.SetInt("DATETIME_PLUS", DATETIME_PLUS);
         }
-        if (Input.GetKeyDown(KeyCode.F11))
+        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.F11))
         {
             DATETIME_PLUS += 60;
             PlayerPrefs.SetInt("DATETIME_PLUS", DATETIME_PLUS);
         }
-        if (Input.GetKeyDown(KeyCode.F12))
+        if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.F12))
         {
             DATETIME_PLUS += 60 * 60;
             PlayerPrefs.SetInt("DATETIME_PLUS", DATETIME_PLUS);
@@ -773,6 +772,7 @@ public class ALL : MonoBehaviour
         {
             GameObject temp = (GameObject)Instantiate(Camera.main.GetComponent < GameEngine>().dia_fx_prefab, ALL.newVector3(pos.x, pos.y, -80), new Quaternion());
             temp.GetComponent<TWEENER>().dia_increase = 1;
+            temp.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
         }
     }
     //endregion

@@ -57,7 +57,7 @@ public static void open_selected_mission (GameObject obj)
 					real_req_for_element = real_req_for_element + element_zased [source_req_element];
 					element_zased [source_req_element] = 0;//dalsie elementy daneho typu su nulove
 
-					for (int j = 0; j < req_for_element - element_zased [source_req_element]; j++) {
+					for (int j = 0; j < real_req_for_element; j++) {
 						last_selected_mission_realy_used_elements = last_selected_mission_realy_used_elements + GameEngine.premen_index_na_element(source_req_element);
 					}
 

@@ -118,14 +118,14 @@ public partial class GameEngine : MonoBehaviour
 
                 // pozadie itemu
                 int coin_bg_type = 0;
-                if (int.Parse(pom_stringlist[5]) >= 1750)
-                {
-                    coin_bg_type = 1;
-                }
-                else
                 if (int.Parse(pom_stringlist[5]) >= 2500)
                 {
                     coin_bg_type = 2;
+                }
+                else
+                if (int.Parse(pom_stringlist[5]) >= 1750)
+                {
+                    coin_bg_type = 1;
                 }
                 obj.transform.Find("bg").GetComponent<SpriteRenderer>().sprite = WORLD_bazzar_pozadia[premen_element_na_index(pom_stringlist[1][0]) + coin_bg_type * 6];
 
@@ -140,6 +140,9 @@ public partial class GameEngine : MonoBehaviour
 				if (SCORE < int.Parse (pom_stringlist [5])) {
 					obj.transform.Find ("button_buy").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = purchace_bazzar_item_with_dia1;
 					obj.transform.Find ("button_buy").transform.Find ("B2").GetComponent<SpriteRenderer> ().sprite = purchace_bazzar_item_with_dia2;
+				} else {
+					obj.transform.Find ("button_buy").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite = bazzar_item.transform.Find ("button_buy").transform.Find ("B1").GetComponent<SpriteRenderer> ().sprite;
+					obj.transform.Find ("button_buy").transform.Find ("B2").GetComponent<SpriteRenderer> ().sprite = bazzar_item.transform.Find ("button_buy").transform.Find ("B2").GetComponent<SpriteRenderer> ().sprite;
 				}
 
                 obj.transform.Find("item_cost").GetComponent<TextMesh>().text = pom_stringlist[5];
@@ -160,6 +163,7 @@ public partial class GameEngine : MonoBehaviour
                 obj.transform.Find("item_cost2").transform.localPosition = newVector3(0.21f, -1.16f, -0.28f);
                 obj.transform.Find("coin").transform.localPosition = newVector3(0.47f, -1.122f, -0.35f);
                 obj.transform.Find("coin").transform.localScale = newVector3(0.204f, 0.292f, 0.37f);
+                obj.transform.Find("coin").GetComponent<SpriteRenderer>().sprite = bazzar_item.transform.Find("coin").GetComponent<SpriteRenderer>().sprite;
                 obj.transform.Find("bg_dark").GetComponent<SpriteRenderer>().enabled = false;
 
                 obj.transform.Find("button_buy").GetComponent<BoxCollider>().enabled = true;

@@ -109,26 +109,26 @@ public class TUTORIAL_MANAGER : MonoBehaviour
 					case "worldpart_odznacenie" : ALL.pom_int = 43;break;
 					case "worldpart_upgrade" : ALL.pom_int = 44;break;
 
-					case "bazzar_respawn_itemov" : ALL.pom_int = 3555;break;
-					case "quests3_unlocked" : ALL.pom_int = 37444;break;
-					case "asteroid_element_fall_info" : ALL.pom_int = 38875;break;
-					case "element_asteroid_klik" : ALL.pom_int = 87655;break;
-					case "bazzar_kupa_out_itemu" : ALL.pom_int = 114234;break;
-					case "bazzar_item_out_pokladanie" : ALL.pom_int = 1243242;break;
-					case "mission_otvorenie" : ALL.pom_int = 12342346;break;
+					case "bazzar_respawn_itemov" : ALL.pom_int = 45;break;
+					case "quests3_unlocked" : ALL.pom_int = 46;break;
+					case "asteroid_element_fall_info" : ALL.pom_int = 47;break;
+					case "element_asteroid_klik" : ALL.pom_int = 48;break;
+					case "bazzar_kupa_out_itemu" : ALL.pom_int = 49;break;
+					case "bazzar_item_out_pokladanie" : ALL.pom_int = 50;break;
+					case "mission_otvorenie" : ALL.pom_int = 51;break;
 					
-					case "mission_first_start" : ALL.pom_int = 124237;break;
-					case "mission_first_start_ukazanie_windowu" : ALL.pom_int = 14238;break;
-					case "mission_first_start_urychlenie" : ALL.pom_int = 143249;break;
-					case "mission_second_start" : ALL.pom_int = 2340;break;
-					case "mission_second_start_urychlenie" : ALL.pom_int = 2431;break;
-					case "mission_reset" : ALL.pom_int = 2432;break;
+					case "mission_first_start" : ALL.pom_int = 52;break;
+					case "mission_first_start_ukazanie_windowu" : ALL.pom_int = 53;break;
+					case "mission_first_start_urychlenie" : ALL.pom_int = 54;break;
+					case "mission_second_start" : ALL.pom_int = 55;break;
+					case "mission_second_start_urychlenie" : ALL.pom_int = 56;break;
+					case "mission_reset" : ALL.pom_int = 57;break;
 					
-					case "utok_AI_na_hraca" : ALL.pom_int = 32342;break;
+					case "utok_AI_na_hraca" : ALL.pom_int = 58;break;
 					
-					case "worldpart_upgrade_item" : ALL.pom_int = 343243;break;
-					case "worldpart_upgrade_item_prvy_upgrade" : ALL.pom_int = 33244;break;
-					case "worldpart_upgrade_item_druhy_upgrade" : ALL.pom_int = 35424;break;
+					case "worldpart_upgrade_item" : ALL.pom_int = 59;break;
+					case "worldpart_upgrade_item_prvy_upgrade" : ALL.pom_int = 60;break;
+					case "worldpart_upgrade_item_druhy_upgrade" : ALL.pom_int = 61;break;
 				}
 
 				if(ALL.pom_int != -1)
@@ -416,7 +416,7 @@ public class TUTORIAL_MANAGER : MonoBehaviour
 						// ODEMYKANIE vsetkych po der vasa
 						if(
 							PlayerPrefs.GetInt("TUTORIAL_money_info_lista") != 0 // Popup close
-							&& PlayerPrefs.GetInt("TUTORIAL_button_koleso_unlocked") == 0) // Popup close
+							&& PlayerPrefs.GetInt("button_koleso_unlocked") == 0) // Popup close
 						{
 							// Odomkni koleso
 							PlayerPrefs.SetInt("button_koleso_unlocked", 1);

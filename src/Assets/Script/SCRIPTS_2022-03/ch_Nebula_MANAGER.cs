@@ -39,8 +39,8 @@ public class Nebula_MANAGER : MonoBehaviour {
                 GameObject.Find("nebula_info_clear_way").transform.position = Vector3.one * 1000;
 
                 ALL.pom_ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-                Physics.Raycast(ALL.pom_ray, out ALL.pom_hit);
-                click_at3(ALL.pom_hit.point.x, ALL.pom_hit.point.y);
+                if (Physics.Raycast(ALL.pom_ray, out ALL.pom_hit))
+                    click_at3(ALL.pom_hit.point.x, ALL.pom_hit.point.y);
             }
             pos_old = SystemZaznamenaniaKliknutia2.myPosition;
 

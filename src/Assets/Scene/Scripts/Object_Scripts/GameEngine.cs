@@ -33,29 +33,29 @@ public partial class GameEngine : MonoBehaviour {
 		}
         
 
-		if (Input.GetKey (KeyCode.F1)) {
+		if (Debug.isDebugBuild && Input.GetKey (KeyCode.F1)) {
 			hack_player_level_load(1);
 		}
-		if (Input.GetKey (KeyCode.F2)) {
+		if (Debug.isDebugBuild && Input.GetKey (KeyCode.F2)) {
 			hack_player_level_load(2);
 		}
-		if (Input.GetKey (KeyCode.F3)) {
+		if (Debug.isDebugBuild && Input.GetKey (KeyCode.F3)) {
 			hack_player_level_load(3);
 		}
-		if (Input.GetKey (KeyCode.F4)) {
+		if (Debug.isDebugBuild && Input.GetKey (KeyCode.F4)) {
 			hack_player_level_load(4);
 		}
-		if (Input.GetKey (KeyCode.F5)) {
+		if (Debug.isDebugBuild && Input.GetKey (KeyCode.F5)) {
 			hack_player_level_load(5);
 		}
-		if (Input.GetKey (KeyCode.F6)) {
+		if (Debug.isDebugBuild && Input.GetKey (KeyCode.F6)) {
 			hack_player_level_load(6);
 		}
-		if (Input.GetKey (KeyCode.F7)) {
+		if (Debug.isDebugBuild && Input.GetKey (KeyCode.F7)) {
 			hack_player_level_load(7);
 		}
 		
-		if (Input.GetKeyDown (KeyCode.F8)) {
+		if (Debug.isDebugBuild && Input.GetKeyDown (KeyCode.F8)) {
 
 			PlayerPrefs.DeleteAll ();
 			for (int index = 0; index <6; index ++) {
@@ -430,7 +430,6 @@ public partial class GameEngine : MonoBehaviour {
 		FU_optimalizacie_shop_camery();
 		FU_rozne_pocitadla();
 		FU_honey_check();
-		FU_keyboard_keys();
 		FU_misc_checks_every_1_sec();
 		FU_misc_checks_every_XYZ_sec();
 		

@@ -285,12 +285,13 @@ public class WORLD_MANAGER : MonoBehaviour {
 			if (i < 12){
 				if (i < 6){
 					_obj = world;
+					_obj.transform.Find("bg_" + (i+1)).transform.localScale = Vector3.one;
 					set_world_look(_obj.transform, i, ALL.BM_MANAGER_LINK.get_bazzar_item(BM_MANAGER.nahodny_index_itemu_ktory_je_mozne_postavit("in")));
 				}else{
 					_obj = world.transform.Find("bg_" + (i + 1 - 6)).gameObject;
+					_obj.transform.Find("bg_" + (i+1)).transform.localScale = Vector3.one;
 					set_world_look(_obj.transform, i, ALL.BM_MANAGER_LINK.get_bazzar_item(BM_MANAGER.nahodny_index_itemu_ktory_je_mozne_postavit("out")));
 				}
-				_obj.transform.Find("bg_" + (i+1)).transform.localScale = Vector3.one;
 			}
 		}
 
@@ -393,6 +394,9 @@ public class WORLD_MANAGER : MonoBehaviour {
 				DestroyImmediate(obj.Find("bg_13_special").gameObject);
 			}
 		}else{
+			if (obj.Find("bg_13_special") != null){
+				DestroyImmediate(obj.Find("bg_13_special").gameObject);
+			}
 			WORLD_auto_sizer.oddialenie_mid_item_multiply = 1.0f;
 			if (name.Contains("TEST PREUSPORIADANI 111111")){ //outbound
 				WORLD_auto_sizer.oddialenie_mid_item_multiply = 1.5f;
@@ -417,9 +421,6 @@ public class WORLD_MANAGER : MonoBehaviour {
 				obj.Find ("bg_6").transform.localPosition = ALL.newVector3(-0.5f,1f, 0) * a;
 			}else{
 				int index = int.Parse(name.Split(',')[4]);
-				if (obj.Find("bg_13_special") != null){
-					DestroyImmediate(obj.Find("bg_13_special").gameObject);
-				}
 
 					_obj = Instantiate(grafika_special[index]); _obj.name = "bg_13_special";
 					_obj.transform.localScale = _obj.transform.localScale * GameObject.Find("WORLD_MAIN").transform.localScale.x;
