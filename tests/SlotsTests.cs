@@ -89,6 +89,19 @@ public class SlotsTests
 	}
 
 	[Fact]
+	public void ALineTenZigzagWinIsPaidOnceOnTwentyLines()
+	{
+		GameTests.NewPlayer(Scenes.Slots);
+		Tap("button_open_world_1");
+		Random.InitState(308); // this spin stops with three of the last symbol on line 10's zigzag alone
+		Tap("button_start_spin");
+		RunSpinOut();
+		Assert.Equal(new[] { 9 }, SLOTS.next_winnings);
+		Assert.Equal("50", Text("txt_total_win"));
+		Assert.Equal(3960 + 50, PlayerPrefs.GetInt("money"));
+	}
+
+	[Fact]
 	public void EachLinePaysItsWinInFull()
 	{
 		GameTests.NewPlayer(Scenes.Slots);

@@ -440,7 +440,7 @@ public class SLOTS : MonoBehaviour {
 					sequence_winnings(i, fsem(0,2),fsem(1,1),fsem(2,2),fsem(3,1),fsem(4,2));
 					break;
 				case 13:
-					sequence_winnings(i, fsem(0,1),fsem(1,2),fsem(2,1),fsem(3,2),fsem(4,1));
+					sequence_winnings(i, fsem(0,0),fsem(1,2),fsem(2,0),fsem(3,2),fsem(4,0));
 					break;
 				case 14:
 					sequence_winnings(i, fsem(0,2),fsem(1,1),fsem(2,1),fsem(3,1),fsem(4,2));
@@ -679,11 +679,9 @@ public class SLOTS : MonoBehaviour {
 				final_ret = 0;
 				for (int i2=0;i2<next_winnings_money.Count;i2++)
 				{
-					final_ret = next_winnings_money[i2];
+					final_ret += next_winnings_money[i2];
 				}
 				
-				
-				final_ret *= PlayerPrefs.GetInt("bet");
 				
 				PlayerPrefs.SetInt("money",PlayerPrefs.GetInt("money") + final_ret);
 				
