@@ -56,7 +56,7 @@ public class GameTests
 		goTo2 window = GameObject.Find("daily_bonus_window").GetComponent<goTo2>();
 		Player.Run(1);
 		Assert.Equal(0, window.state);
-		PlayerPrefs.SetString("DateTime_CHECKER daily_bonus_window", DateTime.Now.AddMinutes(-1).ToString());
+		PlayerPrefs.SetString("DateTime_CHECKER daily_bonus_window", DateTime.Now.AddMinutes(-1).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		Player.Frame();
 		Assert.Equal(1, window.state);
 	}

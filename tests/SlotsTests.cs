@@ -214,7 +214,7 @@ public class SlotsTests
 
 	static void WindowDown(string window)
 	{
-		PlayerPrefs.SetString("DateTime_CHECKER " + window, System.DateTime.Now.AddMinutes(-1).ToString());
+		PlayerPrefs.SetString("DateTime_CHECKER " + window, System.DateTime.Now.AddMinutes(-1).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		Player.Run(2);
 		Assert.True(GameObject.Find(window).transform.position.y < 5.02f);
 	}
@@ -231,7 +231,7 @@ public class SlotsTests
 		Assert.Equal(1, PlayerPrefs.GetInt("daily bonus 3"));
 		Assert.Equal(2, PlayerPrefs.GetInt("current daily bonus"));
 		Assert.True(Shows("db_3_done"));
-		Assert.True(System.DateTime.Parse(PlayerPrefs.GetString("DateTime_CHECKER daily_bonus_window")) > System.DateTime.Now);
+		Assert.True(System.DateTime.Parse(PlayerPrefs.GetString("DateTime_CHECKER daily_bonus_window"), System.Globalization.CultureInfo.InvariantCulture) > System.DateTime.Now);
 		Tap("button_daily_bonus_3");
 		Assert.Equal(5500, PlayerPrefs.GetInt("money"));
 	}
@@ -269,7 +269,7 @@ public class SlotsTests
 		GameTests.NewPlayer(Scenes.Slots);
 		WindowDown("rate_game_window");
 		Tap("antibutton");
-		Assert.True(System.DateTime.Parse(PlayerPrefs.GetString("DateTime_CHECKER rate_game_window")) > System.DateTime.Now);
+		Assert.True(System.DateTime.Parse(PlayerPrefs.GetString("DateTime_CHECKER rate_game_window"), System.Globalization.CultureInfo.InvariantCulture) > System.DateTime.Now);
 		Player.Run(2);
 		Assert.True(GameObject.Find("rate_game_window").transform.position.y > 5.02f);
 	}

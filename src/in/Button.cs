@@ -42,7 +42,7 @@ public partial class Button : MonoBehaviour {
 	public void delayed_rate_game_up() {
 		GameObject.Find ("rate_game_window").GetComponent<goTo2>().speed = 40;
 		GameObject.Find ("rate_game_window").GetComponent<goTo2>().state = 0;
-		CancelInvoke ("delayed_rate_game_up");
+		CancelInvoke ("delayed_rate_game_up2");
 		Invoke ("delayed_rate_game_up2", 1.5f);
 	}
 	public void delayed_rate_game_up2() {
