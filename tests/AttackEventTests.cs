@@ -114,6 +114,24 @@ public class AttackEventTests
 	}
 
 	[Fact]
+	public void AHoneyPotTappedAsTheEventEndsCountsDownOnce()
+	{
+		SpaceTapTests.Returning();
+		Key(KeyCode.F);
+		BallClickButton pot = null;
+		for (int n = 0; n < 100 && pot == null; n++)
+		{
+			Player.Run(0.2f);
+			pot = Object.FindObjectsOfType<BallClickButton>().FirstOrDefault(b => b.honey && ((Vector2)(b.transform.position - Camera.main.transform.position)).magnitude < 2.5f);
+		}
+		GameEngine.prebiehajuci_event = "event1";
+		ALL.GAMEENGINE_LINK.event_give_up();
+		Player.Tap(pot.gameObject);
+		Player.Frame();
+		Assert.Equal(0, BallClickButton.honey_count);
+	}
+
+	[Fact]
 	public void NatureEventEndsWhenNoBallIsLeft()
 	{
 		SpaceTapTests.Returning();

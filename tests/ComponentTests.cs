@@ -158,6 +158,14 @@ public class ComponentTests
 	}
 
 	[Fact]
+	public void Pulzovanie2KeepsItsScaleOverMinutes()
+	{
+		var p = Scene(() => Obj("p").AddComponent<Pulzovanie2>());
+		Player.Run(120);
+		Assert.InRange(p.transform.localScale.x, 0.99f, 1.03f);
+	}
+
+	[Fact]
 	public void Pulzovanie3ScalesToTheStateScale()
 	{
 		var p = Scene(() => { var c = Obj("p").AddComponent<Pulzovanie3>(); c.list_of_scales = new[] { 1f, 2f }; return c; });
@@ -174,6 +182,20 @@ public class ComponentTests
 		Player.Run(2);
 		Assert.Equal(new Color(0, 0, 1, 0.5f), c.GetComponent<SpriteRenderer>().color);
 		Assert.False(c.color_change_pending);
+	}
+
+	[Fact]
+	public void ColorByStateFadesBetweenColorsOfTheSameAlpha()
+	{
+		var c = Scene(() => { var o = Obj("c"); o.AddComponent<SpriteRenderer>(); var s = o.AddComponent<color_by_state>(); s.color_to_go = new[] { Color.red, Color.blue }; s.speed = 5; return s; });
+		var sr = c.GetComponent<SpriteRenderer>();
+		Player.Run(2);
+		Assert.Equal(Color.red, sr.color);
+		c.state = 1;
+		Player.Frame();
+		Assert.InRange(sr.color.r, 0.8f, 0.9f);
+		Player.Run(2);
+		Assert.Equal(Color.blue, sr.color);
 	}
 
 	[Fact]

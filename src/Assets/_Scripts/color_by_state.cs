@@ -37,7 +37,8 @@ public class color_by_state : MonoBehaviour {
 
 			sr.color = c;
 
-			if(Mathf.Abs(sr.color.a-color_to_go[state].a) < 0.01f){
+			if(Mathf.Abs(sr.color.a-color_to_go[state].a) < 0.01f && Mathf.Abs(sr.color.r-color_to_go[state].r) < 0.01f
+				&& Mathf.Abs(sr.color.g-color_to_go[state].g) < 0.01f && Mathf.Abs(sr.color.b-color_to_go[state].b) < 0.01f){
 				color_change_pending = false;
 				sr.color = color_to_go[state];
 			}

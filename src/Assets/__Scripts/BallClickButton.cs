@@ -59,6 +59,7 @@ public class BallClickButton : MonoBehaviour {
 	void FixedUpdate () {
 		if (timeToLive == 0){
 			gone();
+			enabled = false;
 			Destroy(gameObject);
 		}
 		if (timeToLive > 0){

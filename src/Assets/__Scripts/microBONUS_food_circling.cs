@@ -78,6 +78,7 @@ public class microBONUS_food_circling : MonoBehaviour {
 		}else{
 				
 			explode();
+			return;
 			
 			
 		}
@@ -103,7 +104,7 @@ public class microBONUS_food_circling : MonoBehaviour {
 			c.a -= 0.02f;
 			sr.color = c;
 			
-			if (c.a < 1){
+			if (c.a <= 0){
 				explode();
 				
 			}

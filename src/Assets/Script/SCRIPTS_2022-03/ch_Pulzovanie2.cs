@@ -22,7 +22,7 @@ public class Pulzovanie2 : MonoBehaviour {
                 transform.localScale += Vector3.one * 0.002f;
             transform.eulerAngles += (rot * smer);
         }
-            else if (i > 75)
+            else if (i > 75 && i <= 100)
             {
                 transform.localScale -= Vector3.one * 0.002f;
             transform.eulerAngles -= (rot * smer);
