@@ -22,6 +22,7 @@ public class Zemetras : MonoBehaviour {
 			time--;
 			position2 = ALL.newVector3(UnityEngine.Random.Range(-magnitude, magnitude), UnityEngine.Random.Range(-magnitude, magnitude), position.z);
 			transform.localPosition = (position*speed + position2)/(speed+1); 
+			if (time == 0) { transform.localPosition = position; }
 		}
 		old_time = time;
 	}

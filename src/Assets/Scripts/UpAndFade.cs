@@ -40,4 +40,10 @@ public class UpAndFade : MonoBehaviour {
 			}
 		}
 	}
+
+	void OnDestroy () { // destroyed before its fade ended (a scene load, its parent destroyed): counted out here
+		if (c.a > 0.02f && !ignore_pocet) {
+			pocet--;
+		}
+	}
 }

@@ -64,10 +64,10 @@ public class ice_puck_script : MonoBehaviour {
 					if (swipe_tap_pos == Vector3.zero){
 						swipe_tap_pos = Input.mousePosition;
 						
-						angle1 = Vector3.Angle(middle_pos, swipe_tap_pos);
+						angle1 = Mathf.Atan2(swipe_tap_pos.y - middle_pos.y, swipe_tap_pos.x - middle_pos.x) * Mathf.Rad2Deg;
 					}
 					
-					angle2 = Vector3.Angle(middle_pos, Input.mousePosition);
+					angle2 = Mathf.Atan2(Input.mousePosition.y - middle_pos.y, Input.mousePosition.x - middle_pos.x) * Mathf.Rad2Deg;
 					
 					if (Vector3.Distance(middle_pos,swipe_tap_pos) < Vector3.Distance(middle_pos,Input.mousePosition) - 20 && Mathf.Abs(Mathf.DeltaAngle(angle1,angle2)) < 15){
 					

@@ -20,7 +20,7 @@ public class middleBallMagnet : MonoBehaviour {
  	
  	void Awake () {
 
-		if (pos != Vector3.zero){
+		if (pos == Vector3.zero){
 
  	pos = GameObject.Find("WORLD").transform.position;
 	}

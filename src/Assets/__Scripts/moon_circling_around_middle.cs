@@ -65,7 +65,7 @@ public class moon_circling_around_middle : MonoBehaviour {
 			c.a -= 0.02f;
 			sr.color = c;
 			
-			if (c.a < 1){
+			if (c.a <= 0){
 				DestroyImmediate(GameObject.Find("MicroEVENT_big_moon(Clone)"));	
 				explode();
 				

@@ -126,7 +126,7 @@ public class scale_by_state : MonoBehaviour {
 			
 				if(move_away_when_too_small){
 					
-					if (state == 0){
+					if (old_state == 0){
 					
 						transform.localPosition = Vector3.one*1000;
 					}

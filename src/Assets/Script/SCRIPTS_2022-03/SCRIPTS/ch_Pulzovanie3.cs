@@ -27,7 +27,7 @@ public class Pulzovanie3 : MonoBehaviour {
         default_scale = transform.localScale;
         if (auto_increase && auto_increase_random_start)
         {
-            auto_increase_timer = UnityEngine.Random.Range(0, auto_increase_timer_max);
+            auto_increase_timer = UnityEngine.Random.Range(1, auto_increase_timer_max);
         }
 
     }
