@@ -31,8 +31,7 @@ public class CraftMissionTests
 		Assert.NotEqual("", Text("worldparts_info_txt_odpocet"));
 		WorldPartTests.RunClosingTutorials(1.1f);
 		Assert.True(Shows("bg_1_cd"));
-		Player.DebugBuild = true; // a development build, whose debug keys work
-		Player.Press(KeyCode.F12);
+		DebugKey(KeyCode.F12);
 		WorldPartTests.RunClosingTutorials(2);
 		Assert.Equal("Collect", Text("worldparts_info_txt_odpocet"));
 		WorldPartTests.TapPart();
@@ -67,8 +66,7 @@ public class CraftMissionTests
 		Assert.Equal("1 / 2 Missions\nNew in", Text("mission_top/mission_timer_counter_text"));
 		WorldPartTests.RunClosingTutorials(1);
 		Player.Press(KeyCode.Escape);
-		Player.DebugBuild = true; // a development build, whose debug keys work
-		Player.Press(KeyCode.F12);
+		DebugKey(KeyCode.F12);
 		WorldPartTests.RunClosingTutorials(1);
 		GameObject.Find("button_shop_lavy").SendMessage("delayed_open_shop_left");
 		Player.Run(1);
@@ -107,8 +105,7 @@ public class CraftMissionTests
 		Assert.Equal("100:NN", mission[9]);
 		Assert.Equal(0, PlayerPrefs.GetInt("player_ELEMENTS0"));
 		Assert.Equal(0, GameObject.Find("mission_window_inside").GetComponent<goTo2>().state);
-		Player.DebugBuild = true; // a development build, whose debug keys work
-		Player.Press(KeyCode.F12);
+		DebugKey(KeyCode.F12);
 		WorldPartTests.RunClosingTutorials(2);
 		Assert.Equal("COMPLETE", item.transform.Find("item_odpocet_plnenia").GetComponent<TextMesh>().text);
 		Assert.Equal("@3", BM_MANAGER.current_missions_list[0].Split(',')[7]);

@@ -16,6 +16,13 @@ public class GameTests
 		Player.Run(0.2f);
 	}
 
+	// a debug key pressed in a development build, where the debug keys work (F12: the clock an hour on)
+	internal static void DebugKey(KeyCode key)
+	{
+		Player.DebugBuild = true;
+		Player.Press(key);
+	}
+
 	internal static void NewPlayer(Action scene)
 	{
 		Fresh.Start();

@@ -66,8 +66,7 @@ public class SpaceRewardTests
 	{
 		SpaceTapTests.Returning();
 		Player.Run(4);
-		Player.DebugBuild = true; // a development build, whose debug keys work
-		Player.Press(KeyCode.F12);
+		DebugKey(KeyCode.F12);
 		Player.Run(0.1f);
 		Player.Press(KeyCode.O);
 		Player.Run(0.1f);

@@ -86,8 +86,7 @@ public class WheelTests
 		TapWheel();
 		Assert.Equal(0, PlayerPrefs.GetInt("Wheel_Rolled_0"));
 		Assert.False(Button.koleso_je_pouzivane);
-		Player.DebugBuild = true; // a development build, whose debug keys work
-		Player.Press(KeyCode.F12);
+		GameTests.DebugKey(KeyCode.F12);
 		Player.Run(2);
 		TapWheel();
 		Assert.Equal(1, PlayerPrefs.GetInt("Wheel_Rolled_0"));

@@ -38,8 +38,7 @@ public class WorldPartTests
 		Assert.NotEqual("", Text("bazzar_top/bazzar_timer_counter"));
 
 		Player.Press(KeyCode.Escape);
-		Player.DebugBuild = true; // a development build, whose debug keys work
-		Player.Press(KeyCode.F12);
+		DebugKey(KeyCode.F12);
 		Player.Run(1);
 		GameObject.Find("button_shop").SendMessage("delayed_open_shop_right");
 		Player.Run(1);
@@ -139,11 +138,10 @@ public class WorldPartTests
 		Assert.True(bar.GetComponent<SpriteRenderer>().enabled);
 		float half = bar.localScale.x;
 		Assert.InRange(half, 90f, 110f);
-		Player.DebugBuild = true; // a development build, whose debug keys work
-		Player.Press(KeyCode.F11);
+		DebugKey(KeyCode.F11);
 		RunClosingTutorials(3);
 		Assert.True(bar.localScale.x > half);
-		Player.Press(KeyCode.F12);
+		DebugKey(KeyCode.F12);
 		RunClosingTutorials(3);
 		Assert.Same(ALL.WPI_MANAGER_LINK.finish_building_sprite, sign.sprite);
 		TapPart();
