@@ -51,7 +51,7 @@ public class SLOTS : MonoBehaviour {
 		item_pooling = new List<GameObject>();
 		for (int i=0;i<30;i++)
 		{
-			item_pooling.Add((GameObject)Instantiate(item_prefab));
+			item_pooling.Add(Instantiate(item_prefab));
 		}
 		
 		
@@ -975,7 +975,7 @@ public class SLOTS : MonoBehaviour {
                     refresh_money();
                     
                     Instantiate(reward_jackpot_prefab,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,-5.5f),new Quaternion());
-                    pom_obj = (GameObject) Instantiate(reward_boom_prefab,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,-10.5f),new Quaternion());
+                    pom_obj = Instantiate(reward_boom_prefab,new Vector3(Camera.main.transform.position.x,Camera.main.transform.position.y,-10.5f),new Quaternion());
                     pom_obj.GetComponent<SelfDestroyTimer>().odpocet = 450;
                     pom_obj.GetComponent<UpAndFade>().alpha_multiply = 0.25f;
                     pom_obj.GetComponent<UpAndFade>().move_up = 0.005f;
@@ -994,10 +994,10 @@ public class SLOTS : MonoBehaviour {
 	public void fx_delayed()
 	{
 		
-		pom_obj = (GameObject) Instantiate(mark_prefab,new Vector3(-2.02f + next_winnings_items_list[win_index][win_fx_microdelay_index] ,-0.6f + next_winnings_items_list_rows2[win_index][ win_fx_microdelay_index ]*1.05f  ,0.5f) ,new Quaternion());
+		pom_obj = Instantiate(mark_prefab,new Vector3(-2.02f + next_winnings_items_list[win_index][win_fx_microdelay_index] ,-0.6f + next_winnings_items_list_rows2[win_index][ win_fx_microdelay_index ]*1.05f  ,0.5f) ,new Quaternion());
 		pom_obj.GetComponent<SpriteRenderer>().color = GameObject.Find("lines_info_all").transform.Find ("" + (1+next_winnings[win_index])).GetComponent<SpriteRenderer>().color;
 		
-		pom_obj = (GameObject) Instantiate(reward_boom_prefab,new Vector3(-2.02f + next_winnings_items_list[win_index][win_fx_microdelay_index] ,-0.6f + next_winnings_items_list_rows2[win_index][ win_fx_microdelay_index ]*1.05f  ,0.5f) ,new Quaternion());
+		pom_obj = Instantiate(reward_boom_prefab,new Vector3(-2.02f + next_winnings_items_list[win_index][win_fx_microdelay_index] ,-0.6f + next_winnings_items_list_rows2[win_index][ win_fx_microdelay_index ]*1.05f  ,0.5f) ,new Quaternion());
 		
 		
 		
@@ -1147,7 +1147,7 @@ public class SLOTS : MonoBehaviour {
 					Camera.main.GetComponent<SOUND_MANAGER>().zvuk_missia_win = true;
 					
 					
-					pom_obj = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_jackpot_prefab,new Vector3(0f,0f,-0.5f),new Quaternion()  );
+					pom_obj = Instantiate(Camera.main.GetComponent<SLOTS>().reward_jackpot_prefab,new Vector3(0f,0f,-0.5f),new Quaternion()  );
 					pom_obj.transform.parent = GameObject.Find("level_up").transform;
 					pom_obj.transform.localPosition = new Vector3(0f,-4.25f,-0.5f);
 				}

@@ -323,15 +323,14 @@ public partial class Button : MonoBehaviour {
                                         break;
 
                                     case "levelup":
-                                        Vector3 level_up_position = GameObject.Find("level_up").transform.position;
-                                        if (level_up_position.y < 7) {
+                                        if (GameObject.Find("level_up").transform.position.y < 7) {
 
                                             GameObject.Find("level_up").GetComponent<goTo2>().state = 0;
 
                                             PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
                                             PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 2000);
 
-                                            GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
+                                            GameObject new_flying_text = Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
                                             new_flying_text.GetComponent<TextMesh>().text = "+2000";
 
                                             SLOTS.refresh_money();
@@ -352,8 +351,7 @@ public partial class Button : MonoBehaviour {
 
 
                                     case "rate game star 1":
-                                        Vector3 rate_window_pos = GameObject.Find("rate_game_window").transform.position;
-                                        if (rate_window_pos.y < 5.02f) {
+                                        if (GameObject.Find("rate_game_window").transform.position.y < 5.02f) {
                                             PlayerPrefs.SetInt("GAME_RATED", 1);
 
                                             GameObject.Find("bg_under4").GetComponent<SpriteRenderer>().enabled = true;
@@ -366,8 +364,7 @@ public partial class Button : MonoBehaviour {
                                         break;
 
                                     case "rate game star 2":
-                                        Vector3 rate_window_pos2 = GameObject.Find("rate_game_window").transform.position;
-                                        if (rate_window_pos2.y < 5.02f) {
+                                        if (GameObject.Find("rate_game_window").transform.position.y < 5.02f) {
                                             PlayerPrefs.SetInt("GAME_RATED", 2);
 
                                             GameObject.Find("bg_under4").GetComponent<SpriteRenderer>().enabled = true;
@@ -381,8 +378,7 @@ public partial class Button : MonoBehaviour {
                                         break;
 
                                     case "rate game star 3":
-                                        Vector3 rate_window_pos3 = GameObject.Find("rate_game_window").transform.position;
-                                        if (rate_window_pos3.y < 5.02f) {
+                                        if (GameObject.Find("rate_game_window").transform.position.y < 5.02f) {
                                             PlayerPrefs.SetInt("GAME_RATED", 3);
 
                                             GameObject.Find("bg_under4").GetComponent<SpriteRenderer>().enabled = true;
@@ -397,8 +393,7 @@ public partial class Button : MonoBehaviour {
                                         break;
 
                                     case "rate game star 4":
-                                        Vector3 rate_window_pos4 = GameObject.Find("rate_game_window").transform.position;
-                                        if (rate_window_pos4.y < 5.02f) {
+                                        if (GameObject.Find("rate_game_window").transform.position.y < 5.02f) {
                                             PlayerPrefs.SetInt("GAME_RATED", 4);
 
 
@@ -415,8 +410,7 @@ public partial class Button : MonoBehaviour {
                                         break;
 
                                     case "rate game star 5":
-                                        Vector3 rate_window_pos5 = GameObject.Find("rate_game_window").transform.position;
-                                        if (rate_window_pos5.y < 5.02f) {
+                                        if (GameObject.Find("rate_game_window").transform.position.y < 5.02f) {
                                             PlayerPrefs.SetInt("GAME_RATED", 5);
 
                                             GameObject.Find("star1").GetComponent<SpriteRenderer>().enabled = true;
@@ -440,8 +434,7 @@ public partial class Button : MonoBehaviour {
                                         break;
 
                                     case "not rate game now":
-                                        Vector3 rate_window_pos6 = GameObject.Find("rate_game_window").transform.position;
-                                        if (rate_window_pos6.y < 5.02f) {
+                                        if (GameObject.Find("rate_game_window").transform.position.y < 5.02f) {
                                             if (PlayerPrefs.GetInt("GAME_RATED") == 0)
                                                 GameObject.Find("rate_game_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
@@ -462,7 +455,7 @@ public partial class Button : MonoBehaviour {
                                             SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
-                                            GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
+                                            GameObject new_flying_text = Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
                                             new_flying_text.GetComponent<TextMesh>().text = "+1000";
                                         }
                                         break;
@@ -478,7 +471,7 @@ public partial class Button : MonoBehaviour {
                                             SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
-                                            GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
+                                            GameObject new_flying_text = Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
                                             new_flying_text.GetComponent<TextMesh>().text = "+1250";
                                         }
                                         break;
@@ -494,7 +487,7 @@ public partial class Button : MonoBehaviour {
                                             SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
-                                            GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
+                                            GameObject new_flying_text = Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
                                             new_flying_text.GetComponent<TextMesh>().text = "+1500";
                                         }
                                         break;
@@ -510,7 +503,7 @@ public partial class Button : MonoBehaviour {
                                             SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
-                                            GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
+                                            GameObject new_flying_text = Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
                                             new_flying_text.GetComponent<TextMesh>().text = "+1750";
                                         }
                                         break;
@@ -526,7 +519,7 @@ public partial class Button : MonoBehaviour {
                                             SLOTS.refresh_money();
                                             GameObject.Find("daily_bonus_window").GetComponent<DateTime_CHECKER>().countdown_next();
 
-                                            GameObject new_flying_text = (GameObject)Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
+                                            GameObject new_flying_text = Instantiate(Camera.main.GetComponent<SLOTS>().reward_boom_prefab, transform.position + new Vector3(0, 0, -0.5f), new Quaternion());
                                             new_flying_text.GetComponent<TextMesh>().text = "+2000";
                                         }
                                         break;
