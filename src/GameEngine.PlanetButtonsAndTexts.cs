@@ -323,7 +323,7 @@ public partial class GameEngine : MonoBehaviour {
 		
 		print ("prebiehajuci_event ["+prebiehajuci_event+"]");
 		
-		GameObject tmp_event = (GameObject)Instantiate(WORLD_eventy[ int.Parse(prebiehajuci_event.Split('t')[1]) ], ALL.newVector3(0,0,0), new Quaternion());
+		GameObject tmp_event = Instantiate(WORLD_eventy[ int.Parse(prebiehajuci_event.Split('t')[1]) ], ALL.newVector3(0,0,0), new Quaternion());
 		
 		tmp_event.transform.parent = Camera.main.transform;
 		
@@ -461,7 +461,7 @@ public partial class GameEngine : MonoBehaviour {
 	
 	public void FX_TEXT(string txt)
 	{
-		cfx = Instantiate (clickFX) as GameObject;	
+		cfx = Instantiate (clickFX);	
 		cfx.transform.position = GameObject.Find ("button_ball").transform.position + newVector3(0,0,-0.3f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.transform.localScale *= 0.23f;
@@ -469,7 +469,7 @@ public partial class GameEngine : MonoBehaviour {
 	
 	public void FX_TEXT_madball(Vector3 pos)
 	{
-		cfx = Instantiate (clickFX) as GameObject;	
+		cfx = Instantiate (clickFX);	
 		cfx.transform.position = pos + newVector3(0,0,-0.3f);
 		
 		
@@ -492,7 +492,7 @@ public partial class GameEngine : MonoBehaviour {
 	
 	public void FX_TEXT_tentacle(Vector3 pos)
 	{
-		cfx = Instantiate (clickFX) as GameObject;	
+		cfx = Instantiate (clickFX);	
 		cfx.transform.position = pos + newVector3(0,0,-0.3f);
 		
 		int tmp = UnityEngine.Random.Range(0,5);
@@ -515,7 +515,7 @@ public partial class GameEngine : MonoBehaviour {
 	{
 		ignore_UpAndFade_pocet = true;
 		
-		cfx = Instantiate (clickFX) as GameObject;	
+		cfx = Instantiate (clickFX);	
 		
 		cfx.transform.position = Camera.main.transform.position + newVector3(0,3.5f,24.3f);
 		
@@ -536,7 +536,7 @@ public partial class GameEngine : MonoBehaviour {
 	{
 		ignore_UpAndFade_pocet = true;
 		
-		cfx = Instantiate (clickFX) as GameObject;	
+		cfx = Instantiate (clickFX);	
 		cfx.transform.position = vec + newVector3(0,0,-24f);
 		cfx.GetComponent<TextMesh>().text = txt;
 		cfx.GetComponent<UpAndFade>().move_up = 0.0028f;
@@ -552,7 +552,7 @@ public partial class GameEngine : MonoBehaviour {
 	{
 		ignore_UpAndFade_pocet = true;
 		
-		cfx = Instantiate (clickFX) as GameObject;	
+		cfx = Instantiate (clickFX);	
 		cfx.transform.position = vec + newVector3(0,0,-64f - vec.z);
 		cfx.transform.parent = ALL.WORLD_LINK;
 		cfx.GetComponent<TextMesh>().text = txt;
@@ -568,7 +568,7 @@ public partial class GameEngine : MonoBehaviour {
 	
 	public void SHOW_TEXT(Vector3 pos, bool madball, float hodnota)
 	{
-		cfx = Instantiate (clickFX) as GameObject;	
+		cfx = Instantiate (clickFX);	
 		cfx.transform.position = pos + newVector3(0,0,-80f);
 		cfx.transform.localScale = Vector3.one * 0.02f;
 		cfx.GetComponent<TextMesh>().text = "+" +hodnota;

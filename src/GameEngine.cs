@@ -301,7 +301,7 @@ public partial class GameEngine : MonoBehaviour {
     public void mission_rewarding(int mission_id, int result, int sanca)
     {
         print("mission_rewarding = " + mission_id + "  "+ result + "   " + sanca);
-        obj = (GameObject)Instantiate(FX_mission_rewarding_prefab);
+        obj = Instantiate(FX_mission_rewarding_prefab);
         obj.transform.parent = GameObject.Find("mission_window").transform;
         obj.transform.localPosition = newVector3(0.08121014f, -0.621237f, 0.9230537f);
 
@@ -412,7 +412,7 @@ public partial class GameEngine : MonoBehaviour {
             int money_INCREASE = int.Parse(likeWHAT.Split('y')[1]);
             for (int i = 0; i < 10; i++)
             {
-                obj = (GameObject)Instantiate(coin_fx_prefab, ALL.newVector3(obj.transform.position.x, obj.transform.position.y, -80), new Quaternion());
+                obj = Instantiate(coin_fx_prefab, ALL.newVector3(obj.transform.position.x, obj.transform.position.y, -80), new Quaternion());
                 obj.GetComponent<TWEENER>().money_increase = money_INCREASE / 10;
             }
         }else
@@ -572,7 +572,7 @@ public partial class GameEngine : MonoBehaviour {
 
         for (int i = 0; i < 4; i++)
         {
-            pooling_objekty_misii.Add(((GameObject)Instantiate(shop_item)).gameObject);
+            pooling_objekty_misii.Add(Instantiate(shop_item).gameObject);
             pooling_objekty_misii[pooling_objekty_misii.Count - 1].GetComponent<AdventureItemScript>().enabled = false;
 
             pooling_objekty_misii[pooling_objekty_misii.Count - 1].transform.localPosition = newVector3(1000, 0, 0);
@@ -581,7 +581,7 @@ public partial class GameEngine : MonoBehaviour {
 
 
 
-            pooling_objekty_bazzaru.Add(((GameObject)Instantiate(bazzar_item)).gameObject);
+            pooling_objekty_bazzaru.Add(Instantiate(bazzar_item).gameObject);
             pooling_objekty_bazzaru[pooling_objekty_bazzaru.Count - 1].GetComponent<BazzarItem_TimeCheck>().enabled = false;
 
             pooling_objekty_bazzaru[pooling_objekty_bazzaru.Count - 1].transform.localPosition = newVector3(1000, 0, 0);

@@ -371,11 +371,11 @@ public partial class GameEngine : MonoBehaviour {
                     if (UnityEngine.Random.Range(0, 100) < 88)
                     {
                         //all bees
-                        obj = (GameObject)GameObject.Instantiate(microevent_bee);
+                        obj = GameObject.Instantiate(microevent_bee);
                     }
                     else {
                         //queen bee
-                        obj = (GameObject)GameObject.Instantiate(microevent_bee_queen);
+                        obj = GameObject.Instantiate(microevent_bee_queen);
                     }
 
                     float amount_x = Random.Range(0f, 360f);
@@ -399,14 +399,14 @@ public partial class GameEngine : MonoBehaviour {
         {
             switch (typ)
             {
-                case "oblaky24_harder": obj = (GameObject)Instantiate(k % 2 == 0 ? miniball_oblak : miniball_oblak2); break;
-                case "nature_all": obj = (GameObject)Instantiate(k % 3 == 0 ? nature_liana : (k % 3 == 1 ? nature_gula : nature_gula_ruzi)); break;
-                case "honey_X": obj = (GameObject)Instantiate(microevent_honey_X); break;
-                case "honey_Y": obj = (GameObject)Instantiate(microevent_honey_Y); break;
-                case "honey_Z": obj = (GameObject)Instantiate(microevent_honey_Z); break;
-                case "ball_rain": obj = (GameObject)Instantiate(FX_ball_small_obj_ref); break;
-                case "food_rain": obj = (GameObject)Instantiate(microbonuses_FOODs); break;
-                case "big_kick": obj = (GameObject)Instantiate(FX_big_kick_enraged); break;
+                case "oblaky24_harder": obj = Instantiate(k % 2 == 0 ? miniball_oblak : miniball_oblak2); break;
+                case "nature_all": obj = Instantiate(k % 3 == 0 ? nature_liana : (k % 3 == 1 ? nature_gula : nature_gula_ruzi)); break;
+                case "honey_X": obj = Instantiate(microevent_honey_X); break;
+                case "honey_Y": obj = Instantiate(microevent_honey_Y); break;
+                case "honey_Z": obj = Instantiate(microevent_honey_Z); break;
+                case "ball_rain": obj = Instantiate(FX_ball_small_obj_ref); break;
+                case "food_rain": obj = Instantiate(microbonuses_FOODs); break;
+                case "big_kick": obj = Instantiate(FX_big_kick_enraged); break;
             }
 
             uhol = Random.Range(0f, 360f);
@@ -417,7 +417,7 @@ public partial class GameEngine : MonoBehaviour {
     {
         for (var a = 0; a < 25; a++)
         {
-            obj = (GameObject)Instantiate(coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -80f),new Quaternion());
+            obj = Instantiate(coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -80f),new Quaternion());
             obj.GetComponent<TWEENER>().money_increase = 100;
             
           
@@ -429,7 +429,7 @@ public partial class GameEngine : MonoBehaviour {
     {
         for (var a = 0; a < 25; a++)
         {
-            obj = (GameObject)Instantiate(dia_fx_prefab, ALL.newVector3(pos.x, pos.y, -80f), new Quaternion());
+            obj = Instantiate(dia_fx_prefab, ALL.newVector3(pos.x, pos.y, -80f), new Quaternion());
             obj.GetComponent<TWEENER>().dia_increase = 1;
             
 

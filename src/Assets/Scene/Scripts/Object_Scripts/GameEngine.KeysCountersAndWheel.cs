@@ -11,7 +11,7 @@ public partial class GameEngine : MonoBehaviour {
 
 		if (Input.GetKeyDown (KeyCode.J)) {
 			for(int index=0; index<10; ++index){
-				obj = (GameObject)Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
+				obj = Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
 				obj.GetComponent<TWEENER>().money_increase = 2;
 				if(index==9){
 					obj.GetComponent<TWEENER>().money_dorovnanie_na_sto = true;
@@ -364,7 +364,7 @@ public partial class GameEngine : MonoBehaviour {
 	}
 
 	public void create_microBONUS_RAINBOW(){
-		obj = (GameObject)Instantiate(microEvent_rainbow);
+		obj = Instantiate(microEvent_rainbow);
 		uhol = UnityEngine.Random.Range(0f, 360f);
 		obj.transform.position = ALL.WORLD_LINK.position + newVector3(Mathf.Sin(uhol) * (UnityEngine.Random.Range(200,300) / 20.0f), Mathf.Cos(uhol) * (UnityEngine.Random.Range(200,300) / 20.0f), -14.4f);
 		obj.GetComponent<BallClickButton>().rainbow = true;
@@ -574,7 +574,7 @@ public partial class GameEngine : MonoBehaviour {
 			ALL.SOUND_MANAGER_LINK.zvuk_koleso_reward_money = true;
 			Instantiate(FX_level_up,koleso_pos,Quaternion.identity);
 			for(int index=0; index<25; ++index){
-				obj = (GameObject)Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
+				obj = Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
 				obj.GetComponent<TWEENER>().money_increase = 4;
 			}
 			GameObject.Find("button_UP").GetComponent<goTo2>().state = 1;
@@ -583,10 +583,10 @@ public partial class GameEngine : MonoBehaviour {
 			ALL.SOUND_MANAGER_LINK.zvuk_koleso_reward_money = true;
 			Instantiate(FX_level_up,koleso_pos,Quaternion.identity);
 			for(int index=0; index<41; ++index){
-				obj = (GameObject)Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
+				obj = Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
 				obj.GetComponent<TWEENER>().money_increase = 6;
 			}
-			obj = (GameObject)Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
+			obj = Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
 			obj.GetComponent<TWEENER>().money_increase = 4;
 			GameObject.Find("button_UP").GetComponent<goTo2>().state = 1;
 		}
@@ -594,7 +594,7 @@ public partial class GameEngine : MonoBehaviour {
 			ALL.SOUND_MANAGER_LINK.zvuk_koleso_reward_money = true;
 			Instantiate(FX_level_up,koleso_pos,Quaternion.identity);
 			for(int index=0; index<50; ++index){
-				obj = (GameObject)Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
+				obj = Instantiate(coin_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
 				obj.GetComponent<TWEENER>().money_increase = 30;
 			}
 			GameObject.Find("button_UP").GetComponent<goTo2>().state = 1;
@@ -603,7 +603,7 @@ public partial class GameEngine : MonoBehaviour {
 			ALL.SOUND_MANAGER_LINK.zvuk_koleso_reward_dia = true;
 			Instantiate(reward_FX2_blue,koleso_pos,Quaternion.identity);
 			for(int index=0; index<1; ++index){
-				obj = (GameObject)Instantiate(dia_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
+				obj = Instantiate(dia_fx_prefab,ALL.newVector3(0, -3.8f, -80),Quaternion.identity);
 				obj.GetComponent<TWEENER>().dia_increase = 1;
 				obj.GetComponent<TWEENER>().multiply_hybnost = 0.5f;
 				obj.GetComponent<TWEENER>().speed *= 0.1f;
