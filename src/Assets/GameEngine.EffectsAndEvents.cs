@@ -378,8 +378,8 @@ public partial class GameEngine : MonoBehaviour {
                         obj = GameObject.Instantiate(microevent_bee_queen);
                     }
 
-                    float amount_x = Random.Range(0f, 360f);
-                    obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3((Mathf.Sin(amount_x) * (Random.Range(200,300) / 20.0f)), Mathf.Cos(amount_x) * (Random.Range(200,300)/ 20.0f), -14.4f- Random.Range(0f,2f));
+                    float angle = Random.Range(0f, 360f);
+                    obj.transform.position = GameObject.Find("WORLD").transform.position + newVector3((Mathf.Sin(angle) * (Random.Range(200,300) / 20.0f)), Mathf.Cos(angle) * (Random.Range(200,300)/ 20.0f), -14.4f- Random.Range(0f,2f));
                 }
             }
           

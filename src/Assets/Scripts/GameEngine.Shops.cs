@@ -22,10 +22,10 @@ public partial class GameEngine : MonoBehaviour
         int i = 0;
         int pocet_itemov = current_shoplist.Count;
 
-        bool zlicha_udaj = false;
+        bool neparny_pocet = false;
         if (pocet_itemov % 2 == 1)
         {
-            zlicha_udaj = true;
+            neparny_pocet = true;
             pocet_itemov = pocet_itemov + 1; 
         }
 
@@ -60,7 +60,7 @@ public partial class GameEngine : MonoBehaviour
             obj.transform.eulerAngles = newVector3(45, 0, 0);
 
             // vypĺn itemy
-            if (x == pocet_itemov - 1 && zlicha_udaj != false)
+            if (x == pocet_itemov - 1 && neparny_pocet != false)
             {
                 // vlož prázdny item
                 obj.transform.Find("item_name").GetComponent<TextMesh>().text = string.Empty; 
@@ -348,12 +348,12 @@ public partial class GameEngine : MonoBehaviour
             int k = 0;
             for (int j = 0; j < 6; j++)
             {
-                int pocet_udajov = pom_stringlist[1].Split(elementy_znaky[j]).Length - 1;
-                if (pocet_udajov > 0)
+                int pocet_elementov = pom_stringlist[1].Split(elementy_znaky[j]).Length - 1;
+                if (pocet_elementov > 0)
                 {
                     obj.transform.Find("elementy_" + k).GetComponent<SpriteRenderer>().sprite = shop_item_elements_list[j];
                     obj.transform.Find("elementy_" + k + "_txt").GetComponent<TextMesh>().color = ALL.element_text_colors[j];
-                    obj.transform.Find("elementy_" + k + "_txt").GetComponent<TextMesh>().text = string.Empty + pocet_udajov;
+                    obj.transform.Find("elementy_" + k + "_txt").GetComponent<TextMesh>().text = string.Empty + pocet_elementov;
 
                     if (k == 0)
                     { 
