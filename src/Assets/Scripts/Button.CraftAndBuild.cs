@@ -53,33 +53,33 @@ public partial class Button : MonoBehaviour
 			GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + i).transform.Find("bg_dark")
 				.GetComponent<SpriteRenderer>().color = ALL.BLACK_ALPHA_ALMOST;
 		}
-		int num = 1;
+		int cislo_volby = 1;
 		for (int j = 0; j < 6; j++)
 		{
 			ALL.pom_int = ALL.pom_string.Split(GameEngine.premen_index_na_element(j)).Length - 1;
 			if (ALL.pom_int > 0)
 			{
-				PlayerPrefs.SetInt("volba_" + num, ALL.element_time_cost[j] * ALL.pom_int);
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("txt_time")
+				PlayerPrefs.SetInt("volba_" + cislo_volby, ALL.element_time_cost[j] * ALL.pom_int);
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("txt_time")
 					.GetComponent<TextMesh>().text = string.Empty + ALL.GAMEENGINE_LINK.time_prepocet(ALL.element_time_cost[j] * ALL.pom_int);
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("txt_cost")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("txt_cost")
 					.GetComponent<TextMesh>().text = string.Empty + ALL.element_build_cost[j] * ALL.pom_int;
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("txt_cost2")
-					.GetComponent<TextMesh>().text = GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("txt_cost")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("txt_cost2")
+					.GetComponent<TextMesh>().text = GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("txt_cost")
 					.GetComponent<TextMesh>().text;
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("element_txt")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("element_txt")
 					.GetComponent<TextMesh>().text = string.Empty + ALL.pom_int;
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("element")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("element")
 					.GetComponent<SpriteRenderer>().enabled = true;
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("bg")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("bg")
 					.GetComponent<SpriteRenderer>().enabled = true;
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("element")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("element")
 					.GetComponent<SpriteRenderer>().sprite = ALL.GAMEENGINE_LINK.shop_item_elements_list[j];
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("button")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("button")
 					.GetComponent<BoxCollider>().enabled = true;
-				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + num).transform.Find("minca")
+				GameObject.Find("player_worldparts_info_craft").transform.Find("volba_" + cislo_volby).transform.Find("minca")
 					.GetComponent<SpriteRenderer>().enabled = true;
-				num++;
+				cislo_volby++;
 			}
 		}
 		ALL.pom_string = PlayerPrefs.GetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index_of_last_clicked_worldpart + "_CRAFT_ENDING_DATETIME");
@@ -152,12 +152,7 @@ public partial class Button : MonoBehaviour
 
 	public void confirm_item_build()
 	{
-		bool flag = false;
-		if (GameEngine.SCORE >= Button.zvysna_cena && GameEngine.SCORE_DIAMONDS >= Button.dia_doplatok)
-		{
-			flag = true;
-		}
-		if (!flag)
+		if (!(GameEngine.SCORE >= Button.zvysna_cena && GameEngine.SCORE_DIAMONDS >= Button.dia_doplatok))
 		{
 			ALL.notification_TEXT("You Need " + Button.dia_doplatok + " Diamonds");
 			TOTAL_CLOSE_CURRENCY_USAGE_ITEM_PLACEMENT();
@@ -174,65 +169,24 @@ public partial class Button : MonoBehaviour
 			GameObject.Find("currency_conversion_vnutorne_okno_spodne").GetComponent<goTo2>().state = 0;
 			GameObject.Find("currency_conversion_vnutorne_okno_horne").GetComponent<goTo2>().state = 0;
 			Button.currently_buying_bazzar_item = Button.currently_buying_bazzar_item.Replace(Button.currently_buying_bazzar_item.Split(',')[7], "@1");
-			int num = 0;
+			int posun_indexu = 0;
 			if (Button.currently_buying_bazzar_item.Split(',')[2] == "in")
 			{
 			}
 			else if (Button.currently_buying_bazzar_item.Split(',')[2] == "out")
 			{
-				num = 6;
+				posun_indexu = 6;
 			}
 			else if (Button.currently_buying_bazzar_item.Split(',')[2] == "mid")
 			{
-				num = 6;
+				posun_indexu = 6;
 			}
-			PlayerPrefs.SetString(string.Concat(new object[]
-			{
-				"player_world_",
-				WORLD_MANAGER.CURRENT_WORLD,
-				"_index_",
-				Button.polozenie_itemu_index - 1 + num
-			}), Button.currently_buying_bazzar_item);
-			PlayerPrefs.SetString(string.Concat(new object[]
-			{
-				"player_world_",
-				WORLD_MANAGER.CURRENT_WORLD,
-				"_index_",
-				Button.polozenie_itemu_index - 1 + num,
-				"_CRAFT_ENDING_DATETIME"
-			}), string.Empty);
-			PlayerPrefs.SetInt(string.Concat(new object[]
-			{
-				"player_world_",
-				WORLD_MANAGER.CURRENT_WORLD,
-				"_index_",
-				Button.polozenie_itemu_index - 1 + num,
-				"_CRAFT_INDEX"
-			}), -1);
-			ALL.save_date(string.Concat(new object[]
-			{
-				"player_world_",
-				WORLD_MANAGER.CURRENT_WORLD,
-				"_index_",
-				Button.polozenie_itemu_index - 1 + num,
-				"_MONEY_COLLECTION_DATE"
-			}), ALL.DATETIME_NOW);
-			ALL.save_date(string.Concat(new object[]
-			{
-				"player_world_",
-				WORLD_MANAGER.CURRENT_WORLD,
-				"_index_",
-				Button.polozenie_itemu_index - 1 + num,
-				"_BUILDING_START_DATETIME"
-			}), ALL.DATETIME_NOW);
-			ALL.save_date(string.Concat(new object[]
-			{
-				"player_world_",
-				WORLD_MANAGER.CURRENT_WORLD,
-				"_index_",
-				Button.polozenie_itemu_index - 1 + num,
-				"_BUILDING_END_DATETIME"
-			}), ALL.DATETIME_NOW.AddSeconds(600.0));
+			PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (Button.polozenie_itemu_index - 1 + posun_indexu), Button.currently_buying_bazzar_item);
+			PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (Button.polozenie_itemu_index - 1 + posun_indexu) + "_CRAFT_ENDING_DATETIME", string.Empty);
+			PlayerPrefs.SetInt("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (Button.polozenie_itemu_index - 1 + posun_indexu) + "_CRAFT_INDEX", -1);
+			ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (Button.polozenie_itemu_index - 1 + posun_indexu) + "_MONEY_COLLECTION_DATE", ALL.DATETIME_NOW);
+			ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (Button.polozenie_itemu_index - 1 + posun_indexu) + "_BUILDING_START_DATETIME", ALL.DATETIME_NOW);
+			ALL.save_date("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (Button.polozenie_itemu_index - 1 + posun_indexu) + "_BUILDING_END_DATETIME", ALL.DATETIME_NOW.AddSeconds(600.0));
 			GameObject.Find("WORLD").GetComponent<WORLD_MANAGER>().refresh_current_world_visual();
 			UnityEngine.Object.Instantiate(Camera.main.GetComponent<GameEngine>().reward_FX, GameObject.Find("button_world_choose_" + Button.polozenie_itemu_index).transform.position + ALL.newVector3(0f, 0f, 10f), base.transform.rotation);
 			BM_MANAGER.change_bazzar_status(BM_MANAGER.current_bazzar_itemlist.IndexOf(Button.currently_buying_bazzar_item), "2");
