@@ -572,16 +572,16 @@ public class ALL : MonoBehaviour
         Button.close_player_identity();
     }
 
-    int fps_cnt = 0; int fps_cnt2 = 0;
+    int fps_cnt = 0; int fps_sum = 0;
     void Update()
     {
         ALL.fps_current = (int)(1 / Time.unscaledDeltaTime);
         fps_cnt++;
-        fps_cnt2 += fps_current;
+        fps_sum += fps_current;
         if (fps_cnt % ALL.fps == 0)
         {
-            fps_current_1sec = fps_cnt2 / ALL.fps;
-            fps_cnt2 = 0;
+            fps_current_1sec = fps_sum / ALL.fps;
+            fps_sum = 0;
         }
         if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.F10))
         {
@@ -757,7 +757,7 @@ public class ALL : MonoBehaviour
             modulo_rest = value % spawn_CNT;
         for (int i = 0; i < spawn_CNT; i++)
         {
-            pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -80), new Quaternion());
+            pom_obj = Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -80), new Quaternion());
             pom_obj.GetComponent<TWEENER>().money_increase = value / spawn_CNT;
             pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
             if(i == spawn_CNT - 1)
@@ -770,7 +770,7 @@ public class ALL : MonoBehaviour
     {
         for (int i = 0; i < pocet; i++)
         {
-            GameObject temp = (GameObject)Instantiate(Camera.main.GetComponent < GameEngine>().dia_fx_prefab, ALL.newVector3(pos.x, pos.y, -80), new Quaternion());
+            GameObject temp = Instantiate(Camera.main.GetComponent < GameEngine>().dia_fx_prefab, ALL.newVector3(pos.x, pos.y, -80), new Quaternion());
             temp.GetComponent<TWEENER>().dia_increase = 1;
             temp.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
         }
@@ -783,7 +783,7 @@ public class ALL : MonoBehaviour
             return;
         for (int i = 0; i < pocet; i++)
         {
-            pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -90), new Quaternion());
+            pom_obj = Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -90), new Quaternion());
             pom_obj.GetComponent<TWEENER>().element_increase_one_index = element_index;
             pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
             pom_obj.GetComponent<SpriteRenderer>().sprite = GAMEENGINE_LINK.shop_item_elements_list[element_index];
@@ -801,7 +801,7 @@ public class ALL : MonoBehaviour
             return;
         for (int i = 0; i < pocet; i++)
         {
-            pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -90), new Quaternion());
+            pom_obj = Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -90), new Quaternion());
             pom_obj.GetComponent<TWEENER>().upgrade_increase_one_index = upgrade_index;
             pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
             pom_obj.GetComponent<SpriteRenderer>().sprite = GAMEENGINE_LINK.upgrade_icon_list[upgrade_index];
@@ -819,7 +819,7 @@ public class ALL : MonoBehaviour
             return;
         for (int i = 0; i < pocet; i++)
         {
-            pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -94), new Quaternion());
+            pom_obj = Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -94), new Quaternion());
             pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
             pom_obj.GetComponent<SpriteRenderer>().sprite = GAMEENGINE_LINK.shop_item_reward_icon[3];
             pom_obj.transform.localScale = pom_obj.transform.localScale * 2f;
@@ -835,7 +835,7 @@ public class ALL : MonoBehaviour
             return;
         for (int i = 0; i < pocet; i++)
         {
-            pom_obj = (GameObject)Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -94), new Quaternion());
+            pom_obj = Instantiate(GAMEENGINE_LINK.coin_fx_prefab, ALL.newVector3(pos.x, pos.y, -94), new Quaternion());
             pom_obj.GetComponent<TWEENER>().multiply_hybnost = roztpyl;
             pom_obj.GetComponent<SpriteRenderer>().sprite = GAMEENGINE_LINK.shop_item_reward_icon[6];
             pom_obj.transform.localScale = pom_obj.transform.localScale * 2f;
@@ -854,13 +854,13 @@ public class ALL : MonoBehaviour
     public static string remove_duplicate_chars_in_string(string s)
     {
         string s_return = String.Empty;
-        List<char> list = new List<char>();
+        List<char> seen_chars = new List<char>();
         foreach (char c in s)
         {
-            if (list.Contains(c))
+            if (seen_chars.Contains(c))
                 continue;
             s_return += c;
-            list.Add(c);
+            seen_chars.Add(c);
         }
         return s_return;
     }
