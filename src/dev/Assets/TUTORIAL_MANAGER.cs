@@ -391,7 +391,7 @@ public class TUTORIAL_MANAGER : MonoBehaviour
 						&& PlayerPrefs.GetInt("first_money_asteroids_spawned") == 0)
 					{
 						PlayerPrefs.SetInt("first_money_asteroids_spawned", 1);
-						ALL.pom_obj = Instantiate(Camera.main.GetComponent<GameEngine>().gold_asteroids_prefab) as GameObject;
+						ALL.pom_obj = Instantiate(Camera.main.GetComponent<GameEngine>().gold_asteroids_prefab);
 						ALL.pom_obj.transform.parent = GameObject.Find("WORLD_MAIN").transform;
 						ALL.pom_obj.transform.localPosition = ALL.newVector3(0, 0, -61);
 						ALL.pom_obj.transform.localScale = Vector3.one * 3;
@@ -466,7 +466,7 @@ public class TUTORIAL_MANAGER : MonoBehaviour
 						PlayerPrefs.SetInt("first_diamond_asteroids_spawned", 1);
 						PlayerPrefs.SetInt("purchace_shop_diamonds_visual_unlocked", 1); // DEresovanie flge ktore sa neresetuje
 
-						ALL.pom_obj = Instantiate(Camera.main.GetComponent<GameEngine>().dia_asteroids_prefab) as GameObject;
+						ALL.pom_obj = Instantiate(Camera.main.GetComponent<GameEngine>().dia_asteroids_prefab);
 						ALL.pom_obj.transform.parent = GameObject.Find("WORLD_MAIN").transform;
 						ALL.pom_obj.transform.localScale = ALL.pom_obj.GetComponent<scale_by_state>().list_of_scales[0];
 
