@@ -94,7 +94,7 @@ public class WARP_MANAGER : MonoBehaviour
                     ALL.pom_float2 *= pom_float3 * pom_float3 * pom_float3;
 
                     //create
-                    ALL.pom_obj = (GameObject)Instantiate(ALL.WORLD_MANAGER_LINK.WORLD_FX_PREFAB,
+                    ALL.pom_obj = Instantiate(ALL.WORLD_MANAGER_LINK.WORLD_FX_PREFAB,
                         ALL.newVector3(ALL.pom_float2 * (Mathf.Sin(ALL.pom_float)), ALL.pom_float2 * (Mathf.Cos(ALL.pom_float)), 0), new Quaternion()
                         );
 
