@@ -9,7 +9,7 @@ public class TWEENER : MonoBehaviour {
     public Vector3[] list_of_pos;
     public Vector3 hybnost = new Vector3(0, 0, 0);
 
-    private float fff = 0.1f;
+    private float current_speed = 0.1f;
     private bool max_speed_was_reached;
 
     public int element_increase_one_index = -1;
@@ -95,18 +95,18 @@ public class TWEENER : MonoBehaviour {
             transform.position = transform.position + hybnost;
             hybnost = hybnost * 0.98f;
 
-            fff = fff + 0.001f;
-            if (fff > 0.25f) {
-                fff = 0.25f;
+            current_speed = current_speed + 0.001f;
+            if (current_speed > 0.25f) {
+                current_speed = 0.25f;
                 max_speed_was_reached = true;
             }
             if (Vector2.Distance(transform.position, list_of_pos[state]) < 2.5f && max_speed_was_reached) {
-                fff = fff * 0.90f;
-                if (fff < 0.05f) {
-                    fff = 0.05f;
+                current_speed = current_speed * 0.90f;
+                if (current_speed < 0.05f) {
+                    current_speed = 0.05f;
                 }
             }
-            transform.position = transform.position + (list_of_pos[state] - transform.position).normalized * fff;
+            transform.position = transform.position + (list_of_pos[state] - transform.position).normalized * current_speed;
             if (Vector2.Distance(transform.position, (list_of_pos[state])) < 0.05f) {
                 state++;
                 if (state >= list_of_pos.Length) {
