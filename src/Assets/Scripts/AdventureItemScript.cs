@@ -6,7 +6,7 @@ public class AdventureItemScript : MonoBehaviour
     public float obnovovacia_frekvencia_sekund = 1f;
     public int mission_index = -1;
     private int timer;
-    TextMesh text, text_start_time;
+    TextMesh text_expiration, text_start_time;
     int fps;
     int time_to_end;
     public double total_time_to_expire;
@@ -17,7 +17,7 @@ public class AdventureItemScript : MonoBehaviour
     public Sprite bg_complete;
     void Awake()
     {
-        text = transform.Find("item_expiration").GetComponent<TextMesh>();
+        text_expiration = transform.Find("item_expiration").GetComponent<TextMesh>();
         text_start_time = transform.Find("item_expiration_time").GetComponent<TextMesh>();
         obj_odpocet_plnenia = transform.Find("item_odpocet_plnenia").gameObject;
         fps = ALL.fps;
@@ -48,23 +48,23 @@ public class AdventureItemScript : MonoBehaviour
             int time_to_collect = (total_time_needed - (int)((ALL.DATETIME_NOW - DateTime.Parse(odpocet_plnenia_date)).TotalSeconds));
             if (time_to_collect < 60)//sekundy
             {
-                text.color = Color.red;
-                text.text = "Exp. " + time_to_collect + " seconds";
+                text_expiration.color = Color.red;
+                text_expiration.text = "Exp. " + time_to_collect + " seconds";
                 if (time_to_collect <= 0){
-                    text.color = Color.red;
-                    text.text = "Expire after closing!";
+                    text_expiration.color = Color.red;
+                    text_expiration.text = "Expire after closing!";
                 }
                 obnovovacia_frekvencia_sekund = 0.25f;
             }
             else if (time_to_collect < 3600)//minuty
             {
-                text.color = (Color.red+Color.yellow*2)/3;
-                    text.text = "Exp. " + (time_to_collect / 60)+ " mins";
+                text_expiration.color = (Color.red+Color.yellow*2)/3;
+                    text_expiration.text = "Exp. " + (time_to_collect / 60)+ " mins";
                 obnovovacia_frekvencia_sekund = 10;
             }
             else //hodiny
             {
-                text.text = "Exp. " + (time_to_collect / (3600))+ " hrs";
+                text_expiration.text = "Exp. " + (time_to_collect / (3600))+ " hrs";
                 obnovovacia_frekvencia_sekund = 30;
             }
             if (time_to_collect > 0)
