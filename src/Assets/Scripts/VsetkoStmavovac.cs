@@ -38,9 +38,7 @@ public class VsetkoStmavovac : MonoBehaviour
         special_object_sprites_colors2 = new List<Color>();
         if (obj.transform.Find("bg_13_special") != null)
         {
-            SpriteRenderer[] SPR = obj.transform.Find("bg_13_special").GetComponentsInChildren<SpriteRenderer>();
-
-            foreach (SpriteRenderer s in SPR)
+            foreach (SpriteRenderer s in obj.transform.Find("bg_13_special").GetComponentsInChildren<SpriteRenderer>())
             {
                 special_object_sprites.Add(s);
                 special_object_sprites_colors.Add(s.color);

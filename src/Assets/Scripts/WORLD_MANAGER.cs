@@ -242,8 +242,7 @@ public class WORLD_MANAGER : MonoBehaviour {
 			pohup_uhol += 0.005f;
 			transform.Rotate(ALL.newVector3(0,0,Mathf.Sin(pohup_uhol)/50f));
 		}else{
-			 Vector3 pom = transform.eulerAngles;
-			if (pom.magnitude > 0.005f){
+			if (transform.eulerAngles.magnitude > 0.005f){
 				if (transform.eulerAngles.z > 180){
 					transform.eulerAngles = (transform.eulerAngles*14 + ALL.newVector3(0,0,359.99f))/15;
 				}else{
