@@ -34,9 +34,7 @@ public class colorGoTo_all_sprites_inside : MonoBehaviour {
 		list_of_sprites = new List<SpriteRenderer>();
 		list_of_text_meshes = new List<TextMesh>();
 
-		SpriteRenderer[] array = this.GetComponentsInChildren<SpriteRenderer>();
-
-		foreach(SpriteRenderer current in array){
+		foreach(SpriteRenderer current in this.GetComponentsInChildren<SpriteRenderer>()){
 
 			if(current.tag == required_tag){
 				list_of_sprites.Add(current);
@@ -54,9 +52,7 @@ public class colorGoTo_all_sprites_inside : MonoBehaviour {
 			}
 		}
 
-		TextMesh[] array2 = this.GetComponentsInChildren<TextMesh>();
-
-		foreach(TextMesh current in array2){
+		foreach(TextMesh current in this.GetComponentsInChildren<TextMesh>()){
 
 			if(current.tag == required_tag){
 				list_of_text_meshes.Add(current);

@@ -10,9 +10,7 @@ public class koleso_sipka_rotation_scratch : MonoBehaviour {
 	
 	void FixedUpdate () {
 		
-		Vector3 v = transform.eulerAngles;
-		
-	if (v.magnitude > 0.05f){
+	if (transform.eulerAngles.magnitude > 0.05f){
 		
 			if (transform.eulerAngles.z > 180){
 			
