@@ -16,9 +16,9 @@ public class nebula_sipky_autoGoTo : MonoBehaviour {
 		
 		
 		
-		list_of_pos.Add( ALL.newVector3(transform.localPosition.x + Mathf.Sin((transform.eulerAngles.z)/180*3.1415927f) * transform.parent.Find("path").transform.localScale.x * 0.7f,transform.localPosition.y - Mathf.Cos((transform.eulerAngles.z)/180*3.1415927f) * transform.parent.Find("path").transform.localScale.x * 0.7f, transform.localPosition.z));
+		list_of_pos.Add( ALL.newVector3(transform.localPosition.x + Mathf.Sin((transform.eulerAngles.z)/180*Mathf.PI) * transform.parent.Find("path").transform.localScale.x * 0.7f,transform.localPosition.y - Mathf.Cos((transform.eulerAngles.z)/180*Mathf.PI) * transform.parent.Find("path").transform.localScale.x * 0.7f, transform.localPosition.z));
 		
-		list_of_pos.Add( ALL.newVector3(transform.localPosition.x - Mathf.Sin((transform.eulerAngles.z)/180*3.1415927f) * transform.parent.Find("path").transform.localScale.x * 0.7f,transform.localPosition.y + Mathf.Cos((transform.eulerAngles.z)/180*3.1415927f) * transform.parent.Find("path").transform.localScale.x * 0.7f, transform.localPosition.z));
+		list_of_pos.Add( ALL.newVector3(transform.localPosition.x - Mathf.Sin((transform.eulerAngles.z)/180*Mathf.PI) * transform.parent.Find("path").transform.localScale.x * 0.7f,transform.localPosition.y + Mathf.Cos((transform.eulerAngles.z)/180*Mathf.PI) * transform.parent.Find("path").transform.localScale.x * 0.7f, transform.localPosition.z));
 		
 		max_distance = (Vector3.Distance(list_of_pos[0],list_of_pos[1]));
 	}
