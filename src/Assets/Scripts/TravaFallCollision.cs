@@ -30,16 +30,16 @@ public class TravaFallCollision : MonoBehaviour
             }
             GameObject.Find("WORLD").GetComponent<Zemetras>().time = 20;
             PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + index, "Nature,N,in,ccN,0,1000");
-            int ret = 0;
+            int nature_parts = 0;
             for (int i = 0; i < 6; i++)
             {
                 if (PlayerPrefs.GetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (i)).Contains("Nature"))
                 {
-                    ret++;
+                    nature_parts++;
                 }
 
             }
-            if (ret == 3)
+            if (nature_parts == 3)
             {
                 PlayerPrefs.SetString("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + (12), "Planet Clouds,FTS,mid,,8,1200");
             }
