@@ -17,7 +17,7 @@ public static void open_selected_mission (GameObject obj)
 		             ) [7] == "@0" || BM_MANAGER.current_missions_list[obj.GetComponent<AdventureItemScript>().mission_index].Split(','
 		             ) [7] == "@1") {
 		open_close_SHOP ();
-		List<int> element_zased = new List<int>(GameObject.Find ("WORLD").GetComponent<WORLD_MANAGER> ().elements_unused);
+		List<int> element_zasoba = new List<int>(GameObject.Find ("WORLD").GetComponent<WORLD_MANAGER> ().elements_unused);
 		float pocitadlo_require_poziadavok = 0.0f;
 		float total_poziadavok_splnenych = 0.0f;
 		last_selected_mission_realy_used_elements = string.Empty;
@@ -38,8 +38,8 @@ public static void open_selected_mission (GameObject obj)
 
 				pocitadlo_require_poziadavok = pocitadlo_require_poziadavok + req_for_element;
 
-				if (element_zased [source_req_element] >= req_for_element) {
-					element_zased [source_req_element] -= req_for_element;
+				if (element_zasoba [source_req_element] >= req_for_element) {
+					element_zasoba [source_req_element] -= req_for_element;
 
 					GameObject.Find ("mission_window_inside").transform.Find ("elementy_" + i + "_txt").transform.localScale = ALL.newVector3(0.074f,0.074f,0.074f); // bold or not to bold the text? in this case NOT
 					GameObject.Find ("mission_window_inside").transform.Find ("elementy_" + i + "_txt").GetComponent<TextMesh> ().text = string.Empty + req_for_element;
@@ -53,9 +53,9 @@ public static void open_selected_mission (GameObject obj)
 					GameObject.Find ("mission_window_inside").transform.Find ("elementy_" + i).GetComponent<SpriteRenderer> ().sprite = obj.transform.Find ("elementy_" + i).GetComponent<SpriteRenderer> ().sprite;
 
 				} else {
-					total_poziadavok_splnenych = total_poziadavok_splnenych + element_zased [source_req_element];
-					real_req_for_element = real_req_for_element + element_zased [source_req_element];
-					element_zased [source_req_element] = 0;//dalsie elementy daneho typu su nulove
+					total_poziadavok_splnenych = total_poziadavok_splnenych + element_zasoba [source_req_element];
+					real_req_for_element = real_req_for_element + element_zasoba [source_req_element];
+					element_zasoba [source_req_element] = 0;//dalsie elementy daneho typu su nulove
 
 					for (int j = 0; j < real_req_for_element; j++) {
 						last_selected_mission_realy_used_elements = last_selected_mission_realy_used_elements + GameEngine.premen_index_na_element(source_req_element);

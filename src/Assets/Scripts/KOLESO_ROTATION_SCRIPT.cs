@@ -14,9 +14,9 @@ public class KOLESO_ROTATION_SCRIPT : MonoBehaviour
     public float dotocenie;
     public float rotating_timer;
 
-    public float rrr;
+    public float rot_speed;
     public float total_rot;
-    public int pppc;
+    public int tick_count;
 
     void Start()
     {
@@ -34,9 +34,9 @@ public class KOLESO_ROTATION_SCRIPT : MonoBehaviour
         dotocenie = 0f;
 
 
-        rrr = 5f;
+        rot_speed = 5f;
         total_rot = 0f;
-        pppc = 0;
+        tick_count = 0;
 
     }
 
@@ -65,24 +65,24 @@ public class KOLESO_ROTATION_SCRIPT : MonoBehaviour
                     if (Mathf.Abs(koleso.transform.eulerAngles.z - endRot) < 10)
                     {
                         dotocenie = total_rot + 360f;
-                        rrr = 0;
+                        rot_speed = 0;
                     }
                 }
             }
             else
             {
-                rrr += 0.001f;
-                rrr = rrr * 1.015f;
-                if (rrr > 15.1721f) rrr = 15.1721f;
+                rot_speed += 0.001f;
+                rot_speed = rot_speed * 1.015f;
+                if (rot_speed > 15.1721f) rot_speed = 15.1721f;
             }
 
-            rotating = rotating + rrr;
-            total_rot = total_rot + rrr;
+            rotating = rotating + rot_speed;
+            total_rot = total_rot + rot_speed;
 
             koleso.transform.eulerAngles = ALL.newVector3(0, 0, rotating);
-            if ((int)(total_rot / 45) > pppc)
+            if ((int)(total_rot / 45) > tick_count)
             {
-                pppc++;
+                tick_count++;
 
                 ALL.SOUND_MANAGER_LINK.zvuk_koleso_rolling = true;
                 GameObject.Find("koleso_sipka").transform.Rotate(ALL.newVector3(0, 0, -10));
